@@ -1,0 +1,28 @@
+using System;
+using Thrift.Protocol;
+using Lantevan.Jallabex.Protocol.GuildHelp;
+
+
+public class ClubFavorRequestServlet : com.ft.application.IServlet
+{
+	/// <summary>
+	/// Shares message ID 330 with ClubFavorServlet, so which handler receives it depends on
+	/// registration.
+	/// </summary>
+	public int getID(){
+		return 330;
+	}
+	
+	public void onInfo(TBase info){
+		MainThreadRunner.Run(() =>
+		{
+			// A non-matching payload reaches the controller as null.
+			PublishWantGuildHelp want = info as PublishWantGuildHelp;
+			ClubFavorController.ReceiveWantHelp(want);
+		});
+	}
+
+	public TBase onRequest(TBase request){
+		throw new NotImplementedException();
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class FriendThreeAssembly : ThreeItemAssembly<MonoBehaviour>
+{
+    /// <summary>
+    /// A row of friends is 800 by 150.
+    /// </summary>
+    public override Vector2 Size
+    {
+        get
+        {
+            return new Vector2(800, 150);
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class GarageSlightMove : MonoBehaviour
+{
+	/// <summary>
+	/// Holds no behaviour; Start is empty.
+	/// </summary>
+	void Start ()
+	{
+	}
+}

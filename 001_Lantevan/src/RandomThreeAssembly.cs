@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class RandomThreeAssembly : ThreeItemAssembly<RandomItemView>
+{
+    /// <summary>
+    /// A row of random players is 800 by 150.
+    /// </summary>
+    public override Vector2 Size
+    {
+        get
+        {
+            return new Vector2(800, 150);
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using UnityEngine;
+
+public class TopBarController
+{
+    #region Variables
+    private static TopBarControl _topBarNew;
+    #endregion
+
+    #region Properties
+    /// <summary>
+    /// Created on first access and kept in a static field. Unity's null check makes it rebuild
+    /// after the object is destroyed.
+    /// </summary>
+    public static TopBarControl topBarNew
+    {
+        get
+        {
+            if (_topBarNew == null)
+            {
+                var prefab = UIPrefabManager.Load("Commons/TopBarNew", true, true);
+                _topBarNew = (Object.Instantiate(prefab) as GameObject).AddComponent<TopBarControl>();
+            }
+            return _topBarNew;
+        }
+    }
+
+    /// <summary>
+    /// Checks without creating the bar, unlike reading topBarNew.
+    /// </summary>
+    public static bool isTopBarNull
+    {
+        get
+        {
+            return _topBarNew == null;
+        }
+    }
+    #endregion
+}
