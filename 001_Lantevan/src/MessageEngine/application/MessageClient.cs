@@ -418,7 +418,7 @@ namespace  MessageEngine.application {
 					// This callback is read outside lock(this), unlike the other callback reads,
 					// so it can race with regOnLogon.
 					if(onLogonCallback != null){
-						LogonResponse resp = new LogonResponse();
+						Lantevan.jallabex.protocol.Logon.LogonResponse resp = new Lantevan.jallabex.protocol.Logon.LogonResponse();
 						resp.Uid = 0;
 						resp.ErrMsg = "Server is maitaining now,would you wanna keep waiting for it?";
 						resp.ErrCode = ErrorCodes.InternalError;

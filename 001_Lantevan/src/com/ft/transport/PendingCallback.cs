@@ -1,14 +1,14 @@
-namespace BrariRio.Transport.TransportAPI
+namespace com.ft.transport
 {
 	/// <summary>
 	/// Countdown entry for one pending request, measured in timer ticks.
 	/// </summary>
 	class PendingCallback
 	{
-		public uint callbackID;
+		public int callbackID;
 		public int leftCnt;
 
-		public PendingCallback (uint uuid, int timeout)
+		public PendingCallback (int uuid, int timeout)
 		{
 			this.callbackID = uuid;
 			this.leftCnt = timeout;
@@ -17,7 +17,7 @@ namespace BrariRio.Transport.TransportAPI
 		/// <summary>
 		/// Returns 0 while ticks remain, otherwise the uuid that is due to expire.
 		/// </summary>
-		public uint canLoad ()
+		public int canLoad ()
 		{
 			if (this.leftCnt > 0)
 			{

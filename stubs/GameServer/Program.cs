@@ -1,0 +1,34 @@
+// Stand-in for the game's servers: starts the message server and reads commands from the console.
+// Settings (environment): GAME_SERVER_PORT, the TCP port (default 10011).
+using System;
+
+namespace GameServer
+{
+	public static class Program
+	{
+		public static void Main(string[] args)
+		{
+			MessageServer server = new MessageServer();
+			server.Messages = new com.ft.app.MessageFactory();
+			server.Start(Setting("GAME_SERVER_PORT", 10011));
+			Console.WriteLine("commands: push <servlet id> <text>  (an AppRequest with that text), quit");
+			string line;
+			while ((line = Console.ReadLine()) != null && line != "quit")
+			{
+				string[] parts = line.Split(new[] { ' ' }, 3);
+				if (parts.Length == 3 && parts[0] == "push")
+				{
+					com.ft.app.AppRequest msg = new com.ft.app.AppRequest { Text = parts[2] };
+					server.Push(uint.Parse(parts[1]), server.Messages.getIndex(msg), server.Messages.serialize(msg));
+				}
+			}
+			server.Stop();
+		}
+
+		private static int Setting(string name, int fallback)
+		{
+			string value = Environment.GetEnvironmentVariable(name);
+			return string.IsNullOrEmpty(value) ? fallback : int.Parse(value);
+		}
+	}
+}
