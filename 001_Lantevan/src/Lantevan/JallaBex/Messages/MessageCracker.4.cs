@@ -6,6 +6,10 @@ using Lantevan.Jallabex.Protocol.RaceChallenge;
 using com.ft.core;
 using Lantevan.Jallabex.Protocol.RaceElimination;
 using Lantevan.Jallabex.Protocol.RaceGloryChallenge;
+using Lantevan.Jallabex.Protocol.RaceManualElimination;
+using Lantevan.Jallabex.Protocol.RaceRank;
+using Lantevan.Jallabex.Protocol.RaceVs3;
+using Lantevan.Jallabex.Protocol.UniqueCode;
 
 namespace Lantevan.JallaBex.Messages
 {
@@ -964,6 +968,317 @@ namespace Lantevan.JallaBex.Messages
         {
         }
 
+            public virtual void onMessage(ReqGCHistory msg, object obj)
+            {
+            }
+        
+            public virtual void onMessage(ReqGCReplay msg, object obj)
+            {
+            }
+        
+            public virtual void onMessage(ReqGCRevenge msg, object obj)
+            {
+            }
+        
+            public virtual void onMessage(ReqGCSearchOpp msg, object obj)
+            {
+            }
+        
+            public virtual void onMessage(ReqGCStart msg, object obj)
+            {
+            }
+        
+            public virtual void onMessage(ReqGCSubmitResult msg, object obj)
+            {
+            }
+        
+            public virtual void onMessage(RspGCHistory msg, object obj)
+            {
+            }
+        
+            public virtual void onMessage(RspGCReplay msg, object obj)
+            {
+            }
+        
+            public virtual void onMessage(RspGCRevenge msg, object obj)
+            {
+            }
+        
+            public virtual void onMessage(RspGCSearchOpp msg, object obj)
+            {
+            }
+        
+            public virtual void onMessage(RspGCStart msg, object obj)
+            {
+            }
+        
+            public virtual void onMessage(RspGCSubmitResult msg, object obj)
+            {
+            }
+        
+            /// <summary>
+            /// These overloads differ from neighbouring ones only by parameter type. Renaming one
+            /// of the types would break any override written against the old name, even though the
+            /// default body does nothing.
+            /// </summary>
+            public virtual void onMessage(RequestElimanationDelete msg, object obj)
+            {
+            }
+        
+            public virtual void onMessage(RequestElimanationFillAI msg, object obj)
+            {
+            }
+        
+            public virtual void onMessage(RequestElimanationRound msg, object obj)
+            {
+            }
+        
+            /// <summary>
+            /// The default handlers keep no state and return nothing. Calling one any number of
+            /// times, in any order, has no effect. Any ordering or deduplication rule has to live
+            /// in the overriding class.
+            /// </summary>
+            public virtual void onMessage(PublishRankDown msg, object obj)
+            {
+            }
+        
+            public virtual void onMessage(PublishRankEnd msg, object obj)
+            {
+            }
+        
+            public virtual void onMessage(RankBean msg, object obj)
+            {
+            }
+        
+            public virtual void onMessage(RankBeanSameTime msg, object obj)
+            {
+            }
+        
+            public virtual void onMessage(RankRacingDetail msg, object obj)
+            {
+            }
+        
+            public virtual void onMessage(ReqJoinRank msg, object obj)
+            {
+            }
+        
+            public virtual void onMessage(ReqRankList msg, object obj)
+            {
+            }
+        
+            public virtual void onMessage(ReqStartRank msg, object obj)
+            {
+            }
+        
+            public virtual void onMessage(ReqSubmitRankResult msg, object obj)
+            {
+            }
+        
+            public virtual void onMessage(RspJoinRank msg, object obj)
+            {
+            }
+        
+            public virtual void onMessage(RspRankList msg, object obj)
+            {
+            }
+        
+            public virtual void onMessage(RspStartRank msg, object obj)
+            {
+            }
+        
+            public virtual void onMessage(RspSubmitRankResult msg, object obj)
+            {
+            }
+        
+            /// <summary>
+            /// This class is partial, so other parts may add members. The defaults here stay empty
+            /// regardless, and a subclass that relies on behaviour from them will find none.
+            /// </summary>
+            public virtual void onMessage(ReqClearAllEqCode msg, object obj)
+            {
+            }
+        
+            public virtual void onMessage(ReqCodeFromOldEq msg, object obj)
+            {
+            }
+        
+            public virtual void onMessage(ReqGenCode4User msg, object obj)
+            {
+            }
+        
+		
+	    virtual public void onMessage(RspGCAdvertiseComplete msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(LadderUpResult msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(PublishAttacked msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(ReqBuyTool msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(ReqCollectUserVs3SortAward msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(ReqGetUserVs3Rank msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(ReqVs3CarOrder msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(ReqVs3Join msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(ReqVs3Replay msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(ReqVs3Start msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(ReqVs3Submit msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(RspBuyTool msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(RspCollectUserVs3SortAward msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(RspGetUserVs3Rank msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(RspVs3CarOrder msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(RspVs3Join msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(RspVs3Replay msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(RspVs3Start msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(RspVs3Submit msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(StoreOppUserSnap msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(StoreVs3DefenceInfo msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(StoreVs3Detail msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(StoreVs3RaceInfo msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(StoreVs3UserCar msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(StoreVs3UserReplay msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(StoreVs3UserTool msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(UserTool msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(Vs3DefenceInfo msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(Vs3HistoryBean msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(Vs3SingleRace msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(Vs3ToolInfo msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(VsUserBean msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(ReqGetUniqueCode msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(ReqUseCodeOnNewEq msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(ReqUseUniqueCode msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(RspClearAllEqCode msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(RspCodeFromOldEq msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(RspGenCode4User msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(RspGetUniqueCode msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(RspUseCodeOnNewEq msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(RspUserUniqueCode msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(StoreEqCode msg , System.Object obj)
+        {
+        }
+		
+	    virtual public void onMessage(VersionCompensate msg , System.Object obj)
+        {
+        }
+		
         #endregion
     }
 }

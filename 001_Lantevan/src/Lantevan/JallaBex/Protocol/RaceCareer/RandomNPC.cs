@@ -1,4 +1,4 @@
-namespace Lantevan.Jallabex.Protocol.RaceRandom
+namespace Lantevan.Jallabex.Protocol.RaceCareer
 {
   /// <summary>
   /// Random opponent's avatar ID and name. Both fields are optional on the wire and are tracked in

@@ -1,0 +1,7 @@
+namespace Lantevan.Jallabex.Protocol.RaceBasic
+{
+  public enum CarStatus
+  {
+    Delivered = 0,
+  }
+}

@@ -1,0 +1,116 @@
+namespace Lantevan.Jallabex.Protocol.RaceBasic
+{
+
+  [System.Serializable]
+  public class PrivateInformBean : Thrift.Protocol.TBase
+  {
+    private int _seqNum;
+    private string _content;
+
+    public Isset __isset;
+    [System.Serializable]
+    public struct Isset {
+      public bool seqNum;
+      public bool content;
+    }
+
+    public PrivateInformBean() {
+    }
+
+    public int SeqNum
+    {
+      get
+      {
+        return _seqNum;
+      }
+      set
+      {
+        __isset.seqNum = true;
+        this._seqNum = value;
+      }
+    }
+
+    public string Content
+    {
+      get
+      {
+        return _content;
+      }
+      set
+      {
+        __isset.content = true;
+        this._content = value;
+      }
+    }
+
+    public void Read (Thrift.Protocol.TProtocol iprot)
+    {
+      iprot.ReadStructBegin();
+      while (true)
+      {
+        Thrift.Protocol.TField field = iprot.ReadFieldBegin();
+        if (field.Type == Thrift.Protocol.TType.Stop) { 
+          break;
+        }
+        switch (field.ID)
+        {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              SeqNum = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 2:
+            if (field.Type == Thrift.Protocol.TType.String) {
+              Content = iprot.ReadString();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          default: 
+            Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            break;
+        }
+        iprot.ReadFieldEnd();
+      }
+      iprot.ReadStructEnd();
+    }
+
+    public void Write(Thrift.Protocol.TProtocol oprot) {
+      Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("PrivateInformBean");
+      oprot.WriteStructBegin(struc);
+      Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      if (__isset.seqNum) {
+        field.Name = "seqNum";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(SeqNum);
+        oprot.WriteFieldEnd();
+      }
+      if (Content != null && __isset.content) {
+        field.Name = "content";
+        field.Type = Thrift.Protocol.TType.String;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteString(Content);
+        oprot.WriteFieldEnd();
+      }
+      oprot.WriteFieldStop();
+      oprot.WriteStructEnd();
+    }
+
+    public override string ToString() {
+      System.Text.StringBuilder __sb = new System.Text.StringBuilder("PrivateInformBean(");
+      __sb.Append("SeqNum: ");
+      __sb.Append(SeqNum);
+      __sb.Append(",Content: ");
+      __sb.Append(Content);
+      __sb.Append(")");
+      return __sb.ToString();
+    }
+
+  }
+
+}

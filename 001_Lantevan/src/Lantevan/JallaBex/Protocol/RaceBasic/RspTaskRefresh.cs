@@ -1,0 +1,117 @@
+namespace Lantevan.Jallabex.Protocol.RaceBasic
+{
+
+  [System.Serializable]
+  public class RspTaskRefresh : Thrift.Protocol.TBase
+  {
+    private TaskDetail _nextTaskDetail;
+    private int _currentGold;
+
+    public Isset __isset;
+    [System.Serializable]
+    public struct Isset {
+      public bool nextTaskDetail;
+      public bool currentGold;
+    }
+
+    public RspTaskRefresh() {
+    }
+
+    public TaskDetail NextTaskDetail
+    {
+      get
+      {
+        return _nextTaskDetail;
+      }
+      set
+      {
+        __isset.nextTaskDetail = true;
+        this._nextTaskDetail = value;
+      }
+    }
+
+    public int CurrentGold
+    {
+      get
+      {
+        return _currentGold;
+      }
+      set
+      {
+        __isset.currentGold = true;
+        this._currentGold = value;
+      }
+    }
+
+    public void Read (Thrift.Protocol.TProtocol iprot)
+    {
+      iprot.ReadStructBegin();
+      while (true)
+      {
+        Thrift.Protocol.TField field = iprot.ReadFieldBegin();
+        if (field.Type == Thrift.Protocol.TType.Stop) { 
+          break;
+        }
+        switch (field.ID)
+        {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.Struct) {
+              NextTaskDetail = new TaskDetail();
+              NextTaskDetail.Read(iprot);
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 2:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              CurrentGold = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          default: 
+            Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            break;
+        }
+        iprot.ReadFieldEnd();
+      }
+      iprot.ReadStructEnd();
+    }
+
+    public void Write(Thrift.Protocol.TProtocol oprot) {
+      Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("RspTaskRefresh");
+      oprot.WriteStructBegin(struc);
+      Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      if (NextTaskDetail != null && __isset.nextTaskDetail) {
+        field.Name = "nextTaskDetail";
+        field.Type = Thrift.Protocol.TType.Struct;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        NextTaskDetail.Write(oprot);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.currentGold) {
+        field.Name = "currentGold";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(CurrentGold);
+        oprot.WriteFieldEnd();
+      }
+      oprot.WriteFieldStop();
+      oprot.WriteStructEnd();
+    }
+
+    public override string ToString() {
+      System.Text.StringBuilder __sb = new System.Text.StringBuilder("RspTaskRefresh(");
+      __sb.Append("NextTaskDetail: ");
+      __sb.Append(NextTaskDetail== null ? "<null>" : NextTaskDetail.ToString());
+      __sb.Append(",CurrentGold: ");
+      __sb.Append(CurrentGold);
+      __sb.Append(")");
+      return __sb.ToString();
+    }
+
+  }
+
+}

@@ -1,0 +1,7 @@
+namespace Lantevan.Jallabex.Protocol.RaceBasic
+{
+  public enum TaskCategory
+  {
+    Main = 1,
+  }
+}

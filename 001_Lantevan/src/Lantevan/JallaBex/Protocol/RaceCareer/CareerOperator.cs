@@ -1,0 +1,6 @@
+namespace Lantevan.Jallabex.Protocol.RaceCareer
+{
+  public enum CareerOperator
+  {
+  }
+}
