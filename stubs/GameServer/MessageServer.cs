@@ -1,8 +1,12 @@
 // Stand-in for the game's TCP message server: frames of [int32 length][int16 transport index][compact Thrift body],
 // read and written with the game's own transport classes (com.ft.protocol.transport).
+// The game's logon (its LogonRequest, code 703) gets the game's LogonResponse with the user id of that device guid, and
+// a game request gets an empty instance of the response paired with it, with the user id set where it has one;
+// any other payload (the message engine demo's) is handed back.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -14,14 +18,17 @@ namespace GameServer
 	public class MessageServer
 	{
 		private readonly MessageFactory transport = new MessageFactory();
+		private readonly Lantevan.JallaBex.Messages.MessageFactory game = new Lantevan.JallaBex.Messages.MessageFactory();
 		private readonly List<Peer> peers = new List<Peer>();
+		private readonly Dictionary<string, int> uids = new Dictionary<string, int>();
 		private TcpListener listener;
 		private int nextUid = 10001;
 
-		/// <summary>Turns a request's payload into the response's payload; the default hands it back.</summary>
-		public Func<AppData, AppData> Answer = data => data;
+		/// <summary>When set, turns a request's payload into the response's payload (null: no answer) in place of
+		/// the server's own answer.</summary>
+		public Func<AppData, AppData> Answer;
 
-		/// <summary>The application's message table, used to show payloads.</summary>
+		/// <summary>A message table used to show payloads before the game's own (the demo's).</summary>
 		public com.ft.core.IGameMessageFactory Messages;
 
 		/// <summary>Called with each line the server prints.</summary>
@@ -121,29 +128,84 @@ namespace GameServer
 		{
 			Log("recv " + msg);
 			AppData payload = msg is LogonRequest ? ((LogonRequest)msg).Data : msg is AppMsg ? ((AppMsg)msg).Data : null;
-			if (payload != null && Messages != null) Log("  payload " + Messages.create(payload.DataType, payload.Data));
+			if (payload != null) Log("  payload " + ((Messages != null ? Messages.create(payload.DataType, payload.Data) : null) ?? Decode(payload)));
 			if (msg is LogonRequest)
 			{
 				LogonRequest req = (LogonRequest)msg;
+				Lantevan.jallabex.protocol.Logon.LogonRequest logon = req.Data != null && req.Data.DataType == 703 ? Decode(req.Data) as Lantevan.jallabex.protocol.Logon.LogonRequest : null;
 				lock (peers)
 				{
-					p.uid = req.Header.UserId != 0 ? req.Header.UserId : nextUid++;
+					if (logon == null) p.uid = req.Header.UserId != 0 ? req.Header.UserId : nextUid++;
+					else if (!uids.TryGetValue(logon.Guid ?? "", out p.uid)) uids[logon.Guid ?? ""] = p.uid = nextUid++;
 					p.nextSequence = 1;
 				}
 				LogonResponse rsp = new LogonResponse();
 				rsp.Header = new Header { Sequence = 1, SessionID = req.Header.SessionID, UserId = p.uid, GameId = req.Header.GameId, ServiceID = 2 };
 				rsp.Token = "tok-" + p.uid;
 				rsp.Data = req.Data;
+				if (logon != null)
+				{
+					var answer = new Lantevan.jallabex.protocol.Logon.LogonResponse { Uid = p.uid, ErrMsg = "", BindDetail = new Lantevan.jallabex.protocol.Logon.BindDetail() };
+					rsp.Data = new AppData { DataType = game.getIndex(answer), Data = game.serialize(answer) };
+					Log("logon " + logon + " -> " + answer);
+				}
 				Write(p, rsp);
 			}
 			else if (msg is AppMsg && ((AppMsg)msg).AppType == AppType.Request)
 			{
 				AppMsg req = (AppMsg)msg;
-				AppData answer = Answer(req.Data);
+				AppData answer = Answer != null ? Answer(req.Data) : GameAnswer(req.Data, p.uid) ?? req.Data;
 				if (answer == null) return;
 				AppMsg rsp = new AppMsg { AppType = AppType.Response, Uuid = req.Uuid, Data = answer };
 				lock (peers) Send(p, rsp, req.Header.ServiceID);
 			}
+		}
+
+		// Response names the game pairs with a request name, where its own naming rules don't find one.
+		private static readonly Dictionary<string, string> irregular = new Dictionary<string, string>
+		{
+			{ "RequestJoinRacing", "ResponseJoinElimination" }, { "RequestQueryUser", "ResponseFriend" },
+			{ "RequestReplay", "CarReplayData" }, { "ReqOneRacingInfo", "RacingInfo" }
+		};
+		private Dictionary<string, Type> messageTypes;
+
+		private TBase Decode(AppData data)
+		{
+			try { return game.create(data.DataType, data.Data); }
+			catch (Exception) { return null; }
+		}
+
+		private AppData GameAnswer(AppData data, int uid)
+		{
+			TBase req = data == null ? null : Decode(data);
+			if (req == null) return null;
+			string name = req.GetType().Name;
+			if (!System.Text.RegularExpressions.Regex.IsMatch(name, "^(Request|Req|Rep)[A-Z]|(Request|Req)$|^RefreshIAPItems$")) return null;
+			if (messageTypes == null)
+				messageTypes = typeof(Lantevan.JallaBex.Messages.MessageFactory).Assembly.GetTypes()
+					.Where(t => typeof(TBase).IsAssignableFrom(t) && t.Namespace != null && t.Namespace.StartsWith("Lantevan.") && t.GetConstructor(Type.EmptyTypes) != null)
+					.Where(t => game.getIndex((TBase)Activator.CreateInstance(t)) > 0).ToDictionary(t => t.FullName);
+			string ns = req.GetType().Namespace + ".";
+			string[] names = {
+				irregular.TryGetValue(name, out string known) ? known : null,
+				Replace(name, "^Request", "Response"), Replace(name, "^Request", "Rsp"), Replace(name, "^Re[qp]", "Rsp"),
+				Replace(name, "Request$", "Response"), Replace(name, "Req$", "Rsp"), "Rsp" + name, "ResponseStatus"
+			};
+			Type rspType = names.Where(n => n != null).Select(n => messageTypes.GetValueOrDefault(ns + n) ?? messageTypes.Values.FirstOrDefault(t => t.Name == n)).FirstOrDefault(t => t != null);
+			TBase rsp = (TBase)Activator.CreateInstance(rspType);
+			foreach (string field in new[] { "UserId", "UserID", "Uid" })
+			{
+				var prop = rspType.GetProperty(field);
+				if (prop != null && prop.PropertyType == typeof(int)) prop.SetValue(rsp, uid);
+			}
+			Log("request " + req + " -> " + rsp);
+			return new AppData { DataType = game.getIndex(rsp), Data = game.serialize(rsp) };
+		}
+
+		private static string Replace(string name, string pattern, string by)
+		{
+			string s = System.Text.RegularExpressions.Regex.Replace(name, pattern, by);
+			return s == name ? null : s;
 		}
 
 		private void Send(Peer p, AppMsg msg, short serviceId)

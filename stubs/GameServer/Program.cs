@@ -1,5 +1,6 @@
-// Stand-in for the game's servers: starts the message server and reads commands from the console.
-// Settings (environment): GAME_SERVER_PORT, the TCP port (default 10011).
+// Stand-in for the game's servers: starts the message server and the version server, and reads commands from the console.
+// Settings (environment): GAME_SERVER_PORT, the TCP port (default 10011); GAME_HTTP_PORT, the version server's HTTP
+// port (default 10080); GAME_RESOURCE_VERSION, the resource version it names (default 1).
 using System;
 
 namespace GameServer
@@ -11,6 +12,8 @@ namespace GameServer
 			MessageServer server = new MessageServer();
 			server.Messages = new com.ft.app.MessageFactory();
 			server.Start(Setting("GAME_SERVER_PORT", 10011));
+			VersionServer version = new VersionServer { GameServer = "127.0.0.1:" + server.Port, ResourceVersion = Setting("GAME_RESOURCE_VERSION", 1) };
+			version.Start(Setting("GAME_HTTP_PORT", 10080));
 			Console.WriteLine("commands: push <servlet id> <text>  (an AppRequest with that text), quit");
 			string line;
 			while ((line = Console.ReadLine()) != null && line != "quit")
@@ -22,6 +25,7 @@ namespace GameServer
 					server.Push(uint.Parse(parts[1]), server.Messages.getIndex(msg), server.Messages.serialize(msg));
 				}
 			}
+			version.Stop();
 			server.Stop();
 		}
 

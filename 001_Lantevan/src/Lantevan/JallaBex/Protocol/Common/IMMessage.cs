@@ -12,6 +12,7 @@ namespace Lantevan.JallaBex.Protocol.Common
     private string _time;
     private IMUser _userInfo;
     private string _channel;
+    private int _receiver;
 
     public Isset __isset;
     [System.Serializable]
@@ -24,6 +25,7 @@ namespace Lantevan.JallaBex.Protocol.Common
       public bool time;
       public bool userInfo;
       public bool channel;
+      public bool receiver;
     }
 
     public IMMessage() {
@@ -133,6 +135,19 @@ namespace Lantevan.JallaBex.Protocol.Common
       }
     }
 
+    public int Receiver
+    {
+      get
+      {
+        return _receiver;
+      }
+      set
+      {
+        __isset.receiver = true;
+        this._receiver = value;
+      }
+    }
+
     public void Read (Thrift.Protocol.TProtocol iprot)
     {
       iprot.ReadStructBegin();
@@ -197,6 +212,13 @@ namespace Lantevan.JallaBex.Protocol.Common
           case 8:
             if (field.Type == Thrift.Protocol.TType.String) {
               channel = iprot.ReadString();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 9:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              Receiver = iprot.ReadI32();
             } else { 
               Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -278,6 +300,14 @@ namespace Lantevan.JallaBex.Protocol.Common
         oprot.WriteString(channel);
         oprot.WriteFieldEnd();
       }
+      if (__isset.receiver) {
+        field.Name = "receiver";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 9;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(Receiver);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -300,6 +330,8 @@ namespace Lantevan.JallaBex.Protocol.Common
       __sb.Append(userInfo== null ? "<null>" : userInfo.ToString());
       __sb.Append(",channel: ");
       __sb.Append(channel);
+      __sb.Append(",Receiver: ");
+      __sb.Append(Receiver);
       __sb.Append(")");
       return __sb.ToString();
     }

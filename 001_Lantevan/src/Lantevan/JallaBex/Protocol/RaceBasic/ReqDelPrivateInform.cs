@@ -4,13 +4,28 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
   [System.Serializable]
   public class ReqDelPrivateInform : Thrift.Protocol.TBase
   {
+    private int _seqNum;
 
     public Isset __isset;
     [System.Serializable]
     public struct Isset {
+      public bool seqNum;
     }
 
     public ReqDelPrivateInform() {
+    }
+
+    public int SeqNum
+    {
+      get
+      {
+        return _seqNum;
+      }
+      set
+      {
+        __isset.seqNum = true;
+        this._seqNum = value;
+      }
     }
 
     public void Read (Thrift.Protocol.TProtocol iprot)
@@ -24,6 +39,13 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
         }
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              SeqNum = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           default: 
             Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -37,12 +59,22 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
       Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("ReqDelPrivateInform");
       oprot.WriteStructBegin(struc);
       Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      if (__isset.seqNum) {
+        field.Name = "seqNum";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(SeqNum);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
 
     public override string ToString() {
       System.Text.StringBuilder __sb = new System.Text.StringBuilder("ReqDelPrivateInform(");
+      __sb.Append("SeqNum: ");
+      __sb.Append(SeqNum);
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -4,13 +4,43 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
   [System.Serializable]
   public class ReqUpdateName : Thrift.Protocol.TBase
   {
+    private string _name;
+    private int _cost;
 
     public Isset __isset;
     [System.Serializable]
     public struct Isset {
+      public bool name;
+      public bool cost;
     }
 
     public ReqUpdateName() {
+    }
+
+    public string Name
+    {
+      get
+      {
+        return _name;
+      }
+      set
+      {
+        __isset.name = true;
+        this._name = value;
+      }
+    }
+
+    public int Cost
+    {
+      get
+      {
+        return _cost;
+      }
+      set
+      {
+        __isset.cost = true;
+        this._cost = value;
+      }
     }
 
     public void Read (Thrift.Protocol.TProtocol iprot)
@@ -24,6 +54,20 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
         }
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.String) {
+              Name = iprot.ReadString();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 2:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              Cost = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           default: 
             Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -37,12 +81,32 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
       Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("ReqUpdateName");
       oprot.WriteStructBegin(struc);
       Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      if (Name != null && __isset.name) {
+        field.Name = "name";
+        field.Type = Thrift.Protocol.TType.String;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteString(Name);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.cost) {
+        field.Name = "cost";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(Cost);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
 
     public override string ToString() {
       System.Text.StringBuilder __sb = new System.Text.StringBuilder("ReqUpdateName(");
+      __sb.Append("Name: ");
+      __sb.Append(Name);
+      __sb.Append(",Cost: ");
+      __sb.Append(Cost);
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -4,13 +4,118 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
   [System.Serializable]
   public class RequestBuyCar : Thrift.Protocol.TBase
   {
+    private string _guid;
+    private int _carId;
+    private Lantevan.JallaBex.Protocol.Common.PurchaseType _purchaseType;
+    private int _cost;
+    private int _color;
+    private int _decalId;
+    private bool _vs3;
 
     public Isset __isset;
     [System.Serializable]
     public struct Isset {
+      public bool guid;
+      public bool carId;
+      public bool purchaseType;
+      public bool cost;
+      public bool color;
+      public bool decalId;
+      public bool vs3;
     }
 
     public RequestBuyCar() {
+    }
+
+    public string Guid
+    {
+      get
+      {
+        return _guid;
+      }
+      set
+      {
+        __isset.guid = true;
+        this._guid = value;
+      }
+    }
+
+    public int CarId
+    {
+      get
+      {
+        return _carId;
+      }
+      set
+      {
+        __isset.carId = true;
+        this._carId = value;
+      }
+    }
+
+    public Lantevan.JallaBex.Protocol.Common.PurchaseType PurchaseType
+    {
+      get
+      {
+        return _purchaseType;
+      }
+      set
+      {
+        __isset.purchaseType = true;
+        this._purchaseType = value;
+      }
+    }
+
+    public int Cost
+    {
+      get
+      {
+        return _cost;
+      }
+      set
+      {
+        __isset.cost = true;
+        this._cost = value;
+      }
+    }
+
+    public int Color
+    {
+      get
+      {
+        return _color;
+      }
+      set
+      {
+        __isset.color = true;
+        this._color = value;
+      }
+    }
+
+    public int DecalId
+    {
+      get
+      {
+        return _decalId;
+      }
+      set
+      {
+        __isset.decalId = true;
+        this._decalId = value;
+      }
+    }
+
+    public bool Vs3
+    {
+      get
+      {
+        return _vs3;
+      }
+      set
+      {
+        __isset.vs3 = true;
+        this._vs3 = value;
+      }
     }
 
     public void Read (Thrift.Protocol.TProtocol iprot)
@@ -24,6 +129,55 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
         }
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.String) {
+              Guid = iprot.ReadString();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 2:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              CarId = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 3:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              PurchaseType = (Lantevan.JallaBex.Protocol.Common.PurchaseType)iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 4:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              Cost = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 5:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              Color = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 6:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              DecalId = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 7:
+            if (field.Type == Thrift.Protocol.TType.Bool) {
+              Vs3 = iprot.ReadBool();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           default: 
             Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -37,12 +191,82 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
       Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("RequestBuyCar");
       oprot.WriteStructBegin(struc);
       Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      if (Guid != null && __isset.guid) {
+        field.Name = "guid";
+        field.Type = Thrift.Protocol.TType.String;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteString(Guid);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.carId) {
+        field.Name = "carId";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(CarId);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.purchaseType) {
+        field.Name = "purchaseType";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32((int)PurchaseType);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.cost) {
+        field.Name = "cost";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 4;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(Cost);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.color) {
+        field.Name = "color";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 5;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(Color);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.decalId) {
+        field.Name = "decalId";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 6;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(DecalId);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.vs3) {
+        field.Name = "vs3";
+        field.Type = Thrift.Protocol.TType.Bool;
+        field.ID = 7;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteBool(Vs3);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
 
     public override string ToString() {
       System.Text.StringBuilder __sb = new System.Text.StringBuilder("RequestBuyCar(");
+      __sb.Append("Guid: ");
+      __sb.Append(Guid);
+      __sb.Append(",CarId: ");
+      __sb.Append(CarId);
+      __sb.Append(",PurchaseType: ");
+      __sb.Append(PurchaseType);
+      __sb.Append(",Cost: ");
+      __sb.Append(Cost);
+      __sb.Append(",Color: ");
+      __sb.Append(Color);
+      __sb.Append(",DecalId: ");
+      __sb.Append(DecalId);
+      __sb.Append(",Vs3: ");
+      __sb.Append(Vs3);
       __sb.Append(")");
       return __sb.ToString();
     }

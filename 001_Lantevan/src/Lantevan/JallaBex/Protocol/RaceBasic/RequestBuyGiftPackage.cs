@@ -4,13 +4,88 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
   [System.Serializable]
   public class RequestBuyGiftPackage : Thrift.Protocol.TBase
   {
+    private int _packageId;
+    private string _guid;
+    private int _color;
+    private int _decalId;
+    private int _goldPrice;
 
     public Isset __isset;
     [System.Serializable]
     public struct Isset {
+      public bool packageId;
+      public bool guid;
+      public bool color;
+      public bool decalId;
+      public bool goldPrice;
     }
 
     public RequestBuyGiftPackage() {
+    }
+
+    public int PackageId
+    {
+      get
+      {
+        return _packageId;
+      }
+      set
+      {
+        __isset.packageId = true;
+        this._packageId = value;
+      }
+    }
+
+    public string Guid
+    {
+      get
+      {
+        return _guid;
+      }
+      set
+      {
+        __isset.guid = true;
+        this._guid = value;
+      }
+    }
+
+    public int Color
+    {
+      get
+      {
+        return _color;
+      }
+      set
+      {
+        __isset.color = true;
+        this._color = value;
+      }
+    }
+
+    public int DecalId
+    {
+      get
+      {
+        return _decalId;
+      }
+      set
+      {
+        __isset.decalId = true;
+        this._decalId = value;
+      }
+    }
+
+    public int GoldPrice
+    {
+      get
+      {
+        return _goldPrice;
+      }
+      set
+      {
+        __isset.goldPrice = true;
+        this._goldPrice = value;
+      }
     }
 
     public void Read (Thrift.Protocol.TProtocol iprot)
@@ -24,6 +99,41 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
         }
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              PackageId = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 2:
+            if (field.Type == Thrift.Protocol.TType.String) {
+              Guid = iprot.ReadString();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 3:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              Color = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 4:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              DecalId = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 5:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              GoldPrice = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           default: 
             Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -37,12 +147,62 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
       Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("RequestBuyGiftPackage");
       oprot.WriteStructBegin(struc);
       Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      if (__isset.packageId) {
+        field.Name = "packageId";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(PackageId);
+        oprot.WriteFieldEnd();
+      }
+      if (Guid != null && __isset.guid) {
+        field.Name = "guid";
+        field.Type = Thrift.Protocol.TType.String;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteString(Guid);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.color) {
+        field.Name = "color";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(Color);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.decalId) {
+        field.Name = "decalId";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 4;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(DecalId);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.goldPrice) {
+        field.Name = "goldPrice";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 5;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(GoldPrice);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
 
     public override string ToString() {
       System.Text.StringBuilder __sb = new System.Text.StringBuilder("RequestBuyGiftPackage(");
+      __sb.Append("PackageId: ");
+      __sb.Append(PackageId);
+      __sb.Append(",Guid: ");
+      __sb.Append(Guid);
+      __sb.Append(",Color: ");
+      __sb.Append(Color);
+      __sb.Append(",DecalId: ");
+      __sb.Append(DecalId);
+      __sb.Append(",GoldPrice: ");
+      __sb.Append(GoldPrice);
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -4,13 +4,43 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
   [System.Serializable]
   public class RequestCollectUserWeeklySortAward : Thrift.Protocol.TBase
   {
+    private bool _collect;
+    private int _tier;
 
     public Isset __isset;
     [System.Serializable]
     public struct Isset {
+      public bool collect;
+      public bool tier;
     }
 
     public RequestCollectUserWeeklySortAward() {
+    }
+
+    public bool Collect
+    {
+      get
+      {
+        return _collect;
+      }
+      set
+      {
+        __isset.collect = true;
+        this._collect = value;
+      }
+    }
+
+    public int Tier
+    {
+      get
+      {
+        return _tier;
+      }
+      set
+      {
+        __isset.tier = true;
+        this._tier = value;
+      }
     }
 
     public void Read (Thrift.Protocol.TProtocol iprot)
@@ -24,6 +54,20 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
         }
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.Bool) {
+              Collect = iprot.ReadBool();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 2:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              Tier = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           default: 
             Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -37,12 +81,32 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
       Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("RequestCollectUserWeeklySortAward");
       oprot.WriteStructBegin(struc);
       Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      if (__isset.collect) {
+        field.Name = "collect";
+        field.Type = Thrift.Protocol.TType.Bool;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteBool(Collect);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.tier) {
+        field.Name = "tier";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(Tier);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
 
     public override string ToString() {
       System.Text.StringBuilder __sb = new System.Text.StringBuilder("RequestCollectUserWeeklySortAward(");
+      __sb.Append("Collect: ");
+      __sb.Append(Collect);
+      __sb.Append(",Tier: ");
+      __sb.Append(Tier);
       __sb.Append(")");
       return __sb.ToString();
     }

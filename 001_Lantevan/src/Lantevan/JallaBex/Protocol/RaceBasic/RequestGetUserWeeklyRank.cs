@@ -4,13 +4,28 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
   [System.Serializable]
   public class RequestGetUserWeeklyRank : Thrift.Protocol.TBase
   {
+    private int _tier;
 
     public Isset __isset;
     [System.Serializable]
     public struct Isset {
+      public bool tier;
     }
 
     public RequestGetUserWeeklyRank() {
+    }
+
+    public int Tier
+    {
+      get
+      {
+        return _tier;
+      }
+      set
+      {
+        __isset.tier = true;
+        this._tier = value;
+      }
     }
 
     public void Read (Thrift.Protocol.TProtocol iprot)
@@ -24,6 +39,13 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
         }
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              Tier = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           default: 
             Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -37,12 +59,22 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
       Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("RequestGetUserWeeklyRank");
       oprot.WriteStructBegin(struc);
       Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      if (__isset.tier) {
+        field.Name = "tier";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(Tier);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
 
     public override string ToString() {
       System.Text.StringBuilder __sb = new System.Text.StringBuilder("RequestGetUserWeeklyRank(");
+      __sb.Append("Tier: ");
+      __sb.Append(Tier);
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -6,12 +6,14 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
   {
     private int _retCode;
     private System.Collections.Generic.List<FriendInfo> _friendList;
+    private FriendInfo _friendInfo;
 
     public Isset __isset;
     [System.Serializable]
     public struct Isset {
       public bool retCode;
       public bool friendList;
+      public bool friendInfo;
     }
 
     public ResponseFriend() {
@@ -40,6 +42,19 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
       {
         __isset.friendList = true;
         this._friendList = value;
+      }
+    }
+
+    public FriendInfo FriendInfo
+    {
+      get
+      {
+        return _friendInfo;
+      }
+      set
+      {
+        __isset.friendInfo = true;
+        this._friendInfo = value;
       }
     }
 
@@ -75,6 +90,14 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
                 }
                 iprot.ReadListEnd();
               }
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 3:
+            if (field.Type == Thrift.Protocol.TType.Struct) {
+              FriendInfo = new FriendInfo();
+              FriendInfo.Read(iprot);
             } else { 
               Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -115,6 +138,14 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
         }
         oprot.WriteFieldEnd();
       }
+      if (FriendInfo != null && __isset.friendInfo) {
+        field.Name = "friendInfo";
+        field.Type = Thrift.Protocol.TType.Struct;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        FriendInfo.Write(oprot);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -125,6 +156,8 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
       __sb.Append(RetCode);
       __sb.Append(",FriendList: ");
       __sb.Append(FriendList);
+      __sb.Append(",FriendInfo: ");
+      __sb.Append(FriendInfo== null ? "<null>" : FriendInfo.ToString());
       __sb.Append(")");
       return __sb.ToString();
     }

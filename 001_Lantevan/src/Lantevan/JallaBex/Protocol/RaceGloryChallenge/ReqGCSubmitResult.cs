@@ -4,13 +4,58 @@ namespace Lantevan.Jallabex.Protocol.RaceGloryChallenge
   [System.Serializable]
   public class ReqGCSubmitResult : Thrift.Protocol.TBase
   {
+    private Lantevan.Jallabex.Protocol.Race.CarReplayData _replay;
+    private int _oppUserId;
+    private Thrift.Collections.THashSet<Lantevan.JallaBex.Protocol.Common.ToolType> _tools;
 
     public Isset __isset;
     [System.Serializable]
     public struct Isset {
+      public bool replay;
+      public bool oppUserId;
+      public bool tools;
     }
 
     public ReqGCSubmitResult() {
+    }
+
+    public Lantevan.Jallabex.Protocol.Race.CarReplayData Replay
+    {
+      get
+      {
+        return _replay;
+      }
+      set
+      {
+        __isset.replay = true;
+        this._replay = value;
+      }
+    }
+
+    public int OppUserId
+    {
+      get
+      {
+        return _oppUserId;
+      }
+      set
+      {
+        __isset.oppUserId = true;
+        this._oppUserId = value;
+      }
+    }
+
+    public Thrift.Collections.THashSet<Lantevan.JallaBex.Protocol.Common.ToolType> Tools
+    {
+      get
+      {
+        return _tools;
+      }
+      set
+      {
+        __isset.tools = true;
+        this._tools = value;
+      }
     }
 
     public void Read (Thrift.Protocol.TProtocol iprot)
@@ -24,6 +69,38 @@ namespace Lantevan.Jallabex.Protocol.RaceGloryChallenge
         }
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.Struct) {
+              Replay = new Lantevan.Jallabex.Protocol.Race.CarReplayData();
+              Replay.Read(iprot);
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 2:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              OppUserId = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 3:
+            if (field.Type == Thrift.Protocol.TType.Set) {
+              {
+                Tools = new Thrift.Collections.THashSet<Lantevan.JallaBex.Protocol.Common.ToolType>();
+                Thrift.Protocol.TSet _set1 = iprot.ReadSetBegin();
+                for( int _i2 = 0; _i2 < _set1.Count; ++_i2)
+                {
+                  Lantevan.JallaBex.Protocol.Common.ToolType _elem3;
+                  _elem3 = (Lantevan.JallaBex.Protocol.Common.ToolType)iprot.ReadI32();
+                  Tools.Add(_elem3);
+                }
+                iprot.ReadSetEnd();
+              }
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           default: 
             Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -37,12 +114,49 @@ namespace Lantevan.Jallabex.Protocol.RaceGloryChallenge
       Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("ReqGCSubmitResult");
       oprot.WriteStructBegin(struc);
       Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      if (Replay != null && __isset.replay) {
+        field.Name = "replay";
+        field.Type = Thrift.Protocol.TType.Struct;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        Replay.Write(oprot);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.oppUserId) {
+        field.Name = "oppUserId";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(OppUserId);
+        oprot.WriteFieldEnd();
+      }
+      if (Tools != null && __isset.tools) {
+        field.Name = "tools";
+        field.Type = Thrift.Protocol.TType.Set;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        {
+          oprot.WriteSetBegin(new Thrift.Protocol.TSet(Thrift.Protocol.TType.I32, Tools.Count));
+          foreach (Lantevan.JallaBex.Protocol.Common.ToolType _iter4 in Tools)
+          {
+            oprot.WriteI32((int)_iter4);
+          }
+          oprot.WriteSetEnd();
+        }
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
 
     public override string ToString() {
       System.Text.StringBuilder __sb = new System.Text.StringBuilder("ReqGCSubmitResult(");
+      __sb.Append("Replay: ");
+      __sb.Append(Replay== null ? "<null>" : Replay.ToString());
+      __sb.Append(",OppUserId: ");
+      __sb.Append(OppUserId);
+      __sb.Append(",Tools: ");
+      __sb.Append(Tools);
       __sb.Append(")");
       return __sb.ToString();
     }

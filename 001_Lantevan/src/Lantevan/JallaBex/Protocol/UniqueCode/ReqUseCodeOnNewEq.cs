@@ -4,13 +4,28 @@ namespace Lantevan.Jallabex.Protocol.UniqueCode
   [System.Serializable]
   public class ReqUseCodeOnNewEq : Thrift.Protocol.TBase
   {
+    private string _code;
 
     public Isset __isset;
     [System.Serializable]
     public struct Isset {
+      public bool code;
     }
 
     public ReqUseCodeOnNewEq() {
+    }
+
+    public string Code
+    {
+      get
+      {
+        return _code;
+      }
+      set
+      {
+        __isset.code = true;
+        this._code = value;
+      }
     }
 
     public void Read (Thrift.Protocol.TProtocol iprot)
@@ -24,6 +39,13 @@ namespace Lantevan.Jallabex.Protocol.UniqueCode
         }
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.String) {
+              Code = iprot.ReadString();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           default: 
             Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -37,12 +59,22 @@ namespace Lantevan.Jallabex.Protocol.UniqueCode
       Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("ReqUseCodeOnNewEq");
       oprot.WriteStructBegin(struc);
       Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      if (Code != null && __isset.code) {
+        field.Name = "code";
+        field.Type = Thrift.Protocol.TType.String;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteString(Code);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
 
     public override string ToString() {
       System.Text.StringBuilder __sb = new System.Text.StringBuilder("ReqUseCodeOnNewEq(");
+      __sb.Append("Code: ");
+      __sb.Append(Code);
       __sb.Append(")");
       return __sb.ToString();
     }
