@@ -120,6 +120,9 @@ namespace UnityEngine
 		volatile bool done;
 		AssetBundle bundle;
 
+		// No cache here: the bundle is fetched each time, whatever the version and crc.
+		public static WWW LoadFromCacheOrDownload(string url, int version, uint crc) => new WWW(url);
+
 		public WWW(string url)
 		{
 			this.url = url;

@@ -182,4 +182,20 @@ namespace UnityEngine.SocialPlatforms
 		string id { get; }
 		void Authenticate(Action<bool> callback);
 	}
+
+	// Local notifications: the scheduled ones are kept; there is no device to show them.
+	public sealed class LocalNotification
+	{
+		public DateTime fireDate { get; set; }
+		public string alertAction { get; set; }
+		public string alertBody { get; set; }
+	}
+
+	public static class NotificationServices
+	{
+		public static readonly List<LocalNotification> scheduled = new List<LocalNotification>();
+		public static void ScheduleLocalNotification(LocalNotification notification) => scheduled.Add(notification);
+		public static void CancelLocalNotification(LocalNotification notification) => scheduled.Remove(notification);
+		public static void CancelAllLocalNotifications() => scheduled.Clear();
+	}
 }

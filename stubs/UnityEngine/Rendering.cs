@@ -244,9 +244,17 @@ namespace UnityEngine
 		public Color Evaluate(float time) => Color.white;
 	}
 
+	public sealed class AudioClip : Object { }
+
 	public sealed class AudioSource : Behaviour
 	{
+		public AudioClip clip { get; set; }
+		public bool loop { get; set; }
+		public float volume { get; set; } = 1;
+		public bool mute { get; set; }
 		public void Play() { }
+		public void PlayOneShot(AudioClip clip) { }
+		public void Stop() { }
 	}
 
 	public class Collider2D : Behaviour { }
