@@ -179,7 +179,7 @@ public class BuddyItemView : UIContainerItem
 		DestroyImmediate(gameObject);
 	}
 
-	public override Vector2 ItemSize
+	public override Vector2 size
 	{
 		get
 		{

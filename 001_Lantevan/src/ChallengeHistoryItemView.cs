@@ -9,7 +9,7 @@ using UnityEngine;
 /// </summary>
 public class ChallengeHistoryItemView : UIContainerItem
 {
-	public override Vector2 contentSize
+	public override Vector2 size
 	{
 		get
 		{

@@ -34,7 +34,7 @@ public class ChatView : MonoBehaviour
 			+= new Action<ChatController.ChatMessage>(OnMessageReceivedInCurrentChat);
 		ChatController.delegateOnMessageReceivedInOtherChat += new Action<int, string>(OnMessageReceivedInOtherChat);
 	    
-        messageBar.defaultHoldText = StringConfig.GetString("DesInputYourMessage");
+        messageBar.defaultText = StringConfig.GetString("DesInputYourMessage");
     }
 
     void Start()
@@ -71,28 +71,28 @@ public class ChatView : MonoBehaviour
 		// so blank messages are never sent.
 		if (messageBar.text.Length == 0 && !messageBar.active)
 		{
-			messageBar._middleText.textMesh.alpha = 0.3f; 
+			messageBar.textSprite.textMesh.alpha = 0.3f; 
 		}
 		else
 		{
-			messageBar._middleText.textMesh.alpha = 1f;
+			messageBar.textSprite.textMesh.alpha = 1f;
 		}
 		if (messageBar.text.Length == 0)
 		{
 			sendMessageBtn.ChangeShaderTo("DragRacing/GreyScale");
-			sendMessageBtn.touchableObject._enable = false;
+			sendMessageBtn.touchableObject.isTouchAble = false;
 		}
 		else
 		{
 			sendMessageBtn.ChangeShaderTo("Lantevan2D/UnlitTransparentVertexColor");
-			sendMessageBtn.touchableObject._enable = true;
+			sendMessageBtn.touchableObject.isTouchAble = true;
 		}
 		float inputFiled = 400;
-		float fontScale = messageBar._middleText.transform.localScale.x;
-		messageBar._middleText.text = text;
+		float fontScale = messageBar.textSprite.transform.localScale.x;
+		messageBar.textSprite.text = text;
 		//WARNING: time consuming
 		int index = 0;
-		while (messageBar._middleText.CalculateWidth(index, text.Length - index) * fontScale > inputFiled) index++;
+		while (messageBar.textSprite.CalculateWidth(index, text.Length - index) * fontScale > inputFiled) index++;
 		return text.Substring(index, text.Length - index);
 	}
 

@@ -186,7 +186,7 @@ public class ClubChatMessageItemView : UIContainerItem {
 		}
 	}
 
-	public override Vector2 Size
+	public override Vector2 size
 	{
 		get
 		{

@@ -58,14 +58,14 @@ public class ClubChatMessagePanelView : MonoBehaviour
 		// A missing sender shows placeholders; the translate button is still shown below.
 		if (_user == null)
 		{
-			item.gloryView.Level = 0;
+			item.gloryView.GloryLevel = 0;
 			item.UserName = "unknown";
 			item.Avatar.ShowLoadingCircle();
 			item.Avatar.vipLevel = 0;
 		}
 		else
 		{
-			item.gloryView.Level = _user.Level;
+			item.gloryView.reputationLevel = _user.RepuLevel;
 			item.UserName = _user.Name;
 			item.Avatar.SetAvatarID((int)_user.PortraitId, msg2.SenderID, _user.Logo);
 			item.Avatar.vipLevel = _user.VipLv;

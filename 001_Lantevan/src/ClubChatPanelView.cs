@@ -42,7 +42,7 @@ public class ClubChatPanelView : MonoBehaviour
 		inputText.delegateOnTextFilte += OnTextFilter;
 		inputText.delegateOnDisplayTextFilte += OnDisplayTextFilter;
 		
-		messageText.Holder = StringConfig.GetString("DesInputYourMessage");
+		messageText.defaultText = StringConfig.GetString("DesInputYourMessage");
 	}
 
 	// Use this for initialization
@@ -115,14 +115,14 @@ public class ClubChatPanelView : MonoBehaviour
 		// if the text is wider than the label, drop leading characters until it fits.
 		float maxWidth = 400f;
 
-		float scale = inputText.mTextLable.transform.localScale.x;
-		inputText.mTextLable.text = s;
+		float scale = inputText.textSprite.transform.localScale.x;
+		inputText.textSprite.text = s;
 		
 		int i = 0;
 		
 		// Drops characters from the front until the rest fits in 400 units at the label's scale,
 		// so the caret end stays visible.
-		while (inputText.mTextLable.CalculateWidth(i, s.Length - i, 0) * scale > maxWidth)
+		while (inputText.textSprite.CalculateWidth(i, s.Length - i, 0) * scale > maxWidth)
 		{
 			i++;
 		}

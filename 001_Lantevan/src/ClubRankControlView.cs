@@ -44,7 +44,7 @@ public class ClubRankControlView : MonoBehaviour {
 
 		searchBar.delegateOnTextFilte += OnTextFilter;
 		searchBar.delegateOnDisplayTextFilte += OnDisplayTextFilter;
-		searchBar.placeholder = StringConfig.GetString("Search");
+		searchBar.defaultText = StringConfig.GetString("Search");
 		
 		for( int i = 0; i < rankFilterTabs.Length; i++ ) {
 			// Local copy so each tab handler keeps its own index.
@@ -82,7 +82,7 @@ public class ClubRankControlView : MonoBehaviour {
 			TextMeshWrapper textMesh = rankFilterTabNames [i].textMesh;
 			textMesh.Color = (i == filterIndex) ? Color.white : Color.gray;
 			// The selected tab is not clickable, so selecting it again does nothing.
-			rankFilterTabs [i].touchableObject.clickable = (i != filterIndex || false);
+			rankFilterTabs [i].touchableObject.isTouchAble = (i != filterIndex || false);
 		}
 		// Opening a tab hides its tip marker; the marker of the other tab keeps its state.
 		if (filterIndex == 0) {
@@ -130,13 +130,13 @@ public class ClubRankControlView : MonoBehaviour {
 
 		float textEditRectWidth = 125f;
 
-		float scaleX = searchBar.label.transform.localScale.x;
-		searchBar.label.text = str;
+		float scaleX = searchBar.textSprite.transform.localScale.x;
+		searchBar.textSprite.text = str;
 		
 		int idx = 0;
 		// Drops leading characters until the scaled width fits 125, so the end of the text stays
 		// visible; an empty string ends at once with width 0.
-		while( searchBar.label.CalculateWidth( idx, str.Length - idx, 0 ) * scaleX > textEditRectWidth ) {
+		while( searchBar.textSprite.CalculateWidth( idx, str.Length - idx, 0 ) * scaleX > textEditRectWidth ) {
 			idx ++;
 		}
 

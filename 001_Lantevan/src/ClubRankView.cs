@@ -74,7 +74,7 @@ public class ClubRankView : MonoBehaviour
 		searchBar.delegateOnTextFilte += OnTextFilter;
 		searchBar.delegateOnDisplayTextFilte += OnDisplayTextFilter;
 
-		searchBar.Holder = StringConfig.GetString("Search");
+		searchBar.defaultText = StringConfig.GetString("Search");
 		rewardLabel.SetTextWithLimitWidth(StringConfig.GetString("RewardClub") , 350f);
 	}
 
@@ -272,13 +272,13 @@ public class ClubRankView : MonoBehaviour
 		// if the text is wider than the search bar, drop leading characters until it fits.
 		float maxWidth = 125f;
 		
-		float scale = searchBar.mTextLable.transform.localScale.x;
-		searchBar.mTextLable.text = str;
+		float scale = searchBar.textSprite.transform.localScale.x;
+		searchBar.textSprite.text = str;
 		
 		int i = 0;
 		
 		// Same trimming as the chat input, but within 125 units.
-		while (searchBar.mTextLable.CalculateWidth(i, str.Length - i, 0) * scale > maxWidth)
+		while (searchBar.textSprite.CalculateWidth(i, str.Length - i, 0) * scale > maxWidth)
 		{
 			i++;
 		}

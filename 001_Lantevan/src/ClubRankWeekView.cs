@@ -260,8 +260,8 @@ public class ClubRankWeekView : MonoBehaviour
 			// The gradient is applied on every branch. ListBar keeps white on white while its text
 			// is hidden.
 			textBarText.textMesh.isColorGradual = true;
-			textBarText.textMesh.firstColor = firstColor;
-			textBarText.textMesh.secondColor = secondColor;
+			textBarText.textMesh.gradientColorStart = firstColor;
+			textBarText.textMesh.gradientColorEnd = secondColor;
 			textBarText.textMesh.ApplyGradient();
 		}
 	}

@@ -255,7 +255,7 @@ public class FightItemView : UIContainerItem
 		DestroyImmediate(gameObject);
 	}
 
-    public override Vector2 ItemSize
+    public override Vector2 size
     {
         get
         {

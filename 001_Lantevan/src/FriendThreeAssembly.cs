@@ -5,7 +5,7 @@ public class FriendThreeAssembly : ThreeItemAssembly<MonoBehaviour>
     /// <summary>
     /// A row of friends is 800 by 150.
     /// </summary>
-    public override Vector2 Size
+    public override Vector2 size
     {
         get
         {

@@ -197,7 +197,7 @@ public class HistoryItemView : UIContainerItem
 		DestroyImmediate(gameObject);
 	}
 
-	public override Vector2 ItemSize
+	public override Vector2 size
 	{
 		get
 		{

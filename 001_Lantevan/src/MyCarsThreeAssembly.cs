@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class MyCarsThreeAssembly : ThreeItemAssembly<MyCarItem>
 {
-    public override Vector2 Size
+    public override Vector2 size
     {
         // My Cars rows are 180 high, taller than the 150 of social rows.
         get

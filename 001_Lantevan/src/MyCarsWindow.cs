@@ -51,8 +51,8 @@ public class MyCarsWindow : BaseMonoBehaviour {
 		transform.localPosition = new Vector3(0, 854f, -10f);
 
 		// Help Btn
-		helpBtn.SetClickable(true);
-		helpBtn.SetTestRect(new Rect(-30,-30,60,60));
+		helpBtn.isCustomTouchBounds = true;
+		helpBtn.customBounds = new Rect(-30,-30,60,60);
 		// Down shrinks to half scale at once, after stopping any running tween so the elastic
 		// grow-back cannot fight it.
 		helpBtn.SetDownEvent(()=>{ // override animation, disable button sound
@@ -155,8 +155,8 @@ public class MyCarsWindow : BaseMonoBehaviour {
 		label.transform.localPosition = new Vector3(0, 9f, -1);
 		label.transform.localScale = new Vector3(0.6f, 0.72f, 1f);
 		label.textMesh.isColorGradual = true;
-		label.textMesh.ColorHead = new Color(18f/255f, 131f/255f, 209f/255f, 1);
-		label.textMesh.ColorTail = new Color(18f/255f, 99f/255f, 156f/255f, 1);
+		label.textMesh.gradientColorStart = new Color(18f/255f, 131f/255f, 209f/255f, 1);
+		label.textMesh.gradientColorEnd = new Color(18f/255f, 99f/255f, 156f/255f, 1);
 		label.textMesh.ApplyGradient();
 	}
 

@@ -85,7 +85,7 @@ public class PlayerRankControlView : MonoBehaviour
 
 			lblTabNames[i].textMesh.Color = i == index ? Color.white : Color.gray;
 
-			((BaseMonoBehaviour)imgTabs[i]).touchableObject.pressDownColor = i != index ? true : false;
+			((BaseMonoBehaviour)imgTabs[i]).touchableObject.isTouchAble = i != index ? true : false;
 		}
 
 

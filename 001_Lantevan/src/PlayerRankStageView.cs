@@ -320,7 +320,7 @@ public class PlayerRankStageView : MonoBehaviour
 		set
 		{
 			this.currentRank = value;
-			this.bigGloryView_Current.Level = value;
+			this.bigGloryView_Current.GloryLevel = value - 1;
 			value--;
 			int num = value / 5;
 			int num2 = value % 5;
@@ -457,7 +457,7 @@ public class PlayerRankStageView : MonoBehaviour
 			if (value)
 			{
 				this.confirmOnReceiveButton.BroadcastMessage("ChangeShaderTo", "Lantevan2D/UnlitTransparentVertexColor", SendMessageOptions.DontRequireReceiver);
-				this.confirmOnReceiveButton.touchableObject.touchable = true;
+				this.confirmOnReceiveButton.touchableObject.isTouchAble = true;
 				Color color = Color.white;
 				Color grandientBotColor = Color.white;
 				switch (this.reachAwardType)
@@ -476,8 +476,8 @@ public class PlayerRankStageView : MonoBehaviour
 					break;
 				}
 				this.reachAward.label.textMesh.isColorGradual = true;
-				this.reachAward.label.textMesh.gColor = color;
-				this.reachAward.label.textMesh.gGrandientBotColor = grandientBotColor;
+				this.reachAward.label.textMesh.gradientColorStart = color;
+				this.reachAward.label.textMesh.gradientColorEnd = grandientBotColor;
 				this.reachAward.label.textMesh.ApplyGradient();
 			}
 			else
@@ -485,7 +485,7 @@ public class PlayerRankStageView : MonoBehaviour
 				// Disabled state greys out the button, blocks touch and draws the label in flat
 				// grey instead of a gradient.
 				this.confirmOnReceiveButton.BroadcastMessage("ChangeShaderTo", "DragRacing/GreyScale", SendMessageOptions.DontRequireReceiver);
-				this.confirmOnReceiveButton.touchableObject.touchable = false;
+				this.confirmOnReceiveButton.touchableObject.isTouchAble = false;
 				this.reachAward.label.textMesh.isColorGradual = false;
 				this.reachAward.label.textMesh.Color = new Color(0.84313726f, 0.84313726f, 0.84313726f);
 			}
@@ -729,8 +729,8 @@ public class PlayerRankStageView : MonoBehaviour
 		this.bonusAward.type = gloryAward;
 		this.bonusAward.value = reward;
 		this.bonusTitle.textMesh.isColorGradual = true;
-		this.bonusTitle.textMesh.gColor = new Color(1f, 1f, 1f);
-		this.bonusTitle.textMesh.gGrandientBotColor = new Color(0.90588236f, 1f, 0.8f);
+		this.bonusTitle.textMesh.gradientColorStart = new Color(1f, 1f, 1f);
+		this.bonusTitle.textMesh.gradientColorEnd = new Color(0.90588236f, 1f, 0.8f);
 		this.bonusTitle.textMesh.ApplyGradient();
 	}
 

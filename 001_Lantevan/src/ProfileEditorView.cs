@@ -190,14 +190,14 @@ public class ProfileEditorView : BaseMonoBehaviour
 
         //长度限制
         float widthLimit = 175;
-        float scale = input.label.transform.localScale.x;
+        float scale = input.textSprite.transform.localScale.x;
 
-        input.label.text = txt;
+        input.textSprite.text = txt;
 
         int fromIndex = 0;
 
         // Ends at the latest when fromIndex reaches txt.Length, where the width is zero.
-        while(input.label.CalculateWidth(fromIndex, txt.Length - fromIndex) * scale > widthLimit)
+        while(input.textSprite.CalculateWidth(fromIndex, txt.Length - fromIndex) * scale > widthLimit)
         {
             fromIndex ++;
         }
@@ -339,13 +339,13 @@ public class ProfileEditorView : BaseMonoBehaviour
             {
                 // Broadcast so every child renderer switches shader, not just the root.
                 _cUploadImage.BroadcastMessage("ChangeShaderTo", "Lantevan2D/UnlitTransparentVertexColor", SendMessageOptions.DontRequireReceiver);
-                _cUploadImage.touchableObject.enableTouch = true;
+                _cUploadImage.touchableObject.isTouchAble = true;
                 _cDiamodText.textMesh.Color = Color.white;
             }
             else
             {
                 _cUploadImage.BroadcastMessage("ChangeShaderTo", "DragRacing/GreyScale", SendMessageOptions.DontRequireReceiver);
-                _cUploadImage.touchableObject.enableTouch = false;
+                _cUploadImage.touchableObject.isTouchAble = false;
                 _cDiamodText.textMesh.Color = Color.grey;
             }
         }

@@ -187,7 +187,7 @@ public class RacingInfoPanelView : BaseMonoBehaviour
 
     private void OnCarSelected(int index, PickingCarPanelView.PickingCarItemSetting item)
     {
-        WorldMapController.SelectCar(item.CarID);
+        WorldMapController.SelectCar(item.carID);
     }
 
 

@@ -149,7 +149,7 @@ public class RandomItemView : MonoBehaviour
 
 	public int RandomItemGlory
 	{
-		set { gloryView.Glory = value; }
+		set { gloryView.GloryLevel = value; }
 	}
 
 	public FlagView RandomItemFlag

@@ -5,7 +5,7 @@ public class RandomThreeAssembly : ThreeItemAssembly<RandomItemView>
     /// <summary>
     /// A row of random players is 800 by 150.
     /// </summary>
-    public override Vector2 Size
+    public override Vector2 size
     {
         get
         {

@@ -374,7 +374,7 @@ public class RankingPlayerItem : UIContainerItem
         }
     }
 
-    public override Vector2 lrl
+    public override Vector2 size
     {
         get
         {

@@ -115,12 +115,12 @@ public class RankingView : MonoBehaviour
             {
                 tabButtons[i].SetImageRegion(i == tabIndex ? activeTab0Normal : normalTab0Normal);
                 // The active tab stops taking touches so tapping it again does nothing.
-                tabButtons[i].touchableObject.isTouchEnabled = i != tabIndex && true;
+                tabButtons[i].touchableObject.isTouchAble = i != tabIndex && true;
             }
             else
             {
                 tabButtons[i].SetImageRegion(i == tabIndex ? activeTab1Normal : normalTab1Normal);
-                tabButtons[i].touchableObject.isTouchEnabled = i != tabIndex && true;
+                tabButtons[i].touchableObject.isTouchAble = i != tabIndex && true;
             }
 		}
 

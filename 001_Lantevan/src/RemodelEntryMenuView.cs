@@ -27,8 +27,8 @@ public class RemodelEntryMenuView : MonoBehaviour
         GaragePageController.delegateOnPageChange += OnPageChanged;
 
         helpImg.transform.localPosition = new Vector3(360, 46, -6);
-        helpImg.forceInScreen = true;
-        helpImg.activeArea = new Rect(-30, -30, 60, 60);
+        helpImg.isCustomTouchBounds = true;
+        helpImg.customBounds = new Rect(-30, -30, 60, 60);
         helpImg.SetDownEvent(() =>
             {
                 // The press stops the elastic rebound and shrinks the icon to half size; release

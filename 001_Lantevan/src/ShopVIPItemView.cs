@@ -79,8 +79,8 @@ public class ShopVIPItemView : BaseMonoBehaviour
 		}
 		// The gradient is turned on for every type, so the default case draws white to white.
 		price.textMesh.isColorGradual = true;
-		price.textMesh.topColor = topColor;
-		price.textMesh.bottomColor = bottomColor;
+		price.textMesh.gradientColorStart = topColor;
+		price.textMesh.gradientColorEnd = bottomColor;
 		price.textMesh.ApplyGradient();
 	}
 

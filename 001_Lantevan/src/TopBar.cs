@@ -64,7 +64,7 @@ public class TopBar : MonoBehaviour
             DialogManager.LoadGasDialog();
         });
         oilStation.SetCapacity(UserProfile.fuelCapacity);
-        oilStation.touchableObject.enableTouch = true;
+        oilStation.touchableObject.isTouchAble = true;
 
         // Only sets the sale tag's visibility; the tag's scale animation is started separately in
         // OnEnable.
@@ -152,7 +152,7 @@ public class TopBar : MonoBehaviour
             _cShopLight.Play();
 
             // Reassigned on every pass; only the latest handler is kept.
-            _cShopLight.onPlayFinish = (name) =>
+            _cShopLight.delegateSequenceEnd = (name) =>
             {
                 _cShopLight.Stop();
                 _cShopLight.gameObject.SetActive(false);
@@ -282,12 +282,12 @@ public class TopBar : MonoBehaviour
             if (!value)
             {
                 _cMyCarButton.ChangeShaderTo("Lantevan2D/UnlitTransparentVertexColor");
-                _cMyCarButton.touchableObject.enableTouch = true;
+                _cMyCarButton.touchableObject.isTouchAble = true;
             }
             else
             {
                 _cMyCarButton.ChangeShaderTo("DragRacing/GreyScale");
-                _cMyCarButton.touchableObject.enableTouch = false;
+                _cMyCarButton.touchableObject.isTouchAble = false;
             }
         }
     }
@@ -299,12 +299,12 @@ public class TopBar : MonoBehaviour
             if (value)
             {
                 shopBtn.ChangeShaderTo("Lantevan2D/UnlitTransparentVertexColor");
-                shopBtn.touchableObject.enableTouch = true;
+                shopBtn.touchableObject.isTouchAble = true;
             }
             else
             {
                 shopBtn.ChangeShaderTo("DragRacing/GreyScale");
-                shopBtn.touchableObject.enableTouch = false;
+                shopBtn.touchableObject.isTouchAble = false;
             }
         }
     }

@@ -137,8 +137,8 @@ public class TrainningItemView : MonoBehaviour
         // The gradient takes effect only after ApplyGradient, so the start and end colours must be
         // set before that call.
         LabelValue.textMesh.isColorGradual = true;
-        LabelValue.textMesh._startColor = Col1;
-        LabelValue.textMesh._endColor = Col2;
+        LabelValue.textMesh.gradientColorStart = Col1;
+        LabelValue.textMesh.gradientColorEnd = Col2;
         LabelValue.textMesh.ApplyGradient();
     }
 
@@ -174,8 +174,8 @@ public class TrainningItemView : MonoBehaviour
         }
 
         LabelValue.textMesh.isColorGradual = true;
-        LabelValue.textMesh._startColor = Col1;
-        LabelValue.textMesh._endColor = Col2;
+        LabelValue.textMesh.gradientColorStart = Col1;
+        LabelValue.textMesh.gradientColorEnd = Col2;
         LabelValue.textMesh.ApplyGradient();
     }
     #endregion
@@ -204,7 +204,7 @@ public class TrainningItemView : MonoBehaviour
     {
         set
         {
-            BrandLogoView.BrandName = value;
+            BrandLogoView.logoName = value;
         }
     }
 

@@ -593,7 +593,7 @@ public class WorldEventView : BaseMonoBehaviour
             nameTagContent.SetActive(value);
             lightContent.SetActive(!value);
 
-            mouseEvent.IsInLight = !value;
+            mouseEvent.isTouchAble = !value;
             if (value)
             {
                 // DontRequireReceiver lets children without a ChangeShaderTo handler skip the

@@ -43,7 +43,7 @@ public class WorldHistoryItemView : UIContainerItem
         mouseEvent.SetClickEvent(_action);
     }
 
-    public override Vector2 DefaultViewSize
+    public override Vector2 size
     {
         get { return new Vector2(120, 50); }
     }

@@ -56,9 +56,9 @@ public class WorldMapDesPanel : BaseMonoBehaviour
 
     private void Awake()
     {
-        _touchableObjHelp.supportRepeat = true;
+        _touchableObjHelp.isCustomTouchBounds = true;
         // A 36 by 36 touch area centred on the help button.
-        _touchableObjHelp.pickingRect = new Rect(-18f, -18f, 36f, 36f);
+        _touchableObjHelp.customBounds = new Rect(-18f, -18f, 36f, 36f);
         // Press shrinks the button at once; release springs it back to 0.6 scale with an elastic
         // ease.
         _touchableObjHelp.SetDownEvent(()=> 

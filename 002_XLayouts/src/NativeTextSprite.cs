@@ -7,7 +7,7 @@ using UnityEngine;
 [RequireComponent(typeof(MeshFilter), typeof(MeshRenderer), typeof(TextMeshWrapper))]
 [AddComponentMenu("Sprite/NativeTextSprite")]
 [ExecuteInEditMode]
-public class NativeTextSprite : MonoBehaviour {
+public class NativeTextSprite : BaseMonoBehaviour {
     private TextMeshWrapper _textMeshWrapper;
     public TextMeshWrapper textMesh {
         get {
@@ -103,7 +103,7 @@ public class NativeTextSprite : MonoBehaviour {
     /// xStart. With widths 10 and 12 and a scale of 1.5, the result is 33. Returns 0 until text has
     /// been set.
     /// </summary>
-    public float CalculateWidth(int xStart, int XCount, int yIndex)
+    public float CalculateWidth(int xStart, int XCount, int yIndex = 0)
     {
         if (charaInfos == null) return 0f;
         var len = 0f;

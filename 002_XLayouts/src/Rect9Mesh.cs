@@ -152,7 +152,7 @@ public class Rect9Mesh : MonoBehaviour {
 		if(uvRotated == true) {
 			// When rotated, the texture's horizontal span lies along the panel's height, so the
 			// border fractions use the swapped extents.
-			Vector2 baordUV = new Vector2 (_boarder.x * h / _originalSize.x, _boarder.y * w / _originalSize.y);
+			Vector2 baordUV = new Vector2 (BorderUV(_boarder.x, h, _originalSize.x), BorderUV(_boarder.y, w, _originalSize.y));
 			mesh.uv = new Vector2[]{
 				new Vector2(x, y + h),
 				new Vector2(x, y + h - baordUV.x),
@@ -177,7 +177,7 @@ public class Rect9Mesh : MonoBehaviour {
 		} else {
 			// Border in UV units is the border's share of the original size, e.g. border 10 on
 			// width 100 with w=0.5 gives 0.05.
-			Vector2 baordUV = new Vector2 (_boarder.x * w / _originalSize.x, _boarder.y * h / _originalSize.y);
+			Vector2 baordUV = new Vector2 (BorderUV(_boarder.x, w, _originalSize.x), BorderUV(_boarder.y, h, _originalSize.y));
 			mesh.uv = new Vector2[]{
 				new Vector2(x, y),
 				new Vector2(x + baordUV.x, y),
@@ -200,6 +200,11 @@ public class Rect9Mesh : MonoBehaviour {
 				new Vector2(x + w, y + h),
 			};
 		}
+	}
+
+	// The border's share of a UV span; none on a zero size (a cleared sprite), where it would be 0/0.
+	static float BorderUV(float border, float span, float size) {
+		return size == 0 ? 0 : border * span / size;
 	}
 
 	public float zOffset {

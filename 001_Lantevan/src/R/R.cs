@@ -243,4 +243,19 @@ namespace R
         
     }
     
+    /// <summary>
+    /// Region names shared by the common UI atlas (currency icons, glory badge, soft keys).
+    /// </summary>
+    public static class UICommons_Regions
+    {
+        public static string	glory0 = "glory0";
+        public static string	icon_dollor = "icon_dollor";
+        public static string	icon_gold = "icon_gold";
+        public static string	softKey = "softKey";
+        public static string	softKeyPress = "softKeyPress";
+        public static string	softkey2 = "softkey2";
+        public static string	softkey2Press = "softkey2Press";
+        
+    }
+    
 }
