@@ -11,6 +11,7 @@ using Xunit;
 
 // DRNetwork against the server stand-in, with the test's thread as the engine's main thread: the frames it runs
 // drain MainThreadRunner, where every network callback must arrive.
+[Collection("Engine")]
 public class NetworkTests : IDisposable
 {
 	private readonly MessageServer server = new MessageServer();
