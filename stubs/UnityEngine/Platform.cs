@@ -173,16 +173,6 @@ namespace UnityEngine
 		public static void Label(string text) { }
 		public static void Box(Texture image, GUIStyle style) { }
 	}
-}
-
-namespace UnityEngine.SocialPlatforms
-{
-	public interface ILocalUser
-	{
-		string id { get; }
-		void Authenticate(Action<bool> callback);
-	}
-
 	// Local notifications: the scheduled ones are kept; there is no device to show them.
 	public sealed class LocalNotification
 	{
@@ -198,4 +188,14 @@ namespace UnityEngine.SocialPlatforms
 		public static void CancelLocalNotification(LocalNotification notification) => scheduled.Remove(notification);
 		public static void CancelAllLocalNotifications() => scheduled.Clear();
 	}
+}
+
+namespace UnityEngine.SocialPlatforms
+{
+	public interface ILocalUser
+	{
+		string id { get; }
+		void Authenticate(Action<bool> callback);
+	}
+
 }
