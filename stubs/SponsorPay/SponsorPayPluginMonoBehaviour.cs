@@ -7,5 +7,6 @@ public class SponsorPayPluginMonoBehaviour : MonoBehaviour
 	public class Plugin
 	{
 		public void ReportActionCompletion(string actionId) { }
+		public void LaunchOfferWall() { }
 	}
 }

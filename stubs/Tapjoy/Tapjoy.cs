@@ -4,5 +4,6 @@ namespace TapjoyUnity
 	public static class Tapjoy
 	{
 		public static void ActionComplete(string actionId) { }
+		public static void ShowOffers() { }
 	}
 }

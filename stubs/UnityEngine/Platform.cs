@@ -9,7 +9,7 @@ using System.Text.Json;
 namespace UnityEngine
 {
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-	public enum SystemLanguage { English = 10 }
+	public enum SystemLanguage { Chinese = 6, English = 10 }
 	public enum KeyCode { Escape = 27, Space = 32, Menu = 319, Mouse0 = 323 }
 
 	public static class Application

@@ -121,6 +121,8 @@ namespace UnityEngine
 		public Vector2 mainTextureScale { get => props.TryGetValue("_MainTex_ST_scale", out var v) ? (Vector2)v : Vector2.one; set => props["_MainTex_ST_scale"] = value; }
 		T Get<T>(string n) => props.TryGetValue(n, out var v) && v is T t ? t : default;
 		public void SetFloat(string n, float f) => props[n] = f;
+		public Color color { get => props.TryGetValue("_Color", out var v) ? (Color)v : Color.white; set => props["_Color"] = value; }
+		public void SetTexture(string n, Texture t) => props[n] = t;
 		public void SetMatrix(string n, Matrix4x4 m) => props[n] = m;
 	}
 
