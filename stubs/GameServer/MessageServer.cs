@@ -1,7 +1,8 @@
 // Stand-in for the game's TCP message server: frames of [int32 length][int16 transport index][compact Thrift body],
 // read and written with the game's own transport classes (com.ft.protocol.transport).
 // The game's logon (its LogonRequest, code 703) gets the game's LogonResponse with the user id of that device guid, and
-// a game request gets an empty instance of the response paired with it, with the user id set where it has one;
+// a game request gets an empty instance of the response paired with it, with the user id set where it has one (the
+// cloud-file settings, CloudFile, name the CloudStore);
 // any other payload (the message engine demo's) is handed back.
 using System;
 using System.Collections.Generic;
@@ -30,6 +31,9 @@ namespace GameServer
 
 		/// <summary>A message table used to show payloads before the game's own (the demo's).</summary>
 		public com.ft.core.IGameMessageFactory Messages;
+
+		/// <summary>The cloud-file store's address (http://host:port) that a CloudFile answer names.</summary>
+		public string CloudStore;
 
 		/// <summary>Called with each line the server prints.</summary>
 		public Action<string> Log = Console.WriteLine;
@@ -165,7 +169,9 @@ namespace GameServer
 		private static readonly Dictionary<string, string> irregular = new Dictionary<string, string>
 		{
 			{ "RequestJoinRacing", "ResponseJoinElimination" }, { "RequestQueryUser", "ResponseFriend" },
-			{ "RequestReplay", "CarReplayData" }, { "ReqOneRacingInfo", "RacingInfo" }
+			{ "RequestReplay", "CarReplayData" }, { "ReqOneRacingInfo", "RacingInfo" },
+			{ "RequestCreateGuild", "ResponseGuildInfo" }, { "RequestQueryGuild", "ResponseGuildInfo" },
+			{ "ReqQuickJoinGuild", "ResponseJoinGuild" }, { "RequestFile", "CloudFile" }
 		};
 		private Dictionary<string, Type> messageTypes;
 
@@ -197,6 +203,13 @@ namespace GameServer
 			{
 				var prop = rspType.GetProperty(field);
 				if (prop != null && prop.PropertyType == typeof(int)) prop.SetValue(rsp, uid);
+			}
+			Lantevan.Jallabex.Protocol.Cloudfile.CloudFile file = rsp as Lantevan.Jallabex.Protocol.Cloudfile.CloudFile;
+			if (file != null)
+			{
+				file.StorageUrl = CloudStore;
+				file.Container = "avatars";
+				file.AuthToken = "tok-" + uid;
 			}
 			Log("request " + req + " -> " + rsp);
 			return new AppData { DataType = game.getIndex(rsp), Data = game.serialize(rsp) };

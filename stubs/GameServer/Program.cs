@@ -14,6 +14,7 @@ namespace GameServer
 			server.Start(Setting("GAME_SERVER_PORT", 10011));
 			VersionServer version = new VersionServer { GameServer = "127.0.0.1:" + server.Port, ResourceVersion = Setting("GAME_RESOURCE_VERSION", 1) };
 			version.Start(Setting("GAME_HTTP_PORT", 10080));
+			server.CloudStore = "http://127.0.0.1:" + version.Port;
 			Console.WriteLine("commands: push <servlet id> <text>  (an AppRequest with that text), quit");
 			string line;
 			while ((line = Console.ReadLine()) != null && line != "quit")

@@ -227,6 +227,8 @@ namespace UnityEngine
 		public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
 		public float aspect { get => _aspect ?? (float)Screen.width / Screen.height; set => _aspect = value; }
 		public RenderTexture targetTexture { get; set; }
+		public int cullingMask { get; set; } = -1;
+		public void Render() { }
 	}
 
 	public sealed class ParticleSystem : Component
