@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
+using Lantevan.Jallabex.Protocol.RaceBasic;
 
 /// <summary>
 /// Club chat list panel; the backgrounds alternate per row, and the oldest row is dropped once the

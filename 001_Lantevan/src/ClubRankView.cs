@@ -13,7 +13,7 @@ public class ClubRankView : MonoBehaviour
 	public GameObject PrefabNetworkCircle;
 	public UITextInput searchBar;
 	public Sprite searchBtn;
-	public GuildRankingPanelView guildRankingPanel;
+	public ClubRankTotalView guildRankingPanel;
 
 	[SerializeField]
 	private RacingInfoAwardView rankRewardBg;
@@ -248,7 +248,7 @@ public class ClubRankView : MonoBehaviour
 
 	public void UpdateChildrensTouchClipBounds()
 	{
-		guildRankingPanel.guildRankingList.container.UpdateChildrensTouchClipBounds();
+		guildRankingPanel.UpdateChildrensTouchClipBounds();
 	}
 
 	private string OnTextFilter(string s)

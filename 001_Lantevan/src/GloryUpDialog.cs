@@ -47,7 +47,7 @@ public class GloryUpDialog : IDialog
         public ReputationLevel reputationLevel;
         public Action onOK;
         public int awardValue;
-        public GetableType awardType;
+        public AwardType awardType;
     };
 
     public void Setup(GloryUpDialogSetting setting)

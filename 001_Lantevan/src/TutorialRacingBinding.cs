@@ -254,7 +254,7 @@ public class TutorialRacingBinding : MonoBehaviour {
 		if(TutorialController.step == TutorialController.TutorialStep.Racing){
 			// Index 4 is the only tip light acted on, and only while the race is running. This
 			// keeps the pause from firing during the countdown or after the finish.
-			if(index == 4 && RacingObserver.instance.status == RacingStatus.Racing)
+			if(index == 4 && RacingObserver.instance.status == RacingProgress.Racing)
 			{
 				RacingObserver.instance.Pause();
 				RacingUIController.enableUIWithoutNitro();
@@ -274,7 +274,7 @@ public class TutorialRacingBinding : MonoBehaviour {
 				DataAnalysis.LogTutorialShowShiftTip(tipLightCountWhenRacing);
 			}
 		}else if(TutorialController.step == TutorialController.TutorialStep.CarrerRacing){
-			if(index == 4 && RacingObserver.instance.status == RacingStatus.Racing)
+			if(index == 4 && RacingObserver.instance.status == RacingProgress.Racing)
 			{
 				ShowTutorialGearUp();
 				tipLightCountWhenRacing += 1;

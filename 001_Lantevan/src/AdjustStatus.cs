@@ -1,0 +1,8 @@
+public enum AdjustStatus
+{
+    Entry,
+    Begin,
+    Adjusting,
+    Selected,
+    Contirmed
+}

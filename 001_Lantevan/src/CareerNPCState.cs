@@ -1,0 +1,6 @@
+public enum CareerNPCState
+{
+    LOCK,
+    UNLOCK,
+    Compelete
+}

@@ -1,0 +1,6 @@
+public enum CareerNPCUnlockType
+{
+    None,
+    RandomRace,
+    TasteRace
+}

@@ -1,0 +1,7 @@
+public enum CareerRaceStatus
+{
+    Lock,
+    Unlock,
+    Current,
+    Complete
+}

@@ -1,0 +1,6 @@
+public enum CareerRaceType
+{
+    CareerNPC,
+    RandomRace,
+    TasteRace
+}

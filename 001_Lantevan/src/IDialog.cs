@@ -1,0 +1,73 @@
+using UnityEngine;
+using System;
+
+/// <summary>
+/// Base of the game's dialogs. Show and Hide hand over to OnShow/OnHide, which activate and tween
+/// the dialog. While the dialog is enabled and isImplementKeyBack is set, the back key runs the
+/// key-back handler (Hide unless SetKeyBack gave another).
+/// </summary>
+public abstract class IDialog : BaseMonoBehaviour
+{
+	private bool _isImplementKeyBack = true;
+	private Action _onKeyBack;
+	private bool _hasPush;
+
+	public bool isImplementKeyBack {
+		get {
+			return _isImplementKeyBack;
+		}
+		set {
+			_isImplementKeyBack = value;
+		}
+	}
+
+	public bool isHidden {
+		get {
+			return !gameObject.activeInHierarchy;
+		}
+	}
+
+	public void SetKeyBack(Action onKeyBack)
+	{
+		_onKeyBack = onKeyBack;
+	}
+
+	public void Show()
+	{
+		OnShow();
+	}
+
+	public void Hide()
+	{
+		OnHide();
+	}
+
+	protected abstract void OnShow();
+
+	protected abstract void OnHide();
+
+	protected virtual void OnEnable()
+	{
+		if (_isImplementKeyBack && !_hasPush) {
+			_hasPush = true;
+			BackController.PushBackEvent(OnKeyBack);
+		}
+	}
+
+	protected virtual void OnDisable()
+	{
+		// Pops only what this dialog pushed, so each push gets exactly one pop.
+		if (_hasPush) {
+			_hasPush = false;
+			BackController.Pop();
+		}
+	}
+
+	void OnKeyBack()
+	{
+		if (_onKeyBack != null)
+			_onKeyBack();
+		else
+			Hide();
+	}
+}

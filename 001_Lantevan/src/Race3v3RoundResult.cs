@@ -1,0 +1,6 @@
+public enum Race3v3RoundResult
+{
+    Unkown,
+    Win,
+    Lose
+}

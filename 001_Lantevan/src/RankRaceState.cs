@@ -1,0 +1,9 @@
+public enum RankRaceState
+{
+    Upcomming,
+    BeforeRace,
+    Racing,
+    Caculating,
+    Finished,
+    Frozen
+}

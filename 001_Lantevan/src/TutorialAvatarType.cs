@@ -1,0 +1,7 @@
+public enum TutorialAvatarType
+{
+    Girl,
+    Me,
+    Uncle,
+    NPC
+}

@@ -1,0 +1,7 @@
+public enum TutorialEnhanceCarStep
+{
+    Begin,
+    MaterialLight,
+    Equip,
+    Upgrade
+}
