@@ -12,6 +12,7 @@ using UnityEngine;
 using Lantevan.common;
 using Lantevan.jallabex.protocol.Logon;
 using Lantevan.JallaBex.Protocol.Common;
+using Lantevan.Jallabex.Protocol.Cloudfile;
 using Lantevan.Jallabex.Protocol.GameData;
 using Lantevan.Jallabex.Protocol.GuildHelp;
 using Lantevan.Jallabex.Protocol.Manage;
@@ -19,6 +20,7 @@ using Lantevan.Jallabex.Protocol.Race;
 using Lantevan.Jallabex.Protocol.RaceApproach;
 using Lantevan.Jallabex.Protocol.RaceBasic;
 using Lantevan.Jallabex.Protocol.RaceCareer;
+using Lantevan.Jallabex.Protocol.RaceChallenge;
 using Lantevan.Jallabex.Protocol.RaceElimination;
 using Lantevan.Jallabex.Protocol.RaceGloryChallenge;
 using Lantevan.Jallabex.Protocol.RaceRank;
@@ -344,6 +346,13 @@ public static partial class DRNetwork
 
 	public static void RequestUpdateAvatar(int avatarId, Action<ResponseUpdateAvatar> onDone) { Send(new RequestUpdateAvatar { AvatarId = avatarId }, onDone); }
 
+	public static void RequestUploadAvatar(string avatarUrl, int cost, Action<ResponseUploadAvatar> onDone) { Send(new RequestUploadAvatar { AvatarUrl = avatarUrl, Cost = cost }, onDone); }
+
+	/// <summary>
+	/// Where the cloud file store is and the token to write to it.
+	/// </summary>
+	public static void RequestCloudFileConfig(Action<CloudFile> onDone) { Send(new RequestFile(), onDone); }
+
 	public static void RequestUpdatePlayerName(string name, int cost, Action<RspUpdateName> onDone) { Send(new ReqUpdateName { Name = name, Cost = cost }, onDone); }
 
 	public static void RequestUpdatePlayerName(string name, Action<ResponseStatus> onDone) { Send(new ReqUpdateName { Name = name }, onDone); }
@@ -370,6 +379,8 @@ public static partial class DRNetwork
 	public static void RequestRandomUser(Action<RspRefreshOpps> onDone) { Send(new ReqRefreshOpps(), onDone); }
 
 	public static void RequestOtherGarage(int userId, Action<ResponseOtherGarage> onDone) { Send(new RequestOtherGarage { UserId = userId }, onDone); }
+
+	public static void RequestPraiseCar(int userId, string carUuid, Action<RspPraiseCar> onDone) { Send(new ReqPraiseCar { UserId = userId, CarUuid = carUuid }, onDone); }
 
 	public static void RequestDelPrivateInform(int seqNum, Action<RspDelPrivateInform> onDone) { Send(new ReqDelPrivateInform { SeqNum = seqNum }, onDone); }
 
@@ -406,6 +417,27 @@ public static partial class DRNetwork
 		Send(new RequestCollectLoginReward { Day = day, Guid = guid, CarId = carId, DecalId = decalId, Color = ColorToInt(color) }, onDone);
 	}
 
+	public static void RequestBlackShop(Action<RspIGoodsShow> onDone) { Send(new ReqIGoodsShow(), onDone); }
+
+	public static void RequestRefreshBlackShop(Action<RspIGoodsRefresh> onDone) { Send(new ReqIGoodsRefresh(), onDone); }
+
+	public static void RequestBuyBlackShopGoods(int index, Action<RspIGoodsBuy> onDone) { Send(new ReqIGoodsBuy { Index = index }, onDone); }
+
+	// bag
+
+	public static void RequestBagCheck(Action<RspBagCheck> onDone) { Send(new ReqBagCheck(), onDone); }
+
+	/// <summary>
+	/// Sells count pieces of a bag entry (also how an award that found no room is dropped).
+	/// </summary>
+	public static void RequestBagSellItem(long compositeId, int count, Action<RspBagSellItem> onDone) { Send(new ReqBagSellItem { CompositeId = compositeId, Count = count }, onDone); }
+
+	public static void RequestExtendBag(Action<RspExtendBag> onDone) { Send(new ReqExtendBag(), onDone); }
+
+	public static void RequestOpenChest(long compositeId, Action<RspCpntOpenChest> onDone) { Send(new ReqCpntOpenChest { CompositeId = compositeId }, onDone); }
+
+	public static void RequestOpenPack(long compositeId, Action<RspCpntOpenPack> onDone) { Send(new ReqCpntOpenPack { CompositeId = compositeId }, onDone); }
+
 	// tasks and activities
 
 	public static void RequestTask(bool mainTask, Action<RspQueryTask> onDone) { Send(new ReqQueryTask { MainTask = mainTask }, onDone); }
@@ -441,6 +473,10 @@ public static partial class DRNetwork
 
 	public static void PickUpCar(string carUuid, int tier, bool instant, Action<ResponsePickupCar> onDone) { Send(new RequestPickupCar { CarUuid = carUuid, Tier = tier, Instant = instant }, onDone); }
 
+	public static void RequestPickupAssembly(string carUuid, CarAssembly assembly, bool instant, Action<ResponsePickupAssembly> onDone) { Send(new RequestPickupAssembly { CarUuid = carUuid, Assembly = assembly, Instant = instant }, onDone); }
+
+	public static void RequestVideoAssemblySpeedUp(string carUuid, CarAssembly assembly, Action<RspVideoAssemblySpeedUp> onDone) { Send(new ReqVideoAssemblySpeedUp { CarUuid = carUuid, Assembly = assembly }, onDone); }
+
 	public static void RequestUpgradeCar(string carUuid, int carId, CarAssembly assembly, float valueAdd, PurchaseType purchaseType, int cost, int masterLevel, Action<ResponseUpgradeCar> onDone)
 	{
 		Send(new RequestUpgradeCar { CarUuid = carUuid, CarId = carId, Assembly = assembly, ValueAdd = valueAdd, PurchaseType = purchaseType, Cost = cost, MasterLevel = masterLevel }, onDone);
@@ -474,6 +510,10 @@ public static partial class DRNetwork
 	public static void RequestReplay(string replayId, Action<CarReplayData> onDone) { Send(new RequestReplay { Uuid = replayId }, onDone); }
 
 	public static void RequestCareerInfo(int tier, Action<RspCareerInfo> onDone) { Send(new ReqCareerInfo { UserId = userID, Tier = (byte)tier }, onDone); }
+
+	public static void RequestInitRandomRace(int tier, int userScore, Action<RspInitRandomRace> onDone) { Send(new ReqInitRandomRace { UserId = userID, Tier = (byte)tier, UserScore = userScore }, onDone); }
+
+	public static void RequestTasteRaceInit(int tier, Action<RspTasteRaceInit> onDone) { Send(new ReqTasteRaceInit { UserId = userID, Tier = (byte)tier }, onDone); }
 
 	public static void RequestJoinQuickEliminationRacing(string racingUUID, int racingInfoID, byte tier, string carUUID, Action<ResponseJoinElimination> onDone)
 	{
@@ -539,6 +579,8 @@ public static partial class DRNetwork
 
 	public static void ReqPVPRevenge(int oppId, byte tier, string racingUUID, Action<RspGCRevenge> onDone) { Send(new ReqGCRevenge { OppId = oppId, Tier = tier, RacingUUID = racingUUID }, onDone); }
 
+	public static void ReqPVPAdvertiseComplete(Action<RspGCAdvertiseComplete> onDone) { Send(new ReqGCAdvertiseComplete(), onDone); }
+
 	public static void ReqRace3v3Join(Action<RspVs3Join> onDone) { Send(new ReqVs3Join(), onDone); }
 
 	public static void ReqRace3v3StartRace(int oppUserId, Action<RspVs3Start> onDone) { Send(new ReqVs3Start { OppUserId = oppUserId }, onDone); }
@@ -555,7 +597,48 @@ public static partial class DRNetwork
 
 	public static void ReqRace3v3CollectRankAward(bool collect, Action<RspCollectUserVs3SortAward> onDone) { Send(new ReqCollectUserVs3SortAward { Collect = collect }, onDone); }
 
+	public static void RequestChallengeList(Action<RspChallengeList> onDone) { Send(new ReqChallengeList(), onDone); }
+
+	/// <summary>
+	/// Sends a challenge to the player, or answers theirs.
+	/// </summary>
+	public static void RequestNewChallenge(int userId, int revengeCount, Action<RspNewChallenge> onDone) { Send(new ReqNewChallenge { UserId = userId, RevengeCount = revengeCount }, onDone); }
+
 	// clubs
+
+	public static void RequestCreateGuild(string name, int logoId, Action<ResponseGuildInfo> onDone) { Send(new RequestCreateGuild { GuildName = name, LogoId = (short)logoId }, onDone); }
+
+	public static void RequestConfigGuild(string proclaim, bool needPermit, int logoId, ReputationLevel baseRepuLevel, Action<ResponseStatus> onDone)
+	{
+		Send(new RequestConfigGuild { Proclaim = proclaim, NeedPermit = needPermit, LogoId = (short)logoId, BaseRepuLevel = baseRepuLevel }, onDone);
+	}
+
+	public static void RequestDeleteGuild(Action<ResponseStatus> onDone) { Send(new RequestDeleteGuild(), onDone); }
+
+	public static void RequestQuitGuild(Action<ResponseStatus> onDone) { Send(new RequestQuitGuild(), onDone); }
+
+	/// <summary>
+	/// Joins the club, or applies to it when it needs approval (ResponseJoinGuild.Joined false).
+	/// </summary>
+	public static void RequestJoinGuild(int guildId, Action<ResponseJoinGuild> onDone) { Send(new RequestJoinGuild { GuildID = guildId }, onDone); }
+
+	public static void RequestQuickJoinGuild(Action<ResponseJoinGuild> onDone) { Send(new ReqQuickJoinGuild(), onDone); }
+
+	public static void RequestKickGuildMember(int userId, Action<ResponseGuildUnknowUser> onDone) { Send(new RequestGuildUnknowUser { UserId = userId }, onDone); }
+
+	/// <summary>
+	/// Admits (true) or turns down (false) a player's request to join the club.
+	/// </summary>
+	public static void RequestPermitJoinGuild(int userId, bool permit, Action<ResponseStatus> onDone) { Send(new RequestPermitJoinGuild { UserId = userId, Permit = permit }, onDone); }
+
+	/// <summary>
+	/// onDone's GuildInfo is null when there is no such club.
+	/// </summary>
+	public static void RequestQueryGuild(int guildId, Action<ResponseGuildInfo> onDone) { Send(new RequestQueryGuild { GuildID = guildId }, onDone); }
+
+	public static void RequestCollectGuildAward(Action<ResponseCollectGuildAward> onDone) { Send(new RequestCollectGuildAward(), onDone); }
+
+	public static void RequestClubGiftCount(int guildId, Action<RspGuildIapGiftCnt> onDone) { Send(new ReqGuildIapGiftCnt { GuildId = guildId }, onDone); }
 
 	public static void RequestWeeklyClubRank(int guildId, Action<RspGetGuildWeeklyRank> onDone) { Send(new ReqGetGuildWeeklyRank { GuildId = guildId }, onDone); }
 

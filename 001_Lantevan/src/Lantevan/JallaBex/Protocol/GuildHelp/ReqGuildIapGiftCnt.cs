@@ -4,13 +4,28 @@ namespace Lantevan.Jallabex.Protocol.GuildHelp
   [System.Serializable]
   public class ReqGuildIapGiftCnt : Thrift.Protocol.TBase
   {
+    private int _guildId;
 
     public Isset __isset;
     [System.Serializable]
     public struct Isset {
+      public bool guildId;
     }
 
     public ReqGuildIapGiftCnt() {
+    }
+
+    public int GuildId
+    {
+      get
+      {
+        return _guildId;
+      }
+      set
+      {
+        __isset.guildId = true;
+        this._guildId = value;
+      }
     }
 
     public void Read (Thrift.Protocol.TProtocol iprot)
@@ -24,6 +39,13 @@ namespace Lantevan.Jallabex.Protocol.GuildHelp
         }
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              GuildId = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           default: 
             Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -37,12 +59,22 @@ namespace Lantevan.Jallabex.Protocol.GuildHelp
       Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("ReqGuildIapGiftCnt");
       oprot.WriteStructBegin(struc);
       Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      if (__isset.guildId) {
+        field.Name = "guildId";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(GuildId);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
 
     public override string ToString() {
       System.Text.StringBuilder __sb = new System.Text.StringBuilder("ReqGuildIapGiftCnt(");
+      __sb.Append("GuildId: ");
+      __sb.Append(GuildId);
       __sb.Append(")");
       return __sb.ToString();
     }

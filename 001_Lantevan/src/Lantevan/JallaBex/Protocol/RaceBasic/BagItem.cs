@@ -6,12 +6,14 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
   {
     private BagItemType _itemType;
     private long _compositeId;
+    private int _count;
 
     public Isset __isset;
     [System.Serializable]
     public struct Isset {
       public bool itemType;
       public bool compositeId;
+      public bool count;
     }
 
     public BagItem() {
@@ -43,6 +45,19 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
       }
     }
 
+    public int Count
+    {
+      get
+      {
+        return _count;
+      }
+      set
+      {
+        __isset.count = true;
+        this._count = value;
+      }
+    }
+
     public void Read (Thrift.Protocol.TProtocol iprot)
     {
       iprot.ReadStructBegin();
@@ -64,6 +79,13 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
           case 2:
             if (field.Type == Thrift.Protocol.TType.I64) {
               CompositeId = iprot.ReadI64();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 3:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              Count = iprot.ReadI32();
             } else { 
               Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -97,6 +119,14 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
         oprot.WriteI64(CompositeId);
         oprot.WriteFieldEnd();
       }
+      if (__isset.count) {
+        field.Name = "count";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(Count);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -107,6 +137,8 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
       __sb.Append(ItemType);
       __sb.Append(",CompositeId: ");
       __sb.Append(CompositeId);
+      __sb.Append(",Count: ");
+      __sb.Append(Count);
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -4,13 +4,73 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
   [System.Serializable]
   public class ChestBean : Thrift.Protocol.TBase
   {
+    private ChestBeanType _type;
+    private long _compositeId;
+    private int _count;
+    private bool _isMain;
 
     public Isset __isset;
     [System.Serializable]
     public struct Isset {
+      public bool type;
+      public bool compositeId;
+      public bool count;
+      public bool isMain;
     }
 
     public ChestBean() {
+    }
+
+    public ChestBeanType Type
+    {
+      get
+      {
+        return _type;
+      }
+      set
+      {
+        __isset.type = true;
+        this._type = value;
+      }
+    }
+
+    public long CompositeId
+    {
+      get
+      {
+        return _compositeId;
+      }
+      set
+      {
+        __isset.compositeId = true;
+        this._compositeId = value;
+      }
+    }
+
+    public int Count
+    {
+      get
+      {
+        return _count;
+      }
+      set
+      {
+        __isset.count = true;
+        this._count = value;
+      }
+    }
+
+    public bool IsMain
+    {
+      get
+      {
+        return _isMain;
+      }
+      set
+      {
+        __isset.isMain = true;
+        this._isMain = value;
+      }
     }
 
     public void Read (Thrift.Protocol.TProtocol iprot)
@@ -24,6 +84,34 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
         }
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              Type = (ChestBeanType)iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 2:
+            if (field.Type == Thrift.Protocol.TType.I64) {
+              CompositeId = iprot.ReadI64();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 3:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              Count = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 4:
+            if (field.Type == Thrift.Protocol.TType.Bool) {
+              IsMain = iprot.ReadBool();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           default: 
             Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -37,12 +125,52 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
       Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("ChestBean");
       oprot.WriteStructBegin(struc);
       Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      if (__isset.type) {
+        field.Name = "type";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32((int)Type);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.compositeId) {
+        field.Name = "compositeId";
+        field.Type = Thrift.Protocol.TType.I64;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI64(CompositeId);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.count) {
+        field.Name = "count";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(Count);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.isMain) {
+        field.Name = "isMain";
+        field.Type = Thrift.Protocol.TType.Bool;
+        field.ID = 4;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteBool(IsMain);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
 
     public override string ToString() {
       System.Text.StringBuilder __sb = new System.Text.StringBuilder("ChestBean(");
+      __sb.Append("Type: ");
+      __sb.Append(Type);
+      __sb.Append(",CompositeId: ");
+      __sb.Append(CompositeId);
+      __sb.Append(",Count: ");
+      __sb.Append(Count);
+      __sb.Append(",IsMain: ");
+      __sb.Append(IsMain);
       __sb.Append(")");
       return __sb.ToString();
     }

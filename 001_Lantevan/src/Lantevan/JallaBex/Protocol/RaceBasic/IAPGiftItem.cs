@@ -6,12 +6,20 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
   {
     private string _orderId;
     private double _cost;
+    private int _gold;
+    private int _cash;
+    private string _url;
+    private int _remainSeconds;
 
     public Isset __isset;
     [System.Serializable]
     public struct Isset {
       public bool orderId;
       public bool cost;
+      public bool gold;
+      public bool cash;
+      public bool url;
+      public bool remainSeconds;
     }
 
     public IAPGiftItem() {
@@ -43,6 +51,58 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
       }
     }
 
+    public int Gold
+    {
+      get
+      {
+        return _gold;
+      }
+      set
+      {
+        __isset.gold = true;
+        this._gold = value;
+      }
+    }
+
+    public int Cash
+    {
+      get
+      {
+        return _cash;
+      }
+      set
+      {
+        __isset.cash = true;
+        this._cash = value;
+      }
+    }
+
+    public string Url
+    {
+      get
+      {
+        return _url;
+      }
+      set
+      {
+        __isset.url = true;
+        this._url = value;
+      }
+    }
+
+    public int RemainSeconds
+    {
+      get
+      {
+        return _remainSeconds;
+      }
+      set
+      {
+        __isset.remainSeconds = true;
+        this._remainSeconds = value;
+      }
+    }
+
     public void Read (Thrift.Protocol.TProtocol iprot)
     {
       iprot.ReadStructBegin();
@@ -64,6 +124,34 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
           case 2:
             if (field.Type == Thrift.Protocol.TType.Double) {
               Cost = iprot.ReadDouble();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 3:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              Gold = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 4:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              Cash = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 5:
+            if (field.Type == Thrift.Protocol.TType.String) {
+              Url = iprot.ReadString();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 6:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              RemainSeconds = iprot.ReadI32();
             } else { 
               Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -97,6 +185,38 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
         oprot.WriteDouble(Cost);
         oprot.WriteFieldEnd();
       }
+      if (__isset.gold) {
+        field.Name = "gold";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(Gold);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.cash) {
+        field.Name = "cash";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 4;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(Cash);
+        oprot.WriteFieldEnd();
+      }
+      if (Url != null && __isset.url) {
+        field.Name = "url";
+        field.Type = Thrift.Protocol.TType.String;
+        field.ID = 5;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteString(Url);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.remainSeconds) {
+        field.Name = "remainSeconds";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 6;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(RemainSeconds);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -107,6 +227,14 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
       __sb.Append(OrderId);
       __sb.Append(",Cost: ");
       __sb.Append(Cost);
+      __sb.Append(",Gold: ");
+      __sb.Append(Gold);
+      __sb.Append(",Cash: ");
+      __sb.Append(Cash);
+      __sb.Append(",Url: ");
+      __sb.Append(Url);
+      __sb.Append(",RemainSeconds: ");
+      __sb.Append(RemainSeconds);
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -4,13 +4,28 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
   [System.Serializable]
   public class ReqCpntOpenPack : Thrift.Protocol.TBase
   {
+    private long _compositeId;
 
     public Isset __isset;
     [System.Serializable]
     public struct Isset {
+      public bool compositeId;
     }
 
     public ReqCpntOpenPack() {
+    }
+
+    public long CompositeId
+    {
+      get
+      {
+        return _compositeId;
+      }
+      set
+      {
+        __isset.compositeId = true;
+        this._compositeId = value;
+      }
     }
 
     public void Read (Thrift.Protocol.TProtocol iprot)
@@ -24,6 +39,13 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
         }
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.I64) {
+              CompositeId = iprot.ReadI64();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           default: 
             Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -37,12 +59,22 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
       Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("ReqCpntOpenPack");
       oprot.WriteStructBegin(struc);
       Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      if (__isset.compositeId) {
+        field.Name = "compositeId";
+        field.Type = Thrift.Protocol.TType.I64;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI64(CompositeId);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
 
     public override string ToString() {
       System.Text.StringBuilder __sb = new System.Text.StringBuilder("ReqCpntOpenPack(");
+      __sb.Append("CompositeId: ");
+      __sb.Append(CompositeId);
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -4,13 +4,28 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
   [System.Serializable]
   public class RequestGuildUnknowUser : Thrift.Protocol.TBase
   {
+    private int _userId;
 
     public Isset __isset;
     [System.Serializable]
     public struct Isset {
+      public bool userId;
     }
 
     public RequestGuildUnknowUser() {
+    }
+
+    public int UserId
+    {
+      get
+      {
+        return _userId;
+      }
+      set
+      {
+        __isset.userId = true;
+        this._userId = value;
+      }
     }
 
     public void Read (Thrift.Protocol.TProtocol iprot)
@@ -24,6 +39,13 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
         }
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              UserId = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           default: 
             Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -37,12 +59,22 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
       Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("RequestGuildUnknowUser");
       oprot.WriteStructBegin(struc);
       Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      if (__isset.userId) {
+        field.Name = "userId";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(UserId);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
 
     public override string ToString() {
       System.Text.StringBuilder __sb = new System.Text.StringBuilder("RequestGuildUnknowUser(");
+      __sb.Append("UserId: ");
+      __sb.Append(UserId);
       __sb.Append(")");
       return __sb.ToString();
     }

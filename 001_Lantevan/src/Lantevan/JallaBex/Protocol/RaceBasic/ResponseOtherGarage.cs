@@ -5,11 +5,13 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
   public class ResponseOtherGarage : Thrift.Protocol.TBase
   {
     private CarInfo _equipedCar;
+    private UserInfo _user;
 
     public Isset __isset;
     [System.Serializable]
     public struct Isset {
       public bool equipedCar;
+      public bool user;
     }
 
     public ResponseOtherGarage() {
@@ -28,6 +30,19 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
       }
     }
 
+    public UserInfo User
+    {
+      get
+      {
+        return _user;
+      }
+      set
+      {
+        __isset.user = true;
+        this._user = value;
+      }
+    }
+
     public void Read (Thrift.Protocol.TProtocol iprot)
     {
       iprot.ReadStructBegin();
@@ -43,6 +58,14 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
             if (field.Type == Thrift.Protocol.TType.Struct) {
               EquipedCar = new CarInfo();
               EquipedCar.Read(iprot);
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 2:
+            if (field.Type == Thrift.Protocol.TType.Struct) {
+              User = new UserInfo();
+              User.Read(iprot);
             } else { 
               Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -68,6 +91,14 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
         EquipedCar.Write(oprot);
         oprot.WriteFieldEnd();
       }
+      if (User != null && __isset.user) {
+        field.Name = "user";
+        field.Type = Thrift.Protocol.TType.Struct;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        User.Write(oprot);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -76,6 +107,8 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
       System.Text.StringBuilder __sb = new System.Text.StringBuilder("ResponseOtherGarage(");
       __sb.Append("EquipedCar: ");
       __sb.Append(EquipedCar== null ? "<null>" : EquipedCar.ToString());
+      __sb.Append(",User: ");
+      __sb.Append(User== null ? "<null>" : User.ToString());
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -4,13 +4,73 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
   [System.Serializable]
   public class RspIGoodsShow : Thrift.Protocol.TBase
   {
+    private System.Collections.Generic.List<IllegalGoods> _goodsList;
+    private int _refreshRemainTime;
+    private Lantevan.JallaBex.Protocol.Common.PurchaseType _refreshPurchaseType;
+    private int _refreshCost;
 
     public Isset __isset;
     [System.Serializable]
     public struct Isset {
+      public bool goodsList;
+      public bool refreshRemainTime;
+      public bool refreshPurchaseType;
+      public bool refreshCost;
     }
 
     public RspIGoodsShow() {
+    }
+
+    public System.Collections.Generic.List<IllegalGoods> GoodsList
+    {
+      get
+      {
+        return _goodsList;
+      }
+      set
+      {
+        __isset.goodsList = true;
+        this._goodsList = value;
+      }
+    }
+
+    public int RefreshRemainTime
+    {
+      get
+      {
+        return _refreshRemainTime;
+      }
+      set
+      {
+        __isset.refreshRemainTime = true;
+        this._refreshRemainTime = value;
+      }
+    }
+
+    public Lantevan.JallaBex.Protocol.Common.PurchaseType RefreshPurchaseType
+    {
+      get
+      {
+        return _refreshPurchaseType;
+      }
+      set
+      {
+        __isset.refreshPurchaseType = true;
+        this._refreshPurchaseType = value;
+      }
+    }
+
+    public int RefreshCost
+    {
+      get
+      {
+        return _refreshCost;
+      }
+      set
+      {
+        __isset.refreshCost = true;
+        this._refreshCost = value;
+      }
     }
 
     public void Read (Thrift.Protocol.TProtocol iprot)
@@ -24,6 +84,45 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
         }
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.List) {
+              {
+                GoodsList = new System.Collections.Generic.List<IllegalGoods>();
+                Thrift.Protocol.TList _list1 = iprot.ReadListBegin();
+                for( int _i2 = 0; _i2 < _list1.Count; ++_i2)
+                {
+                  IllegalGoods _elem3;
+                  _elem3 = new IllegalGoods();
+                  _elem3.Read(iprot);
+                  GoodsList.Add(_elem3);
+                }
+                iprot.ReadListEnd();
+              }
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 2:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              RefreshRemainTime = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 3:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              RefreshPurchaseType = (Lantevan.JallaBex.Protocol.Common.PurchaseType)iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 4:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              RefreshCost = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           default: 
             Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -37,12 +136,59 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
       Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("RspIGoodsShow");
       oprot.WriteStructBegin(struc);
       Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      if (GoodsList != null && __isset.goodsList) {
+        field.Name = "goodsList";
+        field.Type = Thrift.Protocol.TType.List;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        {
+          oprot.WriteListBegin(new Thrift.Protocol.TList(Thrift.Protocol.TType.Struct, GoodsList.Count));
+          foreach (IllegalGoods _iter4 in GoodsList)
+          {
+            _iter4.Write(oprot);
+          }
+          oprot.WriteListEnd();
+        }
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.refreshRemainTime) {
+        field.Name = "refreshRemainTime";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(RefreshRemainTime);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.refreshPurchaseType) {
+        field.Name = "refreshPurchaseType";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32((int)RefreshPurchaseType);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.refreshCost) {
+        field.Name = "refreshCost";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 4;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(RefreshCost);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
 
     public override string ToString() {
       System.Text.StringBuilder __sb = new System.Text.StringBuilder("RspIGoodsShow(");
+      __sb.Append("GoodsList: ");
+      __sb.Append(GoodsList);
+      __sb.Append(",RefreshRemainTime: ");
+      __sb.Append(RefreshRemainTime);
+      __sb.Append(",RefreshPurchaseType: ");
+      __sb.Append(RefreshPurchaseType);
+      __sb.Append(",RefreshCost: ");
+      __sb.Append(RefreshCost);
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -4,13 +4,28 @@ namespace Lantevan.Jallabex.Protocol.RaceChallenge
   [System.Serializable]
   public class RspNewChallenge : Thrift.Protocol.TBase
   {
+    private ChallengeDetail _detail;
 
     public Isset __isset;
     [System.Serializable]
     public struct Isset {
+      public bool detail;
     }
 
     public RspNewChallenge() {
+    }
+
+    public ChallengeDetail Detail
+    {
+      get
+      {
+        return _detail;
+      }
+      set
+      {
+        __isset.detail = true;
+        this._detail = value;
+      }
     }
 
     public void Read (Thrift.Protocol.TProtocol iprot)
@@ -24,6 +39,14 @@ namespace Lantevan.Jallabex.Protocol.RaceChallenge
         }
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.Struct) {
+              Detail = new ChallengeDetail();
+              Detail.Read(iprot);
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           default: 
             Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -37,12 +60,22 @@ namespace Lantevan.Jallabex.Protocol.RaceChallenge
       Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("RspNewChallenge");
       oprot.WriteStructBegin(struc);
       Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      if (Detail != null && __isset.detail) {
+        field.Name = "detail";
+        field.Type = Thrift.Protocol.TType.Struct;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        Detail.Write(oprot);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
 
     public override string ToString() {
       System.Text.StringBuilder __sb = new System.Text.StringBuilder("RspNewChallenge(");
+      __sb.Append("Detail: ");
+      __sb.Append(Detail== null ? "<null>" : Detail.ToString());
       __sb.Append(")");
       return __sb.ToString();
     }
