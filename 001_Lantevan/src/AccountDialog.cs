@@ -1,10 +1,7 @@
 using UnityEngine;
 using System;
 using System.Text;
-using Lantevan.JallaBex.Controller;
-using Lantevan.JallaBex.Protocol.Account;
 using Lantevan.JallaBex.Protocol.Common;
-using Lantevan.JallaBex.Core;
 
 
 public class AccountDialog : IDialog

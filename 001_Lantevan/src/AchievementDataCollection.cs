@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using PureMVC.Interfaces;
 using UnityEngine;
 
 public class AchievementDataCollection : ScriptableObject

@@ -1,4 +1,3 @@
-using DragRacing;
 using Lantevan.JallaBex.Protocol.Common;
 using Lantevan.Jallabex.Protocol.RaceBasic;
 using System;

@@ -1,7 +1,5 @@
 using UnityEngine;
 using Lantevan;
-using Lantevan.Facebook;
-using Lantevan.Tapjoy;
 
 /// <summary>
 /// Drives the showroom buy buttons from booth, delivery and car-change events; the view component

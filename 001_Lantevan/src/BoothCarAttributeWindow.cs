@@ -1,5 +1,4 @@
 using System.Collections;
-using Lantevan.Glf.Debug;
 using UnityEngine;
 
 /// <summary>

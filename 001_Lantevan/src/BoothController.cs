@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Lantevan.Glf.Message;
 using UnityEngine;
-using Lantevan.Facebook;
 using Lantevan.JallaBex.Protocol.Common;
 using Lantevan.Jallabex.Protocol.RaceBasic;
-using Lantevan.Tapjoy;
 
 /// <summary>
 /// Static state and events for the showroom: which car is displayed, UI visibility, and the gold

@@ -1,4 +1,3 @@
-using Lantevan.Glf.UGUI;
 using UnityEngine;
 
 public class BoothListItemView : UIContainerItem

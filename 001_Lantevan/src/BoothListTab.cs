@@ -1,5 +1,4 @@
 using UnityEngine;
-using RacingTouch;
 using System;
 
 [RequireComponent(typeof(TouchableObject))]

@@ -1,5 +1,4 @@
 using UnityEngine;
-using PureMVC.Patterns;
 using Lantevan.Jallabex.Protocol.RaceBasic;
 using System.Collections.Generic;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Lantevan.Jallabex.Protocol.RaceCareer;
-using Lantevan.Jallabex.Protocol.RaceSpecial;
 using Lantevan.JallaBex.Protocol.Common;
 using UnityEngine;
 

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Lantevan.Jallabex.Protocol.Common;
+using Lantevan.JallaBex.Protocol.Common;
 using Lantevan.Jallabex.Protocol.RaceBasic;
 using Lantevan.Jallabex.Protocol.RaceCareer;
-using Lantevan.Jallabex.Protocol.RaceComp;
-using Lantevan.Jallabex.Protocol.RaceSpecial;
 
 /// <summary>
 /// Static cache of career progress keyed by tier index; it is cleared on relogon.

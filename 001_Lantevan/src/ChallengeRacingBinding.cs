@@ -1,6 +1,5 @@
 using System;
 using Lantevan.Jallabex.Protocol;
-using Lantevan.Jallabex.Protocol.Player.Profile;
 using Lantevan.Jallabex.Protocol.RaceChallenge;
 using UnityEngine;
 

@@ -1,11 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using PrestigeDataAccess;
-using Lantevan.Utility;
-using GBGamePublic;
-using Lantevan.YouMi;
-using Game.Data;
 
 /// <summary>
 /// Bridges menu and club page changes to the club panel and create views, both loaded on first use

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Lantevan.Jallabex.Protocol.RaceBasic;
-using Lantevan.Jallabex.Protocol.Club;
 using XLayouts;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using GBGamePublic;
 using Lantevan.JallaBex.Protocol.Common;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Lantevan.Jallabex.Protocol.Common;
 using Lantevan.JallaBex.Protocol.Common;
 using Lantevan.Jallabex.Protocol.GuildHelp;
 using XLayouts;

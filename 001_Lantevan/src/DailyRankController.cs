@@ -2,11 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Lantevan.JallaBex.Protocol.Common;
-using Lantevan.Jallabex.Protocol.LogicData;
 using Lantevan.Jallabex.Protocol.RaceRank;
 using Lantevan.Jallabex.Protocol.Race;
 using Lantevan.Jallabex.Protocol.RaceElimination;
-using Lantevan.Jallabex.Protocol.BagProp;
 
 /// <summary>
 /// Static state for the daily ranked race screen; every member reads _raceInfo, so JoinDailyRank or

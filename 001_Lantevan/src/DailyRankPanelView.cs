@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Lantevan.JallaBex.Protocol.Common;
 using Lantevan.Jallabex.Protocol.RaceBasic;
 using Lantevan.Jallabex.Protocol.RaceRank;
-using Lantevan.JallaBex.Protocol.User;
 using UnityEngine;
 
 /// <summary>

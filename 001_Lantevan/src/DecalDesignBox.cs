@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Lantevan.JallaBex.Protocol.Common;
-using Lantevan.JallaBex.Game.GameData.Entity;
 
 /// <summary>
 /// Sliding list of decals; same lifecycle as the color box, but it also tracks the highlighted item

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Lantevan.Jallabex.Protocol.Basic;
 using Lantevan.Jallabex.Protocol.RaceChallenge;
 using UnityEngine;
 

@@ -1,7 +1,6 @@
 using System.Collections;
 using UnityEngine;
 using System.Collections.Generic;
-using Lantevan.Glf.Bundle;
 using System;
 using Lantevan.Jallabex.Protocol.RaceBasic;
 using Lantevan.JallaBex.Protocol.Common;

@@ -1,13 +1,11 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using DG.Tweening;
 using UnityEngine;
 using Lantevan.Jallabex.Protocol.Race;
 using Lantevan.Jallabex.Protocol.RaceElimination;
 using Lantevan.Jallabex.Protocol.RaceBasic;
 using Lantevan.JallaBex.Protocol.Common;
-using Lantevan.JallaBex.Protocol.Car;
 
 
 public static class EliminationMatchController

@@ -2,7 +2,6 @@ using XLayouts;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Garranix;
 
 public class GarageSelectCarPanelView : MonoBehaviour {
 

@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using Lantevan.Jallabex.Protocol;
 using Lantevan.JallaBex.Protocol.Common;
-using Lantevan.JallaBex.Protocol.RaceBasic;
+using Lantevan.Jallabex.Protocol.RaceBasic;
 
 public class GarageUI : MonoBehaviour {
 	[SerializeField]

@@ -1,5 +1,5 @@
 using UnityEngine;
-using Lantevan.JallaBex.Protocol.RaceBasic;
+using Lantevan.Jallabex.Protocol.RaceBasic;
 
 /// <summary>
 /// Player profile panel that slides in from x -600, with its resting spot set by isFriend.

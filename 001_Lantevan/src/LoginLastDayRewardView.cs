@@ -1,6 +1,4 @@
 using UnityEngine;
-using JsonFx.Json;
-using Lantevan.JallaBex.Protocol.Login;
 public class LoginLastDayRewardView : MonoBehaviour {
 	[SerializeField]
 	private NativeTextSprite _tier;

@@ -2,8 +2,7 @@ using System;
 using System.Collections;
 using Lantevan.Jallabex.Protocol.Error;
 using Lantevan.JallaBex.Protocol.Common;
-using Lantevan.JallaBex.Protocol.RaceBasic;
-using Lantevan.Utility;
+using Lantevan.Jallabex.Protocol.RaceBasic;
 using UnityEngine;
 using Lantevan.jallabex.protocol.Logon;
 

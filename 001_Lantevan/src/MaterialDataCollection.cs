@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using PureMVC.Interfaces;
 using UnityEngine;
-using PureMVC.Patterns;
 
 
 public class MaterialDataCollection : ScriptableObject

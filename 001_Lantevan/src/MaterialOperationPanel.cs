@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Lantevan.JallaBex.Protocol.Common;
 
 using Lantevan.JallaBex.Protocol;
-using ZenteVexScript.GameProtocol;
 using AwardType = Lantevan.JallaBex.Protocol.Common.AwardType;
 
 public class MaterialOperationPanel : MonoBehaviour

@@ -1,9 +1,7 @@
 using UnityEngine;
 using System;
-using TouchEvent;
 using Lantevan.JallaBex.Protocol.Common;
 using Lantevan.Jallabex.Protocol.Race;
-using Lantevan.DragRacing.Res;
 
 /// <summary>
 /// Card for the 3v3 mode in the race list. It shows the lock state, a status bar, the current rank,

@@ -5,7 +5,6 @@ using Lantevan.JallaBex.Protocol.Common;
 using UnityEngine;
 using XLayouts;
 
-using TouchEvent;
 
 /// <summary>
 /// Right-hand menu panel. It holds the city selector bar, a horizontally scrolling list of race

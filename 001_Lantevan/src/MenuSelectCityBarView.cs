@@ -1,6 +1,5 @@
 using System;
 using Lantevan.JallaBex.Protocol.Common;
-using TouchEvent;
 
 /// <summary>
 /// City selector bar. It has tier down/up buttons, the city name, reputation, a rank entry, and a

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Lantevan.Utility;
 using Lantevan.JallaBex.Protocol.Common;
 
 /// <summary>

@@ -1,8 +1,5 @@
 using UnityEngine;
 using System;
-using DragRacing;
-using WelteTix.Tge;
-using Com.LanteVan.Xingzhe.Passport;
 using Lantevan.Jallabex.Protocol.RaceBasic;
 using Lantevan.JallaBex.Protocol.Common;
 using Lantevan.Jallabex.Protocol.Manage;

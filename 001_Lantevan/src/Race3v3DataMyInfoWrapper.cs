@@ -2,7 +2,6 @@ using Lantevan.Jallabex.Protocol.RaceVs3;
 using Lantevan.JallaBex.Protocol.Common;
 using Lantevan.Jallabex.Protocol.RaceBasic;
 using System.Collections.Generic;
-using Lantevan.Jallabex.Protocol.RaceVas;
 using System;
 
 /// <summary>

@@ -1,8 +1,6 @@
 using System;
 using Lantevan.Jallabex.Protocol.RaceVs3;
 using Lantevan.Jallabex.Protocol.RaceBasic;
-using Lantevan.Jallabex.Protocol.RaceVas;
-using Lantevan.Jallabex.Protocol.InteractiveShow;
 
 public static class Race3v3Event
 {

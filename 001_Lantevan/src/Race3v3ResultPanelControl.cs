@@ -1,4 +1,3 @@
-using SparkLinq;
 using UnityEngine;
 
 /// <summary>

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using Lantevan.Jallabex.Protocol.Race;
 using Lantevan.JallaBex.Protocol.Common;
-using Lantevan.JallaBex.Protocol.Career;
 /// <summary>
 /// Wraps one RacingInfo for a given tier. Setters write into the wrapped StoreInfo, so their
 /// changes also show through raw, which returns that same object.

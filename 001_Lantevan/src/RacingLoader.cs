@@ -2,9 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using TouchScript.Recognizers;
-using Lantevan.Utility;
-using Lantevan.TiledMap;
 
 /// <summary>
 /// 飚车比赛里加载器，包括车模型加载和车辆截屏

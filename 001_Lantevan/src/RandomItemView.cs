@@ -1,5 +1,4 @@
 using UnityEngine;
-using MinigameCommonLib.DynamicUI;
 using System;
 using Lantevan.JallaBex.Protocol.Common;
 

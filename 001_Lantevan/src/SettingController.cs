@@ -1,7 +1,6 @@
 using UnityEngine;
 using Lantevan.JallaBex.Protocol.Common;
 using Lantevan;
-using Lantevan.JallaBex.Resource;
 
 public class SettingController {
 

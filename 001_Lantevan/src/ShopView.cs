@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using MinigameCommonLib.DynamicUI;
 using Lantevan.JallaBex.Protocol.Common;
 
 /// <summary>

@@ -1,7 +1,3 @@
-using Lantevan.Config;
-using Lantevan.Glf.Localization;
-using Lantevan.Glf.Message;
-using Lantevan.Glf.Res;
 using Lantevan.JallaBex.Protocol.Common;
 using Lantevan.Jallabex.Protocol.Race;
 using Lantevan.Jallabex.Protocol.RaceBasic;

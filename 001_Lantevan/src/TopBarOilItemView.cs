@@ -1,5 +1,4 @@
 using Lantevan.JallaBex.Protocol.Common;
-using Net;
 using UnityEngine;
 using System;
 

@@ -1,12 +1,8 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Lantevan.Glf.Resource;
 using Lantevan.Jallabex.Protocol.RaceBasic;
 using System;
 using Lantevan.Jallabex.Protocol.RaceApproach;
-using Lantevan.Confetti;
-using Lantevan.Jallabex.Network;
-using Lantevan.Jallabex.Protocol.Share;
 using Lantevan.Jallabex.Protocol.RaceRank;
 
 public class TopNotificationController

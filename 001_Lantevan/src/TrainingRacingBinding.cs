@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Lantevan.JallaBex.Net;
 using Lantevan.JallaBex.Protocol.Common;
 using Lantevan.Jallabex.Protocol.RaceTraining;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Highscore;
 
 /// <summary>
 /// Points to the club entry; following it completes ClubOpen and removes the hint.

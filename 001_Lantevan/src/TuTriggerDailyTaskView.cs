@@ -1,5 +1,4 @@
 using UnityEngine;
-using Highscore;
 
 /// <summary>
 /// One hint for either daily or main task; completing either task step removes it.

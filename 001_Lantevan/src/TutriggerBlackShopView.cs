@@ -1,5 +1,4 @@
 using UnityEngine;
-using Highscore;
 
 /// <summary>
 /// Points to the black shop; entering that page by any route completes BlackShop.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Highscore;
 
 /// <summary>
 /// Change-city hints; any tier rise completes the ChangeCity step.

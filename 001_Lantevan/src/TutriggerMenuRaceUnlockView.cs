@@ -1,5 +1,4 @@
 using UnityEngine;
-using Highscore;
 
 /// <summary>
 /// Hint over a newly unlocked race card on Main; tapping the card, going to PVP or leaving Main

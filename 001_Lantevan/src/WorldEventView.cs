@@ -1,9 +1,6 @@
 using System;
-using Lantevan.Glf.Audio;
 using UnityEngine;
-using Lantevan.Glf.Utils;
 using System.Collections.Generic;
-using Lantevan.Jallabex.Config;
 using Lantevan.Jallabex.Protocol;
 using Lantevan.Jallabex.Protocol.Race;
 

@@ -2,17 +2,12 @@ using UnityEngine;
 
 using System.Collections.Generic;
 
-using ClickResource;
 
-using Lantevan.Jallabex.Protocol.Mail;
-using Lantevan.Jallabex.Protocol.Common;
-using Lantevan.Jallabex.Protocol.Car;
 using Lantevan.Jallabex.Protocol.Race;
 using Lantevan.Jallabex.Protocol.RaceRandom;
 using Lantevan.Jallabex.Protocol.RaceChallenge;
 
 using Lantevan.JallaBex.Protocol.Common;
-using Lantevan.JallaBex.Protocol.User;
 
 /// <summary>
 /// World map scene root. It builds the league, challenge, random-race and offer-wall event views
