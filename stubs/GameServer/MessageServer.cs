@@ -1,8 +1,10 @@
 // Stand-in for the game's TCP message server: frames of [int32 length][int16 transport index][compact Thrift body],
 // read and written with the game's own transport classes (com.ft.protocol.transport).
 // The game's logon (its LogonRequest, code 703) gets the game's LogonResponse with the user id of that device guid, and
-// a game request gets an empty instance of the response paired with it, with the user id set where it has one (the
-// cloud-file settings, CloudFile, name the CloudStore);
+// a game request gets the response paired with it: the player's answer of that type (Player, see LoadPlayer) or else
+// an empty instance, with empty lists, sets and maps, and the user id set where it has one (the cloud-file settings,
+// CloudFile, name the CloudStore); the player's custom properties are kept (ReqCustomProperty: a PUT stores the value
+// under the user and key, and both answer the stored value);
 // any other payload (the message engine demo's) is handed back.
 using System;
 using System.Collections.Generic;
@@ -10,9 +12,13 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text.Json;
+using System.Text.Json.Serialization;
 using System.Threading;
 using com.ft.protocol.transport;
 using Thrift.Protocol;
+using Lantevan.JallaBex.Protocol.Common;
+using Lantevan.Jallabex.Protocol.RaceBasic;
 
 namespace GameServer
 {
@@ -34,6 +40,23 @@ namespace GameServer
 
 		/// <summary>The cloud-file store's address (http://host:port) that a CloudFile answer names.</summary>
 		public string CloudStore;
+
+		/// <summary>The player every account plays: its answers by response type name (ResponseInit: the init data,
+		/// profile, garage and the game's tables); null: empty answers.</summary>
+		public Dictionary<string, JsonElement> Player;
+
+		/// <summary>Answers the Player as a new one: no cars, none equipped.</summary>
+		public bool NewPlayer;
+
+		private readonly Dictionary<(int, string), byte[]> properties = new Dictionary<(int, string), byte[]>();
+		private static readonly JsonSerializerOptions json = new JsonSerializerOptions { Converters = { new JsonStringEnumConverter() } };
+
+		/// <summary>Reads a player from a JSON file: an object of answers by response type name, each an object of the
+		/// response's fields by property name (enums by name).</summary>
+		public static Dictionary<string, JsonElement> LoadPlayer(string path)
+		{
+			return JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(path));
+		}
 
 		/// <summary>Called with each line the server prints.</summary>
 		public Action<string> Log = Console.WriteLine;
@@ -198,7 +221,12 @@ namespace GameServer
 				Replace(name, "Request$", "Response"), Replace(name, "Req$", "Rsp"), "Rsp" + name, "ResponseStatus"
 			};
 			Type rspType = names.Where(n => n != null).Select(n => messageTypes.GetValueOrDefault(ns + n) ?? messageTypes.Values.FirstOrDefault(t => t.Name == n)).FirstOrDefault(t => t != null);
-			TBase rsp = (TBase)Activator.CreateInstance(rspType);
+			TBase rsp = Player != null && Player.TryGetValue(rspType.Name, out JsonElement answer) ? (TBase)answer.Deserialize(rspType, json) : (TBase)Activator.CreateInstance(rspType);
+			foreach (var prop in rspType.GetProperties())
+			{
+				Type t = prop.PropertyType;
+				if (prop.CanWrite && prop.GetValue(rsp) == null && t.IsGenericType && typeof(System.Collections.IEnumerable).IsAssignableFrom(t)) prop.SetValue(rsp, Activator.CreateInstance(t));
+			}
 			foreach (string field in new[] { "UserId", "UserID", "Uid" })
 			{
 				var prop = rspType.GetProperty(field);
@@ -210,6 +238,22 @@ namespace GameServer
 				file.StorageUrl = CloudStore;
 				file.Container = "avatars";
 				file.AuthToken = "tok-" + uid;
+			}
+			ReqCustomProperty property = req as ReqCustomProperty;
+			if (property != null)
+			{
+				lock (properties)
+				{
+					if (property.Action == CustomAction.PUT) properties[(uid, property.Key)] = property.Value;
+					((RspCustomProperty)rsp).Value = properties.GetValueOrDefault((uid, property.Key));
+				}
+			}
+			ResponseInit init = rsp as ResponseInit;
+			if (init != null && init.User != null) init.User.UserId = uid;
+			if (init != null && NewPlayer && init.Garage != null)
+			{
+				init.Garage.Cars = new List<CarInfo>();
+				init.Garage.EquipedCarId = -1;
 			}
 			Log("request " + req + " -> " + rsp);
 			return new AppData { DataType = game.getIndex(rsp), Data = game.serialize(rsp) };

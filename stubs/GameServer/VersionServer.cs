@@ -1,6 +1,6 @@
 // Stand-in for the game's version server and its cloud-file store, over HTTP on 127.0.0.1:
-//   GET /version   the version answer: status 1, the message server as the only (default) server, no update needed,
-//                  the resource version of the settings
+//   GET /version   the version answer: the status of the settings (1: open; another, the server is down, with its
+//                  text), the message server as the only (default) server, no update needed, the resource version
 //   GET /assets    the asset bundles changed since ?version=: none
 //   PUT or POST    a cloud-file upload: 201 Created
 using System;
@@ -21,6 +21,11 @@ namespace GameServer
 		public string GameServer;
 
 		public int ResourceVersion = 1;
+
+		/// <summary>1: the server is open; another code: it is down (for maintenance), with ServerInfo as the text.</summary>
+		public int StatusCode = 1;
+
+		public string ServerInfo = "";
 
 		public Action<string> Log = Console.WriteLine;
 
@@ -72,8 +77,8 @@ namespace GameServer
 			else if (req.Url.AbsolutePath == "/version")
 			{
 				var server = new { serverId = 1, name = "stand-in", openTime = "", serverUrl = GameServer, logoUrl = "", defaultServer = true };
-				var status = new { gameServerUrl = GameServer, statusCode = 1, statusMsg = "OK", serverInfosList = new[] { server } };
-				body = new { serverStatus = status, serverInfo = "", needUpdate = false, notes = "", url = "", resourceVersion = ResourceVersion };
+				var status = new { gameServerUrl = GameServer, statusCode = StatusCode, statusMsg = StatusCode == 1 ? "OK" : "down", serverInfosList = new[] { server } };
+				body = new { serverStatus = status, serverInfo = ServerInfo, needUpdate = false, notes = "", url = "", resourceVersion = ResourceVersion };
 			}
 			else if (req.Url.AbsolutePath == "/assets")
 			{

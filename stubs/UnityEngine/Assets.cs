@@ -1,13 +1,19 @@
 // Stand-in for the engine's asset loading: Resources (a folder), AssetBundle (a folder or a zip per bundle), WWW, async requests.
 // Files are found by path without extension; .png/.jpg load as Texture2D, other files as TextAsset; any other asset
 // type, and any asset that is not there, loads as a blank placeholder (a missing TextAsset is null, as it is data).
+// A .json file loads as the ScriptableObject type asked for: its serialized fields (public or [SerializeField]) take
+// the JSON values of their names, nested objects, lists and arrays likewise, a ScriptableObject reference inline.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Net.Http;
+using System.Reflection;
 using System.Text;
+using System.Text.Json;
+using System.Text.Json.Serialization;
 using System.Threading.Tasks;
 
 namespace UnityEngine
@@ -91,8 +97,32 @@ namespace UnityEngine
 			Object o;
 			if (type == typeof(TextAsset) || type == typeof(Object) && !image) o = new TextAsset { data = data };
 			else if (type == typeof(Object) || type == typeof(Texture) || type == typeof(Texture2D)) o = Texture2D.Decode(data);
+			else if (ext == ".json" && typeof(ScriptableObject).IsAssignableFrom(type)) o = (Object)FromJson(JsonDocument.Parse(data).RootElement, type);
 			else return Cloner.Placeholder(key, type);
 			o.name = key.Substring(key.LastIndexOf('/') + 1);
+			return o;
+		}
+
+		static readonly JsonSerializerOptions plain = new JsonSerializerOptions { IncludeFields = true, Converters = { new JsonStringEnumConverter() } };
+		static object FromJson(JsonElement e, Type t)
+		{
+			if (e.ValueKind == JsonValueKind.Null) return null;
+			if (t.IsArray || t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
+			{
+				var et = t.IsArray ? t.GetElementType() : t.GetGenericArguments()[0];
+				var list = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(et));
+				foreach (var x in e.EnumerateArray()) list.Add(FromJson(x, et));
+				if (!t.IsArray) return list;
+				var arr = Array.CreateInstance(et, list.Count);
+				list.CopyTo(arr, 0);
+				return arr;
+			}
+			if (e.ValueKind != JsonValueKind.Object || t.IsValueType) return e.Deserialize(t, plain);
+			var o = Activator.CreateInstance(t, true);
+			for (var bt = t; bt != typeof(Object) && bt != typeof(object); bt = bt.BaseType)
+				foreach (var f in bt.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+					if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsNotSerialized && e.TryGetProperty(f.Name, out var v))
+						f.SetValue(o, FromJson(v, f.FieldType));
 			return o;
 		}
 

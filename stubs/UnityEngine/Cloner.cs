@@ -138,7 +138,7 @@ namespace UnityEngine
 			return byName.TryGetValue(name, out var type) ? type : null;
 		}
 
-		// Serialized fields left empty: strings, arrays and lists become empty, and a component of a placeholder gets
+		// Serialized fields left empty: strings, arrays and lists become empty, a font a blank font, and a component of a placeholder gets
 		// blank child objects for its GameObject and component fields.
 		[ThreadStatic] static int fillDepth;
 		internal static void FillBlank(object o)
@@ -156,6 +156,7 @@ namespace UnityEngine
 						if (ft == typeof(string)) v = "";
 						else if (ft.IsArray) v = Array.CreateInstance(ft.GetElementType(), 0);
 						else if (ft.IsGenericType) v = Activator.CreateInstance(ft);
+						else if (ft == typeof(Font)) v = new Font { name = f.Name };
 						else if (o is Component c && (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract))
 						{
 							var g = new GameObject(f.Name, c.go.scene) { placeholder = true };

@@ -185,6 +185,7 @@ namespace UnityEngine
 		internal Vector3 center;
 		public Vector3 size;
 		internal Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
+		public bool Contains(Vector3 p) => Math.Abs(p.x - center.x) <= size.x / 2 && Math.Abs(p.y - center.y) <= size.y / 2 && Math.Abs(p.z - center.z) <= size.z / 2;
 	}
 
 	public static class Mathf
