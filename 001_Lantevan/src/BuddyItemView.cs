@@ -72,8 +72,7 @@ public class BuddyItemView : UIContainerItem
 		avatar.transform.parent = transform;
 		avatar.transform.localScale = new Vector3(0.42f, 0.42f, 1f);
 		avatar.transform.localPosition = new Vector3(-88.5f, 2.5f, -2f);
-		avatar.isCanRoll = true;
-		avatar.isMask = true;
+		avatar.clip = true;
 
 	}
 	
@@ -172,6 +171,17 @@ public class BuddyItemView : UIContainerItem
 	        this.sPickedLight.ChangeShaderTo("Lantevan2D/TransColorZGreater");
 	      }
 	    }
+	}
+	
+	[SerializeField]
+	private GameObject _unreadMark;
+
+	/// <summary>
+	/// Marks a friend whose chat has messages not read yet.
+	/// </summary>
+	public bool Unread
+	{
+		set { _unreadMark.SetActive(value); }
 	}
 	
 	public void DestroySelf()

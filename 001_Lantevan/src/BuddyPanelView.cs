@@ -46,7 +46,7 @@ public class BuddyPanelView : MonoBehaviour
 	{
 		if (_delegateOnItemSelected != null)
 		{
-			_delegateOnItemSelected(item.ID);
+			_delegateOnItemSelected(item.UID);
 		}
 		item.Unread = false;
 		// One arrow marker is shared by all items; it is reparented onto the selected item instead
@@ -76,18 +76,18 @@ public class BuddyPanelView : MonoBehaviour
 
         itemView.transform.parent = transform;
         itemView.transform.localPosition = new Vector3(0, 0, 0);
-        itemView.Init(friend.UserID);
+        itemView.Init(friend.UserId);
         itemView.delegateOnItemSelected += new Action<BuddyItemView>(OnItemSelected);
 
-        itemView.portrait.SetAvatarID((int)friend.PortraitID, friend.UserID, friend.UserLogo);
-        itemView.portrait.vipLevel = friend.VipLv;
-        itemView.playerName = friend.UserName;
-        itemView.level = friend.Level;
+        itemView.Avatar.SetAvatarID((int)friend.AvatarId, friend.UserId, friend.AvatarUrl);
+        itemView.Avatar.vipLevel = friend.VipLevel;
+        itemView.Name = friend.Name;
+        itemView.GloryLevel = friend.Glory;
         itemView.Unread = false;
 
         // Dictionary.Add throws if this user ID already has an item; MoveItemToFront checks the
         // map first for that reason.
-        _buddyItems.Add(friend.UserID, itemView);
+        _buddyItems.Add(friend.UserId, itemView);
 
         LayoutItemForAdd(itemView);
         return itemView;
@@ -98,11 +98,11 @@ public class BuddyPanelView : MonoBehaviour
         // Returns null for a null friend, and callers that chain a member onto the result then
         // throw.
         if (friend == null) { return null; }
-        if (!_buddyItems.ContainsKey(friend.UserID))
+        if (!_buddyItems.ContainsKey(friend.UserId))
         {
             AddBuddyItem(friend);
         }
-        BuddyItemView itemView = _buddyItems[friend.UserID];
+        BuddyItemView itemView = _buddyItems[friend.UserId];
         // Index 0 is the top of the list, so the most recent conversation shows first.
         buddyList.list.MoveItemTo(itemView, 0);
         return itemView;

@@ -166,14 +166,14 @@ public class CarShotManager
                 }
         );
 
-        // Keyed by type rather than by carID or the face key, so the last shot car of a type wins.
-        if (_garageCarFaceShotMap.ContainsKey(carData.type))
+        // Keyed by the car model id rather than the face key, so the last shot car of a model wins.
+        if (_garageCarFaceShotMap.ContainsKey(carData.id))
         {
-            _garageCarFaceShotMap[carData.type] = region;
+            _garageCarFaceShotMap[carData.id] = region;
         }
         else
         {
-            _garageCarFaceShotMap.Add(carData.type, region);
+            _garageCarFaceShotMap.Add(carData.id, region);
         }
 
         return region;
@@ -275,9 +275,9 @@ public class CarShotManager
         string key = GetFaceKey(carID);
 
         //find from avaliable garage shot
-        if (_garageCarFaceShotMap.ContainsKey(carData.type))
+        if (_garageCarFaceShotMap.ContainsKey(carData.id))
         {
-            onDone(_garageCarFaceShotMap[carData.type]);
+            onDone(_garageCarFaceShotMap[carData.id]);
             return;
         }
 
@@ -298,13 +298,13 @@ public class CarShotManager
                 }
             );
 
-            if (_garageCarFaceShotMap.ContainsKey(carData.type))
+            if (_garageCarFaceShotMap.ContainsKey(carData.id))
             {
-                _garageCarFaceShotMap[carData.type] = region;
+                _garageCarFaceShotMap[carData.id] = region;
             }
             else
             {
-                _garageCarFaceShotMap.Add(carData.type, region);
+                _garageCarFaceShotMap.Add(carData.id, region);
             }
 
             onDone(region);

@@ -235,7 +235,7 @@ public class CareerInfoPanelAssemblyControl : MonoBehaviour
         // CpntAward should hold at most 4 entries, because the panel creates exactly 4 material
         // boxes.
         int i = 0;
-        foreach (var comp in level.NPC.CpntAward)
+        foreach (Lantevan.Jallabex.Protocol.RaceBasic.CarComponent comp in level.NPC.CpntAward)
         {
             infoPanel.SetMaterialImage(i++, MaterialsController.LoadImage(comp, 0, 0));
         }

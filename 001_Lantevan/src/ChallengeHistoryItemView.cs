@@ -35,8 +35,8 @@ public class ChallengeHistoryItemView : UIContainerItem
 		this.avatarView.transform.parent = base.transform;
 		this.avatarView.transform.localScale = new Vector3(0.4f, 0.4f, 1f);
 		this.avatarView.transform.localPosition = new Vector3(-250f, 0f, -2f);
-		this.avatarView.clientMode = true;
-		this.avatarView.hasDropShadow = true;
+		// The row scrolls in a clipped list.
+		this.avatarView.clip = true;
 	}
 
 	public void NotifyTouchUp(TouchWrapper touch)

@@ -47,7 +47,6 @@ public class ChallengeHistoryListView : MonoBehaviour
 		if (detail2.challenger.playerId == UserProfile.playerId)
 		{
 			challengeHistoryItemView.avatar.SetAvatarID((int)detail2.targetAvatar.avatarId, detail2.targetAvatar.playerId, detail2.targetAvatar.playerTitle);
-			challengeHistoryItemView.avatar.gamePower = detail2.targetAvatar.gamePower;
 			challengeHistoryItemView.playerName = detail2.targetAvatar.playerName;
 			challengeHistoryItemView.isWin = (detail2.challengerResult == MathResult.WIN);
 			challengeHistoryItemView.scoreGained = detail2.scoreGained.scoreChanged;
@@ -55,7 +54,6 @@ public class ChallengeHistoryListView : MonoBehaviour
 		else
 		{
 			challengeHistoryItemView.avatar.SetAvatarID((int)detail2.challenger.avatarId, detail2.challenger.playerId, detail2.challenger.playerTitle);
-			challengeHistoryItemView.avatar.gamePower = detail2.challenger.gamePower;
 			challengeHistoryItemView.playerName = detail2.challenger.playerName;
 			challengeHistoryItemView.isWin = (detail2.targetResult == MathResult.WIN);
 			challengeHistoryItemView.scoreGained = detail2.targetScore.scoreChanged;

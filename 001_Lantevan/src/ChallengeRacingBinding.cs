@@ -18,13 +18,13 @@ public class ChallengeRacingBinding : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Relay races end at once; a challenger sends the challenge and then ends; a reply waits for
+	/// Replays end at once; a challenger sends the challenge and then ends; a reply waits for
 	/// the server's detail before ending.
 	/// </summary>
 	private void OnSubmitResult(RacingResult result, RacingResultDelegate resultSubmitter)
 	{
 		RacingResult racingResult = result;
-		if (RacingController.relayMode)
+		if (RacingController.isReplayMode)
 		{
 			RacingController.NotifyFinalEnd(racingResult);
 		}

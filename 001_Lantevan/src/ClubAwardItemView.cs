@@ -33,19 +33,9 @@ public class ClubAwardItemView : MonoBehaviour
 		}
 	}
 
-	public int rankClub
-	{
-		set { rank = value; }
-	}
-
 	public new string name
 	{
 		set { _name.SetClipTextWithLimitWidth(value, 180); }
-	}
-
-	public string guildName
-	{
-		set { name = value; }
 	}
 
 	public int glory
@@ -55,11 +45,6 @@ public class ClubAwardItemView : MonoBehaviour
 			_glory.text = value.ToString();
 			_glory.GetComponent<TextScaleFit>().Fit();
 		}
-	}
-
-	public int maxLevel
-	{
-		set { glory = value; }
 	}
 
 	public AwardType awardType
@@ -72,19 +57,9 @@ public class ClubAwardItemView : MonoBehaviour
 		set { _award.awardValue = value; }
 	}
 
-	public int num
-	{
-		set { award = value; }
-	}
-
 	public int logoID
 	{
 		set { _logo.clubLogoID = value; }
-	}
-
-	public TextureRegion image
-	{
-		set { _logo.sprite.SetImageRegion(value); }
 	}
 
 	/// <summary>

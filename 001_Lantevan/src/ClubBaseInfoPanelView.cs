@@ -54,19 +54,9 @@ public class ClubBaseInfoPanelView : MonoBehaviour
 		set { _name.SetClipTextWithLimitWidth(value, 220); }
 	}
 
-	public string ClubName
-	{
-		set { clubName = value; }
-	}
-
 	public string clubID
 	{
 		set { _id.text = "ID: " + value; }
-	}
-
-	public string ID
-	{
-		set { clubID = value; }
 	}
 
 	public int clubLogoID
@@ -77,11 +67,6 @@ public class ClubBaseInfoPanelView : MonoBehaviour
 	public string clubLeaderName
 	{
 		set { _leaderName.SetClipTextWithLimitWidth(value, 180); }
-	}
-
-	public string LeaderName
-	{
-		set { clubLeaderName = value; }
 	}
 
 	public int LeaderId
@@ -122,11 +107,6 @@ public class ClubBaseInfoPanelView : MonoBehaviour
 	public string clubBulletinContent
 	{
 		set { _bulletin.SetTextWithLimitWidth(value, 300); }
-	}
-
-	public string Desciption
-	{
-		set { clubBulletinContent = value; }
 	}
 
 	/// <summary>
@@ -175,11 +155,6 @@ public class ClubBaseInfoPanelView : MonoBehaviour
 	public int clubGiftCount
 	{
 		set { _giftCount.text = value.ToString(); }
-	}
-
-	public int GiftNum
-	{
-		set { clubGiftCount = value; }
 	}
 
 	public bool isClubGiftAvailable

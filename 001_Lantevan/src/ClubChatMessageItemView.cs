@@ -54,8 +54,8 @@ public class ClubChatMessageItemView : UIContainerItem {
         avatarView.transform.parent = centerTrans;
 		avatarView.transform.localScale = new Vector3(0.38f, 0.38f, 1);
 		avatarView.transform.localPosition = new Vector3(-230f, -8.5f, -1f);
-		avatarView.need = true;
-		avatarView.onTop = true;
+		avatarView.hasFrame = true;
+		avatarView.clip = true;
 		avatarView.gameObject.AddComponent<TouchableObject>();
 		// While the avatar is pressed, list scrolling has to release it through NotifyTouchUp;
 		// otherwise the press would stay down.
@@ -182,7 +182,7 @@ public class ClubChatMessageItemView : UIContainerItem {
 	{
 		set
 		{
-			timeStamp.GameTime = value;
+			timeStamp.localTime = value;
 		}
 	}
 

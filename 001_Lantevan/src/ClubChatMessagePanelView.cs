@@ -51,7 +51,8 @@ public class ClubChatMessagePanelView : MonoBehaviour
 		item.ID = _id;
         item.transform.parent = transform;
         item.transform.localPosition = new Vector3(0, 0, 0);
-        item.Time = msg2.Time;
+        // The message carries no send time; MinValue hides the stamp.
+        item.Time = DateTime.MinValue;
         item.Roller = _changeColor;
 		// Flips after each added message so row backgrounds alternate.
 		_changeColor = !_changeColor;

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Lantevan.Jallabex.Protocol.RaceBasic;
 
 public class ClubChatPanelView : MonoBehaviour
 {

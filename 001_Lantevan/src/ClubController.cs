@@ -116,11 +116,6 @@ public class ClubController
 		get { return ClubData.weeklyRank; }
 	}
 
-	public static ClubWeeklyRankWrapper clubRankingOrDetailData
-	{
-		get { return ClubData.weeklyRank; }
-	}
-
 	/// <summary>
 	/// True while a leave request is on its way.
 	/// </summary>

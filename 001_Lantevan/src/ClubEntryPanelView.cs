@@ -32,8 +32,7 @@ public class ClubEntryPanelView : MonoBehaviour
 		mask.SetDownEvent(() => true);
 		rankBtn.touchableObject.SetClickEvent(delegate
 		                                      {
-			RankingController.ClubType = RankingController.ClubTypeEnum.Ranking;
-			GaragePageController.ToPage(GaragePageController.PageType.ClubRank, false);
+			GaragePageController.ToPage(GaragePageController.PageType.ClubRank);
 		});
 
 		SetQuickJoinEvent(QuickJoinClick);
@@ -43,7 +42,7 @@ public class ClubEntryPanelView : MonoBehaviour
 			// Show create panels here.
 			if (UserProfile.Gold >= 2)
 			{
-				GaragePageController.ToPage(GaragePageController.PageType.ClubCreate, false);
+				GaragePageController.ToPage(GaragePageController.PageType.ClubCreate);
 			}
 			else
 			{

@@ -65,7 +65,7 @@ public class ClubFavorController : MonoBehaviour
                 else
                 {
                     MenuDirector.ResetStack(MenuDirector.PageType.Main, MenuDirector.PageType.Club);
-                    SceneController.ToScene(SceneController.Type.Menu, lt: SceneLoadType.Scene);
+                    SceneController.ToScene(SceneController.Type.Menu, loadType: SceneLoadType.Scene);
                     SceneController.ResetStack(SceneController.Type.Menu);
                 }
             },
@@ -195,7 +195,7 @@ public class ClubFavorController : MonoBehaviour
                 ClubData.tabIndexWhenShow = 2;
                 if (SceneController.current != SceneController.Type.Menu)
                 {
-                    SceneController.ToScene(SceneController.Type.Menu, lt: SceneLoadType.Scene);
+                    SceneController.ToScene(SceneController.Type.Menu, loadType: SceneLoadType.Scene);
                     SceneController.ResetStack(SceneController.Type.Menu);
                 }
                 else

@@ -275,7 +275,7 @@ public class ClubMemberPanelView : MonoBehaviour
         _clubMemberList.BroadcastMessage("EnableClipBoundsAndSetTo", _scroll.rect, SendMessageOptions.DontRequireReceiver);
     }
 
-    private void UIBackgroundFitForList()
+    public void UIBackgroundFitForList()
     {
         // Example: orthographic size 320 gives height 640. With occupySizeY 200, the viewport is
         // 584 x 440 and the list jumps back to the top.

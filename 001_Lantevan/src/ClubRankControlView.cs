@@ -35,8 +35,8 @@ public class ClubRankControlView : MonoBehaviour {
 				WarningDialog dlg = DialogManager.LoadDialog<WarningDialog>();
 				WarningDialogSetting _warningDlgSeting = new WarningDialogSetting();
 				
-				_warningDlgSeting.body = StringConfig.GetString( "DialogClubIDInvalid" );
-				_warningDlgSeting.showCancel = true;
+				_warningDlgSeting.warning = StringConfig.GetString( "DialogClubIDInvalid" );
+				_warningDlgSeting.isOnlyOk = false;
 				dlg.Setup(_warningDlgSeting);
 				dlg.Show();
 			}
@@ -50,7 +50,7 @@ public class ClubRankControlView : MonoBehaviour {
 			// Local copy so each tab handler keeps its own index.
 			int idx = i;
 			rankFilterTabs[i].touchableObject.SetClickEvent( () => { 
-				RankingController.SelectClubTab(idx);
+				SelectTab(idx);
 				AudioController.PlayTabClick();
 			} );
 		}
@@ -64,13 +64,13 @@ public class ClubRankControlView : MonoBehaviour {
 
 	public int weeklyTipCount {
 		set {
-			weeklyTip.tipCount = value;
+			weeklyTip.number = value;
 		}
 	}
 
 	public int totalTipCount {
 		set {
-			totalTip.tipCount = value;
+			totalTip.number = value;
 		}
 	}
 

@@ -92,20 +92,18 @@ public class ClubRankTotalView : MonoBehaviour {
 		itemView.delegateOnItemSelected += OnItemSelected;
 		itemView.SetClickEvent( () => {
 			AudioController.PlayButtonClick();
-			DialogManager.LoadClubInfoDialog(itemCache);
+			ClubEvent.NotifySelectClubInRank(itemCache);
 		});
-		itemView.leagueIndex = item.nLeagueRating;
-		itemView.leagueLvNumber = item.nLeagueLvNum;
-		itemView.clubPortraitId = null;
-		itemView.clubPortraitFrameId = item.sUnlockEmblems;
-		itemView.clubName = item.sGuildName;
-		itemView.clubLevel = item.nGuildLv;
-		itemView.clubScore = item.nGuildScore;
-		// The 64-bit id is cast to int; selectedClubID returns this cast value.
-		itemView.clubID = (int)item.llGuildID;
-		itemView.clubMembershipLevel = item.cGuildMembershipLv;
+		itemView.rankingCount = item.Rank;
+		itemView.riseCount = item.RankChange;
+		itemView.logoID = item.LogoId;
+		itemView.guildName = item.GuildName;
+		itemView.memberCount = item.Size;
+		itemView.contribution = item.Point;
+		itemView.clubID = item.GuildID;
+		itemView.memberSize = item.Capacity;
 		// The player's own club is shown selected.
-		if( ClubController.isInClub && item.llGuildID == ClubController.clubRankingOrDetailData.clubInfo.clubID ) {
+		if( ClubController.isInClub && item.GuildID == ClubController.CurrentClub.ID ) {
 			itemView.Selected();
 		}
 

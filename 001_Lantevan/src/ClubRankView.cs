@@ -64,8 +64,8 @@ public class ClubRankView : MonoBehaviour
 			{
 				WarningDialog dialog = DialogManager.LoadDialog<WarningDialog>();
 				WarningDialogSetting setting = new WarningDialogSetting();
-				setting.StringKeyForMessage = StringConfig.GetString("DialogClubIDInvalid");
-				setting.ShowOKButton = true;
+				setting.warning = StringConfig.GetString("DialogClubIDInvalid");
+				setting.isOnlyOk = true;
 				dialog.Setup(setting);
 				dialog.Show();
 			}
@@ -128,7 +128,7 @@ public class ClubRankView : MonoBehaviour
 			}
 		}
 
-		rankRewardBg.Endtime = RankingController.ClubTimeEnd;
+		rankRewardBg.Endtime = RankingController.WeekEnd;
 
 		// Award slots 0 to 2 take the rewards for ranks 1 to 3.
 		rankRewardBg.SetAwardValue(0, RankingController.GetClubAward(1));

@@ -119,12 +119,12 @@ public class ClubRankWeekView : MonoBehaviour
 		// OK and collect both re-run UpdateStatus once the server call completes, so the bar
 		// reflects the new settled state.
 		SetOKEvent(()=>{
-			RankingController.ExitClubAward(()=>{
+			ClubController.ExitClubAward(()=>{
 				UpdateStatus();
 			});
 		});
 		SetRewardEvent(()=>{
-			RankingController.CollectClubAward(()=>{
+			ClubController.CollectClubAward(()=>{
 				UpdateStatus();
 			});
 		});
@@ -144,12 +144,12 @@ public class ClubRankWeekView : MonoBehaviour
 		// no-club, else no-reward. An unsettled season only shows the live list.
 		if(RankingController.IsSettled)
 		{
-			LeagueAward sla = RankingController.Last_Club_Award.lastAward;
+			LeagueAward sla = RankingController.Last_Club_Award.SelfAward;
 			if(sla != null 
-					&& sla.num > 0 )
+					&& sla.Amount > 0 )
 			{
 				BarStatus = Status.RewardBar;
-				SetMyClubReward(sla.award, sla.num);
+				SetMyClubReward(sla.Type, sla.Amount);
 			}
 			else if(! ClubController.IsHasClub)
 			{
@@ -159,15 +159,15 @@ public class ClubRankWeekView : MonoBehaviour
 			{
 				BarStatus = Status.NoRewardBar;
 			}
-			CurrentRank = RankingController.Last_Club_Award.curRank;
-			LastWeek = RankingController.Last_Club_Award.issueDate;
+			CurrentRank = RankingController.Last_Club_Award.SelfRank;
+			LastWeek = RankingController.Last_Club_Award.PubId;
 
 			// Results are rebuilt from scratch on each call, so repeated updates never stack
 			// duplicate rows.
 			ClearClubAwardItems();
-			for(int i=0; i<RankingController.Last_Club_Award.rankInfoList.Count; i++)
+			for(int i=0; i<RankingController.Last_Club_Award.GuildInfoList.Count; i++)
 			{
-				AddClubAwardItem(RankingController.Last_Club_Award.rankInfoList[i]);
+				AddClubAwardItem(RankingController.Last_Club_Award.GuildInfoList[i]);
 			}
 		}
 		else
@@ -182,15 +182,15 @@ public class ClubRankWeekView : MonoBehaviour
 		item.transform.parent = clubAwardListRoot.transform;
 		// Rows are 65 units apart, with rank 1 at y=35. For example, rank 3 sits at 35 - 130 =
 		// -95. A rank of 0 or less lands above the first row.
-		item.transform.localPosition = new Vector3(0, 35 - 65 * (info.rank - 1), -1);
+		item.transform.localPosition = new Vector3(0, 35 - 65 * (info.Rank - 1), -1);
 		item.transform.localScale = new Vector3(0.9f, 0.9f, 1f);
-		item.rankClub = info.rank;
-		item.guildName = info.name;
-		item.maxLevel = info.needLvl;
-		item.award = info.awardInfo.award;
-		item.num = info.awardInfo.num;
-		item.image = info.image;
-		item.SetClubMember(info.member, info.status);
+		item.rank = info.Rank;
+		item.name = info.GuildName;
+		item.glory = info.Glory;
+		item.awardType = info.Award.Type;
+		item.award = info.Award.Amount;
+		item.logoID = info.LogoId;
+		item.SetClubMember(info.CurrentMembers, info.MaxMembers);
 
 		clubAwardItemViews.Add(item);
 	}
@@ -269,7 +269,7 @@ public class ClubRankWeekView : MonoBehaviour
 	public void SetMyClubReward(AwardType type, int num)
 	{
 		playerSelfAwardView.awardType = type;
-		playerSelfAwardView.num = num;
+		playerSelfAwardView.awardValue = num;
 	}
 
 	public int LastWeek
@@ -294,7 +294,7 @@ public class ClubRankWeekView : MonoBehaviour
 				return 0;
 			}
 
-			return selectedItem.rank;
+			return selectedItem.rankingCount;
 		}
 	}
 
@@ -344,10 +344,10 @@ public class ClubRankWeekView : MonoBehaviour
 			}
 		}
 
-		SetTopThreeBonus(RankingController.SELF_CLUB_AWARD_TYPE, RankingController.GetClubAward(1), RankingController.GetClubAward(2), RankingController.GetClubAward(3));
+		SetTopThreeBonus(ClubController.MyClubRank.awardType, RankingController.GetClubAward(1), RankingController.GetClubAward(2), RankingController.GetClubAward(3));
 
 		// The countdown restarts on every update, measured against the local clock.
-		StartTimeCount(RankingController.EndTime - DateTime.Now, ()=>{});
+		StartTimeCount(RankingController.WeekEnd - DateTime.Now, ()=>{});
 
 		// UpdateStatus runs last, so the bar can override the list shown after a settlement
 		// arrives.
@@ -366,24 +366,21 @@ public class ClubRankWeekView : MonoBehaviour
 
 		item.SetClickEvent(()=>{
 			AudioController.PlayButtonClick();
-			DialogManager.LoadClubInfoDialog(infoCache);
+			ClubEvent.NotifySelectClubInRank(infoCache);
 		});
 
-		item.requireLevel = infoCache.needLvl;
-		item.image = infoCache.image;
+		item.logoID = infoCache.LogoId;
 
-		item.award = null;
-
-		item.clubName = infoCache.name;
-		item.clubValue = infoCache.equipNum;
-		item.memberNumber = infoCache.memberNum;
-		item.maxMemberNumber = infoCache.maxMemberNum;
-		item.rank = infoCache.rank;
-		item.clubId = infoCache.id;
+		item.guildName = infoCache.GuildName;
+		item.contribution = infoCache.Point;
+		item.memberCount = infoCache.Size;
+		item.memberSize = infoCache.Capacity;
+		item.rankingCount = infoCache.Rank;
+		item.clubID = infoCache.GuildID;
 
 		// Matching is by rank, not by club id, so the row that shares the player's club rank is
 		// highlighted.
-		if(ClubController.IsHasClub && infoCache.rank == ClubController.MyClubRank.info.rank)
+		if(ClubController.IsHasClub && infoCache.Rank == ClubController.MyClubRank.myClubRank)
 		{
 			item.Selected();
 		}

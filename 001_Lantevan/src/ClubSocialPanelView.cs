@@ -46,28 +46,27 @@ public class ClubSocialPanelView : MonoBehaviour
 		// club info panel set
 		clubBaseInfoPanel.SetClubLeaderEditEvent(delegate
 		{
-			GaragePageController.ToPage(GaragePageController.PageType.ClubEditor, false);
+			GaragePageController.ToPage(GaragePageController.PageType.ClubEditor);
 		});
 
 		// Reads the current club in Awake, so a club must already be loaded when this panel is
 		// created.
-		GuildInfo info = ClubController.CurrentClub.guildInfo;
+		GuildInfo info = ClubController.CurrentClub.rawGuildInfo;
 		Interactive = ClubController.InQuitTimer;
 
-		clubBaseInfoPanel.ClubName = info.GuildName;
-		clubBaseInfoPanel.setClubMember(ClubController.MaxClubMember, info.ClubCount);
-		clubBaseInfoPanel.LeaderName = ClubController.CurrentRequest.LeaderName;
-		clubBaseInfoPanel.LeaderId = ClubController.CurrentClub.guildInfo.mGuildLeaderId;
-		clubBaseInfoPanel.ID = ClubController.CurrentClub.guildInfo.mGuildId.ToString();
-		clubBaseInfoPanel.Desciption = ClubController.CurrentClub.guildInfo.mGuildDesc;
-		clubBaseInfoPanel.LeftTime = ClubController.CurrentClub.guildInfo.ClaimTime;
-		clubBaseInfoPanel.LeftNumber = ClubController.CurrentClub.guildInfo.GiftRemain;
+		clubBaseInfoPanel.clubName = info.GuildName;
+		clubBaseInfoPanel.setClubMember(info.Size, ClubController.MaxClubMember);
+		clubBaseInfoPanel.clubLeaderName = ClubController.CurrentRequest.GuildOwnerName;
+		clubBaseInfoPanel.LeaderId = info.GuildOwnerID;
+		clubBaseInfoPanel.clubID = info.GuildID.ToString();
+		clubBaseInfoPanel.clubBulletinContent = info.Proclaim;
+		clubBaseInfoPanel.LeftNumber = ClubController.giftCnt;
 		clubBaseInfoPanel.GiftBarInteractive = true;
 		clubBaseInfoPanel.SetClubGiftBarEvent(delegate { ClubGiftController.LoadGiftBox(); });
 
 		// The gift count starts at 0 with the timer hidden until OnGiftCountUpdate delivers a
 		// count.
-		clubBaseInfoPanel.GiftNum = 0;
+		clubBaseInfoPanel.clubGiftCount = 0;
 		clubBaseInfoPanel.GiftTimerVisable = false;
 
 		// application panel set
@@ -93,18 +92,18 @@ public class ClubSocialPanelView : MonoBehaviour
 
 
 		clubMemberPanel.UIBackgroundFitForList();
-		var members = ClubController.CurrentClub.memberList;
-		for (int i = 0; i < members.Count; i++)
+		var members = ClubController.CurrentClub;
+		for (int i = 0; i < members.memberCount; i++)
 		{
-			clubMemberPanel.AddClubMemberItem(members[i]);
+			clubMemberPanel.AddClubMemberItem(members.GetMember(i));
 		}
 
 		//applicationList
 		clubApplicationPanel.UIBackgroundFitForList();
-		var lst = ClubController.CurrentClub.applicationList;
-		for (int i = 0; i < lst.Count; i++)
+		var lst = ClubController.CurrentClub;
+		for (int i = 0; i < lst.pendingCount; i++)
 		{
-			clubApplicationPanel.AddClubRequest(lst[i]);
+			clubApplicationPanel.AddClubRequest(lst.GetPending(i));
 		}
 	}
 
@@ -116,7 +115,7 @@ public class ClubSocialPanelView : MonoBehaviour
 			count = 0;
 		}
 
-		clubBaseInfoPanel.GiftNum = count;
+		clubBaseInfoPanel.clubGiftCount = count;
 		clubBaseInfoPanel.GiftTimerVisable = (count > 0);
 		// A time already past is handed to the base info panel unchanged.
 		clubBaseInfoPanel.StartTimeCount(dt - System.DateTime.Now, () => { });
@@ -136,7 +135,7 @@ public class ClubSocialPanelView : MonoBehaviour
 	private void OnClaimUpdate(string str)
 	{
 		clubBaseInfoPanel.LeftTime = str;
-		clubBaseInfoPanel.LeftNumber = ClubController.CurrentClub.guildInfo.GiftRemain;
+		clubBaseInfoPanel.LeftNumber = ClubController.giftCnt;
 	}
 
 	/// <summary>
@@ -196,7 +195,7 @@ public class ClubSocialPanelView : MonoBehaviour
 		iTween.MoveTo(mMainControlPanel, iTween.Hash("islocal", true, "position", new Vector3(-249, 0, 0), "time", 0.5f, "EaseType", iTween.EaseType.easeOutExpo));
 		clubChatPanel.Show();
 
-		clubBaseInfoPanel.LeftNumber = ClubController.CurrentClub.guildInfo.GiftRemain; 
+		clubBaseInfoPanel.LeftNumber = ClubController.giftCnt;
 	}
 
 	public void HideSocialPanels()

@@ -75,6 +75,12 @@ public class ClubWeeklyRankWrapper{
 		}
 	}
 	
+	public Lantevan.Jallabex.Protocol.RaceBasic.PublishGuildAward publishAward{
+		get{
+			return _raw.PublishAward;
+		}
+	}
+	
 	public int maxAwardRange{
 		get{
 			return _raw.AwardCapacity;

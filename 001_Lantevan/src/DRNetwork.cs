@@ -255,9 +255,9 @@ public static partial class DRNetwork
 
 	/// <summary>
 	/// Sends the request; onDone gets its response on the main thread, or null when none came in
-	/// time or it is not of the expected type.
+	/// time or it is not of the expected type. With onError, a ServerError reply goes there instead.
 	/// </summary>
-	private static void Send<T>(TBase request, Action<T> onDone) where T : class
+	private static void Send<T>(TBase request, Action<T> onDone, Action<Lantevan.Jallabex.Protocol.Error.ServerError> onError = null) where T : class
 	{
 		MessageClient client = _client;
 		if (client == null)
@@ -268,6 +268,12 @@ public static partial class DRNetwork
 		}
 		client.sendRequest(request, (msg, status) =>
 		{
+			var err = msg as Lantevan.Jallabex.Protocol.Error.ServerError;
+			if (err != null && onError != null)
+			{
+				MainThreadRunner.Run(() => onError(err));
+				return 0;
+			}
 			T rsp = msg as T;
 			MainThreadRunner.Run(() => onDone(rsp));
 			return 0;
@@ -340,6 +346,17 @@ public static partial class DRNetwork
 		Send<RspCustomProperty>(req, rsp => onDone(rsp == null || rsp.Value == null ? null : new List<byte>(rsp.Value)));
 	}
 
+	/// <summary>
+	/// Collects the award of the tutorial task numbered course (1-based).
+	/// </summary>
+	public static void RequestCompleteTutorialTask(int course, Action<RspCompleteTutorialTask> onDone) { Send(new ReqCompleteTutorialTask { Course = course }, onDone); }
+
+	/// <summary>
+	/// The RaceTraining messages are not in MessageFactory's table: this goes out with code -1, which
+	/// the server cannot read, so onDone gets null once no answer has come in time.
+	/// </summary>
+	public static void RequestTraining(Lantevan.Jallabex.Protocol.RaceTraining.RequestTraining request, Action<Lantevan.Jallabex.Protocol.RaceTraining.ResponseNextTrainingRace> onDone) { Send(request, onDone); }
+
 	// profile and friends
 
 	public static void RequestFriendInfo(int userId, Action<ResponseFriend> onDone) { Send(new RequestQueryUser { UserId = userId }, onDone); }
@@ -388,7 +405,7 @@ public static partial class DRNetwork
 
 	public static void RefreshIAPItems(Action<RspRefreshIAPItems> onDone) { Send(new RefreshIAPItems(), onDone); }
 
-	public static void VerifyPurchase(List<VerifyPara> paras, Action<ResponseVerifyIAP> onDone, object status = null) { Send(new RequestVerifyIAP { Paras = paras, Consume = false }, onDone); }
+	public static void VerifyPurchase(List<VerifyPara> paras, Action<ResponseVerifyIAP> onDone, Action<Lantevan.Jallabex.Protocol.Error.ServerError> onError = null) { Send(new RequestVerifyIAP { Paras = paras, Consume = false }, onDone, onError); }
 
 	public static void VerifyConsume(List<VerifyPara> paras, Action<ResponseVerifyIAP> onDone) { Send(new RequestVerifyIAP { Paras = paras, Consume = true }, onDone); }
 
@@ -444,7 +461,7 @@ public static partial class DRNetwork
 
 	public static void RequestRefreshTask(TaskDetail task, Action<RspTaskRefresh> onDone) { Send(new ReqTaskRefresh { TaskCategoryId = task.TaskCategoryId, TaskId = task.TaskId }, onDone); }
 
-	public static void RequestCollectTaskAward(int categoryId, int taskId, Action<RspCollectTaskAward> onDone) { Send(new ReqCollectTaskAward { TaskCategoryId = categoryId, TaskId = taskId }, onDone); }
+	public static void RequestCollectTaskAward(int categoryId, int taskId, Action<RspCollectTaskAward> onDone, bool skip = false) { Send(new ReqCollectTaskAward { TaskCategoryId = categoryId, TaskId = taskId, Skip = skip }, onDone); }
 
 	public static void RequestActTask(Action<RspQueryActTask> onDone) { Send(new ReqQueryActTask(), onDone); }
 

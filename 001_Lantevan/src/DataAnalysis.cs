@@ -197,6 +197,40 @@ public class DataAnalysis
 		postEvent("EndTutorial" + step.ToString(), seg);
 	}
 
+	// The tips of the scripted first race (TutorialRacingBinding), one event each.
+	public static void LogTutorialShowYourCar()
+	{
+		postEvent("TutorialShowYourCar", new Dictionary<string, string>());
+	}
+
+	public static void LogTutorialShowBootDialog()
+	{
+		postEvent("TutorialShowBootDialog", new Dictionary<string, string>());
+	}
+
+	public static void LogTutorialPressAccelerator()
+	{
+		postEvent("TutorialPressAccelerator", new Dictionary<string, string>());
+	}
+
+	/// <summary>
+	/// count is the 1-based number of the shift tip, part of the event key as in PassCareer.
+	/// </summary>
+	public static void LogTutorialShowShiftTip(int count)
+	{
+		postEvent("TutorialShowShiftTip" + count, new Dictionary<string, string>());
+	}
+
+	public static void LogTutorialShowNitro()
+	{
+		postEvent("TutorialShowNitro", new Dictionary<string, string>());
+	}
+
+	public static void LogTutorialShowRaceEnd()
+	{
+		postEvent("TutorialShowRaceEnd", new Dictionary<string, string>());
+	}
+
 	public static void LogCompleteFirstUpgrade()
 	{
 		Dictionary<string, string> seg = new Dictionary<string, string>();
@@ -385,6 +419,15 @@ public class DataAnalysis
 	{
 		Dictionary<string, string> seg = CreateUserSegment();
 		postEvent("BuyGas", seg);
+	}
+
+	public static void LogBuyVIP(Lantevan.Jallabex.Protocol.GameData.VipToolInfo tool)
+	{
+		Dictionary<string, string> seg = CreateUserSegment();
+		seg.Add("price", tool.Price.ToString());
+		seg.Add("purchaseType", tool.PriceType.ToString());
+		seg.Add("vipEffectTime", tool.VipEffectTime.ToString());
+		postEvent("BuyVIP", seg);
 	}
 
 	/// <summary>

@@ -212,7 +212,7 @@ public class DefenseItemView : UIContainerItem
 	{
 		set
 		{
-			this.gloryView.lastRank = value;
+			this.gloryView.GloryLevel = value;
 		}
 	}
 

@@ -77,8 +77,8 @@ public class DefensePanelView : MonoBehaviour
 		// The challenger's car must exist in GameConfig; otherwise carDataObject is null and the
 		// next line throws.
 		CarDataObject carDataObject = GameConfig.instance.cars.FindByID((int)detail.challenger.carPrototypeId);
-		defenseItemView.carType = carDataObject.model;
-		defenseItemView.carBrand = carDataObject.brand;
+		defenseItemView.carType = carDataObject.types;
+		defenseItemView.carBrand = carDataObject.brands;
 		defenseItemView.SetAcceptEvent(delegate
 		{
 		});

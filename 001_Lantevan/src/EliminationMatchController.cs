@@ -734,6 +734,14 @@ public static class EliminationMatchController
 
 
 	public static bool hasSubmitted = false;
+
+	/// <summary>
+	/// The player is in this elimination race and has not submitted the current round.
+	/// </summary>
+	public static bool isRaceUnSubmited(string raceUUID)
+	{
+		return _raceInfo != null && raceUUID != null && raceUUID == _raceInfo.raceUUID && !hasSubmitted;
+	}
 	
 	private static RaceStatus _raceStatus = RaceStatus.WaitPlayerJoin;
 	private static Progress _myProgress = Progress.Top8;

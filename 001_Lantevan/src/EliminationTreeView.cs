@@ -387,7 +387,7 @@ public class EliminationTreeView : MonoBehaviour
         }
 
         // subitted
-        view.SetSubmitStatus(matcher.User1ReplayId != null, matcher.User2ReplayId != null);
+        view.SetSubmitStatus(matcher.User1ReplayId != null, matcher.User2ReplayId != null, false);
 
         // racing
         view.SetRunStatus(matcher.User1Status, matcher.User2Status);

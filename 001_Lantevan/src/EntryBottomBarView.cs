@@ -27,12 +27,12 @@ public class EntryBottomBarView : MonoBehaviour
     {
         // The garage and race buttons need no later updates, so their views are not kept; the
         // other four get badges in Show.
-        CreateItem(R.Garage_Regions.icon_entry_joint_bottom_garage, R.Garage_Regions.icon_entry_joint_bottom_garage_g, 0);
-        itemRefit = CreateItem(R.Garage_Regions.icon_entry_joint_bottom_refit, R.Garage_Regions.icon_entry_joint_bottom_refit_g, 1);
-        itemClub = CreateItem(R.Garage_Regions.icon_entry_joint_bottom_club, R.Garage_Regions.icon_entry_joint_bottom_club_g, 2);
-        itemFriend = CreateItem(R.Garage_Regions.icon_entry_joint_bottom_friend, R.Garage_Regions.icon_entry_joint_bottom_friend_g, 3);
-        itemDealer = CreateItem(R.Garage_Regions.icon_entry_joint_bottom_booth, R.Garage_Regions.icon_entry_joint_bottom_booth_g, 4);
-        CreateItem(R.Garage_Regions.LabelRace, R.Garage_Regions.LabelRace, 5);
+        CreateItem(R.Garage_Regions.garageMyCar, 0);
+        itemRefit = CreateItem(R.Garage_Regions.garageRefit, 1);
+        itemClub = CreateItem(R.Garage_Regions.garageClub, 2);
+        itemFriend = CreateItem(R.Garage_Regions.garageFriend, 3);
+        itemDealer = CreateItem(R.Garage_Regions.garageDeliver, 4);
+        CreateItem(R.Garage_Regions.garageToRace, 5);
     }
 
     void Start()
@@ -43,10 +43,9 @@ public class EntryBottomBarView : MonoBehaviour
         transform.localPosition = bottomPos;
     }
 
-    private GarageEntryItemView CreateItem(string normalImg, string pressedImg, int index)
+    private GarageEntryItemView CreateItem(string iconImg, int index)
     {
-        var img = GarageAssetManager.LoadImage(normalImg);
-        var imgG = GarageAssetManager.LoadImage(pressedImg);
+        var img = GarageAssetManager.LoadImage(iconImg);
         var item = (Instantiate(PrefabMenuItem) as GameObject).GetComponent<GarageEntryItemView>();
         // Index 5 is the race button, drawn with a blue gradient label instead of the grey icon
         // colours used by the rest.
@@ -54,7 +53,6 @@ public class EntryBottomBarView : MonoBehaviour
         {
             item.Initilize(
                 img,
-                imgG,
                 new Color32(0x86, 0x8c, 0x96, 255),
                 new Color32(0x64, 0x6b, 0x77, 255));
 
@@ -63,7 +61,6 @@ public class EntryBottomBarView : MonoBehaviour
         {
             item.InitilizeForLabelGradual(
                 img,
-                imgG,
                 new Color32(0x6a, 0xc6, 0xf2, 255),
                 new Color32(0x3c, 0x98, 0xdd, 255),
                 new Color32(0x6a, 0xc6, 0xf2, 255),
@@ -84,7 +81,7 @@ public class EntryBottomBarView : MonoBehaviour
         switch (index)
         {
             case 0:
-                GaragePageController.ToMyCar();
+                GaragePageController.ToPage(GaragePageController.PageType.Main);
                 break;
             case 1:
                 GaragePageController.ToPage(GaragePageController.PageType.Remodel);
@@ -96,9 +93,7 @@ public class EntryBottomBarView : MonoBehaviour
                 GaragePageController.ToPage(GaragePageController.PageType.Social);
                 break;
             case 4:
-                // The current edit state is stored before the scene change so the dealership knows
-                // where it was opened from.
-                BoothController.fromScene = UserProfile.CarEditInfo.state;
+                // The scene stack records that the dealership was opened from the garage.
                 SceneController.ToScene(SceneController.Type.Booth, null, true);
                 break;
             case 5:
@@ -108,7 +103,7 @@ public class EntryBottomBarView : MonoBehaviour
                 {
                     TutorialController.MarkDone(TutorialController.TriggerTutorial.GarageGoRaceBtn);
                 }
-                SceneController.ToScene(SceneController.Type.Online, null, true);
+                SceneController.ToScene(SceneController.Type.Menu, null, true);
                 break;
             default:
                 break;
@@ -124,10 +119,10 @@ public class EntryBottomBarView : MonoBehaviour
         // oncompletetarget is given so OnShowComplete is invoked on this object when the slide
         // ends.
         iTween.MoveTo(gameObject, iTween.Hash("islocal", true, "position", visualPos, "time", 0.5f, "oncompletetarget", gameObject, "oncomplete", "OnShowComplete"));
-        itemFriend.numberTip = SocialController.photoCount;
-        itemClub.numberTip = (int)ClubController.unreadCount;
-        itemRefit.showRedDot = DiscountController.IsTodayNewsShow;
-        itemDealer.showRedDot = DiscountController.IsTodayHotShowHighLight;
+        itemFriend.unreadCount = SocialController.friendRequestCount;
+        itemClub.unreadCount = (int)ClubController.unreadCount;
+        itemRefit.showRedDot = DiscountController.hasDecalSale;
+        itemDealer.showRedDot = DiscountController.hasCarSale;
     }
 
     private void OnShowComplete()

@@ -43,7 +43,7 @@ public class EntryChatView : MonoBehaviour
         // Slides from x = -553 to x = -360, off-screen to visible.
         var outPos = Camera2D.instance.FitPosition(new Vector3(-360, -23, -1));
         iTween.MoveTo(gameObject, iTween.Hash("position", outPos, "time", 0.5f, "islocal", true));
-        UnreadPoint.numberTip = UnreadMessageController.unreadCount;
+        UnreadPoint.number = UnreadMessageController.unreadCount;
     }
 
     public void Hide()

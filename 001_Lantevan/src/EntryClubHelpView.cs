@@ -39,10 +39,10 @@ public class EntryClubHelpView : BaseMonoBehaviour
         var outPos = Camera2D.instance.FitPosition(new Vector3(360, 46, -1));
         iTween.MoveTo(gameObject, iTween.Hash("islocal", true, "position", outPos, "time", 0.5f));
 
-        int count = ClubFavorController.ResCount;
+        int count = ClubFavorController.unreadMsg;
         // The badge is hidden at zero instead of showing a 0.
         TipsView.gameObject.SetActive(count != 0);
-        TipsView.numberTip = count;
+        TipsView.number = count;
     }
 
     public void Hide()

@@ -32,10 +32,10 @@ public class EntryMissionView : BaseMonoBehaviour
         var outPos = Camera2D.instance.FitPosition(new Vector3(360, -28, -1));
         iTween.MoveTo(gameObject, iTween.Hash("islocal", true, "position", outPos, "time", 0.5f));
 
-        int count = TaskController.dailyFinishedCount;
+        int count = TaskData.hasCompleted ? 1 : 0;
         // The badge appears only when at least one daily mission is finished.
         TipsView.gameObject.SetActive(count != 0);
-        TipsView.numberTip = count;
+        TipsView.number = count;
     }
 
     public void Hide()

@@ -18,10 +18,10 @@ public class EntryRankView : BaseMonoBehaviour
         touchableObject.SetClickEvent(() =>
             {
                 AudioController.Play("close");
-                // Opens the rankings on tab 1; an unread new season resets the selection to season
+                // Opens the rankings on tab 1; a settled week (new season) resets the selection to season
                 // 0 first.
                 RankingController.selectedTab = 1;
-                if (RankingController.isUnreadNewSeason)
+                if (RankingController.IsSettled)
                 {
                     RankingController.season = 0;
                 }
@@ -52,7 +52,7 @@ public class EntryRankView : BaseMonoBehaviour
         var outPos = Camera2D.instance.FitPosition(new Vector3(360, -102, -1));
         iTween.MoveTo(gameObject, iTween.Hash("islocal", true, "position", outPos, "time", 0.5f));
         ShowTutorialHighLight();
-        TipsView.gameObject.SetActive(RankingController.isUnreadNewSeason);
+        TipsView.gameObject.SetActive(RankingController.IsSettled);
     }
 
     public void Hide()
@@ -71,7 +71,7 @@ public class EntryRankView : BaseMonoBehaviour
     {
         // The hint appears only after the main tutorial has ended and the chat and race triggers
         // are done, and only until the ranking trigger is done.
-        if (TutorialController.currentStep != TutorialController.TutorialStep.End
+        if (TutorialController.step != TutorialController.TutorialStep.End
             || !TutorialController.IsTriggerDone(TutorialController.TriggerTutorial.ChatPanel)
             || TutorialController.IsTriggerDone(TutorialController.TriggerTutorial.RankingPanel)
             || !TutorialController.IsTriggerDone(TutorialController.TriggerTutorial.GarageGoRaceBtn))
@@ -89,16 +89,11 @@ public class EntryRankView : BaseMonoBehaviour
         var commonDialogPos = Camera2D.instance.FitPosition(new Vector3(190, -110, -1));
         var commonDialog = TutorialController.LoadCommonDialog();
         var setting = new TutorialCommonDialogSetting();
-        setting.sceneLoc = new Vector2(commonDialogPos.x, commonDialogPos.y);
-        setting.tipOffset = new Vector2(0, 0);
+        setting.dialogPosition = new Vector2(commonDialogPos.x, commonDialogPos.y);
         setting.arrowRotation = new Vector3(0, 0, 90);
-        setting.content = StringConfig.GetString("TutorialRankTips");
-        setting.hasButton = false;
-        setting.leftArrow = true;
-        setting.hasMask = true;
-        // The dialog is placed left of the button with its arrow turned 90 degrees and pointing at
-        // it.
-        setting.arrowAlphaRadius = -20;
+        setting.message = "TutorialRankTips";
+        // The dialog is placed left of the button with its arrow pointing right at it.
+        setting.direction = TutorialArrowDirection.Right;
         commonDialog.Setup(setting);
         commonDialog.Show();
     }

@@ -124,8 +124,8 @@ public class FightPanelView : MonoBehaviour
 		// FindCarByID may return null for a car id it does not know. This path has no null check,
 		// unlike the history panel.
 		CarDataObject myCD = GameConfig.FindCarByID(cd.myInfo.carID);
-		item.CarBrand = myCD.carBrand;
-		item.CarType = myCD.carType;
+		item.CarBrand = myCD.brands;
+		item.CarType = myCD.types;
 		item.OppName = cd.yourInfo.nickName;
 		item.OppLevel = cd.yourInfo.level;
 	

@@ -66,4 +66,12 @@ public class GameConfig
 	{
 		get { return CarCollection; }
 	}
+
+	/// <summary>
+	/// The built-in avatars, avatar_0 to avatar_29 of the avatar atlas (R.Avatars_Regions).
+	/// </summary>
+	public int default_avatar_count
+	{
+		get { return 30; }
+	}
 }

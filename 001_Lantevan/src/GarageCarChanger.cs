@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Liyi;
 using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.SocialPlatforms;

@@ -162,6 +162,17 @@ public class GarageEntryItemView : BaseMonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// The tip dot without a count.
+	/// </summary>
+	public bool showRedDot
+	{
+		set
+		{
+			this._tipPoint.isVisible = value;
+		}
+	}
+
 	public bool isTouchable
 	{
 		set

@@ -296,14 +296,14 @@ public class GarageOrderList : MonoBehaviour
     }
 
     /// <summary>
-    /// The button is disabled only when neither row exists with a status other than None; one
+    /// The button is disabled only when neither row exists with a status other than Equiped; one
     /// active row is enough to enable it.
     /// </summary>
     void UpdateSaveButtonStatus()
     {
-        if (_colorItem == null || _colorItem.status == DesignOrderItem.Status.None)
+        if (_colorItem == null || _colorItem.status == DesignOrderItem.Status.Equiped)
         {
-            if (_decalItem == null || _decalItem.status == DesignOrderItem.Status.None)
+            if (_decalItem == null || _decalItem.status == DesignOrderItem.Status.Equiped)
             {
                 isSaveButtonEnable = false;
                 return;

@@ -25,7 +25,12 @@ public static class GaragePageController
         Material,
         Bag,
         BlackShop,
-        Shop
+        Shop,
+        Social,
+        ClubRank,
+        ClubCreate,
+        ClubEditor,
+        Remodel
 	}
 	
 	/// <summary>

@@ -52,7 +52,7 @@ public static class GlobalChatController
 	/// <summary>
 	/// The push's message id is the sequence number the views order and de-duplicate by.
 	/// </summary>
-	private static ChatMessage ToChatMessage(IMMessage im)
+	public static ChatMessage ToChatMessage(IMMessage im)
 	{
 		ChatMessage msg = new ChatMessage();
 		msg.seqNum = im.messageId;

@@ -166,8 +166,8 @@ public class HistoryPanelView : MonoBehaviour
       CarDataObject myCD = GameConfig.FindCarByID(other.carID);
       if (myCD != null)
       {
-        item.opp.CarBrand = myCD.carBrand;
-        item.opp.CarType = myCD.carType;
+        item.opp.CarBrand = myCD.brands;
+        item.opp.CarType = myCD.types;
       }
       item.opp.MyScore = otherScore;
       // challengeTime is in milliseconds, so 12345 becomes 12.345 seconds.
@@ -180,8 +180,8 @@ public class HistoryPanelView : MonoBehaviour
       CarDataObject otherCD = GameConfig.FindCarByID(me.carID);
       if (otherCD != null)
       {
-        item.me.CarBrand = otherCD.carBrand;
-        item.me.CarType = otherCD.carType;
+        item.me.CarBrand = otherCD.brands;
+        item.me.CarType = otherCD.types;
       }
       item.me.MyScore = myScore;
       item.me.Time = me.challengeTime / 1000f;

@@ -93,24 +93,24 @@ public class MenuEliminationRaceDetailView : MonoBehaviour
 			this._selectCarLight.SetActive(false);
 			this._isDown = false;
 		});
-		// Delegate.Combine keeps any handlers already on the button. When racing is disabled,
+		// += keeps any handlers already on the button. When racing is disabled,
 		// pressing shows why and releasing hides the tip.
-		this._raceBtn.delegateOnDown = (Action)Delegate.Combine(this._raceBtn.delegateOnDown, new Action(delegate
+		this._raceBtn.delegateOnDown += delegate
 		{
 			if (!this._isRaceEnable)
 			{
 				HelpTip.Show(this._raceBtn.transform, StringConfig.GetString("TipsKonckoutRaceTimes"), this._raceBtn.transform.position);
 			}
 			this._isDown = true;
-		}));
-		this._raceBtn.delegateOnUp = (Action)Delegate.Combine(this._raceBtn.delegateOnUp, new Action(delegate
+		};
+		this._raceBtn.delegateOnUp += delegate
 		{
 			if (!this._isRaceEnable)
 			{
 				HelpTip.Hide();
 			}
 			this._isDown = false;
-		}));
+		};
 		this._helpButton.SetDownEvent(delegate
 		{
 			this._isDown = true;

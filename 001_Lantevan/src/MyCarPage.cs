@@ -46,14 +46,14 @@ public class MyCarPage : MonoBehaviour
     {
         // Only a car already in this page is updated; a delivery for a car listed elsewhere is
         // ignored.
-        if (carsItemDic.ContainsKey(deliver.row.carId))
+        if (carsItemDic.ContainsKey(deliver.car.id))
         {
-            var item = carsItemDic[deliver.row.carId];
+            var item = carsItemDic[deliver.car.id];
             // The delivered car becomes owned in place, and selecting it also stops the new-car
             // effect.
-            item.Init(deliver.row.modelName, (int)deliver.row.fuelAmount, () =>
+            item.Init(deliver.car.Constant, UserProfile.fuel, () =>
                 {
-                    MyCarsController.Select(deliver.row.carId);
+                    MyCarsController.Select(deliver.car.id);
                     item.StopNewCarEffect();
                 });
             item.status = MyCarItem.Status.Owned;
@@ -86,7 +86,7 @@ public class MyCarPage : MonoBehaviour
         var list = GameConfig.instance.carData.GetCarList((CarDataCollection.Collection)T);
 
         #region show list
-        for (int index = 0; index < list.Count; index++)
+        for (int index = 0; index < list.count; index++)
         {
             var one = list.FindByIndex(index);
             // Items are keyed by car id, so each car gets exactly one item however often this
@@ -100,7 +100,7 @@ public class MyCarPage : MonoBehaviour
             CarProfile profile  = GarageProfile.FindCar(one.id);
             if (profile != null)
             {
-                carsItemDic[one.id].Init(profile.model, (int)profile.fuelAmount, () =>
+                carsItemDic[one.id].Init(one, UserProfile.fuel, () =>
                 {
                     MyCarsController.Select(one.id);
                     carsItemDic[one.id].StopNewCarEffect();
@@ -113,12 +113,12 @@ public class MyCarPage : MonoBehaviour
                 DeliverController.Deliver delivery = DeliverController.GetDeliver(one.id);
                 if (delivery != null)
                 {
-                    carsItemDic[one.id].Init(delivery.row.modelName, (int)delivery.row.fuelAmount, () =>
+                    carsItemDic[one.id].Init(one, 0, () =>
                     {
                         MyCarsController.ShowDeliverNowDialog(delivery);
                     });
                     carsItemDic[one.id].status = MyCarItem.Status.Deliver;
-                    carsItemDic[one.id].StartTimeCount(delivery.sendTimestamp);
+                    carsItemDic[one.id].StartTimeCount(delivery.restTime);
                 }
                 else
                 {
@@ -163,7 +163,7 @@ public class MyCarPage : MonoBehaviour
         {
             a = AddNewAssembly();
         }
-        if (a.isFull)
+        if (a.IsFull)
         {
             a = AddNewAssembly();
         }

@@ -113,7 +113,7 @@ public class MyCarsWindow : BaseMonoBehaviour {
 		// -1 means no page chosen yet, so the first open goes to the current best vehicle type;
 		// the index argument is not used.
 		if (MyCarsController.lastPage == -1) {
-			MyCarsController.SwitchTo(GarageController.Instance.currentBestVehicleType);
+			MyCarsController.SwitchTo(UserProfile.currentTier);
 		} else {
 			MyCarsController.SwitchTo(MyCarsController.lastPage);
 		}

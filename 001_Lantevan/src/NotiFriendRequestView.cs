@@ -25,12 +25,12 @@ public class NotiFriendRequestView : BaseNotificationView
         {
             // The caller's action runs before the banner hides.
             onAccept();
-            Hide();
+            Hide(0);
         });
         _decline.touchableObject.SetClickEvent(delegate
         {
             onDecline();
-            Hide();
+            Hide(0);
         });
         Show();
     }

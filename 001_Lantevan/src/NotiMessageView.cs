@@ -28,7 +28,7 @@ public class NotiMessageView : BaseNotificationView
                 return;
             }
             okReply();
-            Hide();
+            Hide(0);
         });
         Show();
     }

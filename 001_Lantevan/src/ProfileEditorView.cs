@@ -74,7 +74,7 @@ public class ProfileEditorView : BaseMonoBehaviour
         //分配独立ID
         string fileName = AvatarImagesManager.GenerateUniqueAvatarFileName(UserProfile.pid);
 
-        ImagePicker.Open(StorageManager.filePathOnDisk,
+        ImagePicker.Open(StorageManager.absAvatarDir,
                           fileName,
                           (_path) =>
                           {
@@ -149,7 +149,7 @@ public class ProfileEditorView : BaseMonoBehaviour
 
         WarningDialog dialog = DialogManager.LoadDialog<WarningDialog>();
         WarningDialogSetting setting = new WarningDialogSetting();
-        setting.content = StringConfig.GetString("DialogUploadAvatarFailed");
+        setting.warning = StringConfig.GetString("DialogUploadAvatarFailed");
         dialog.Setup(setting);
         dialog.Show();
     }
@@ -245,7 +245,7 @@ public class ProfileEditorView : BaseMonoBehaviour
         {
             WarningDialog dialog = DialogManager.LoadDialog<WarningDialog>();
             WarningDialogSetting setting = new WarningDialogSetting();
-            setting.content = StringConfig.GetString("textPlayerName");
+            setting.warning = StringConfig.GetString("textPlayerName");
             dialog.Setup(setting);
             dialog.Show();
             return;
@@ -277,7 +277,7 @@ public class ProfileEditorView : BaseMonoBehaviour
         };
 
         //系统头像
-        for (int i = 0; i < GameConfig.shared.default_avatar_count; i++)
+        for (int i = 0; i < GameConfig.Instance.default_avatar_count; i++)
         {
             GenerateAvatar(i);
         }

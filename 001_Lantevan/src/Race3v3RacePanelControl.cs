@@ -1,4 +1,5 @@
 using UnityEngine;
+using Lantevan.Jallabex.Protocol.RaceVs3;
 
 public class Race3v3RacePanelControl : MonoBehaviour
 {

@@ -65,7 +65,7 @@ public class RacingInfoPanelView : BaseMonoBehaviour
         {
             // If the league is not ready to race, the button opens car picking instead of starting
             // the race.
-            if (WorldMapController.CurrentSelectLeagueInfo.ReadyToRacing.IsOk == false)
+            if (WorldMapController.ableChallenge == false)
             {
                 //  到选车界面
                 this.ToCarListPanel();
@@ -87,7 +87,7 @@ public class RacingInfoPanelView : BaseMonoBehaviour
 
         btnToBigGarage.touchableObject.SetClickEvent(() =>
         {
-            BoothController.ParkingCarId = GameConfig.CarCfg.InitialCarSetting.RandomInT(WorldMapController.CurrentSelectLeagueInfo.SelfCars).CId;
+            BoothController.displayCarID = BoothController.GetRandomCarInTier(WorldMapController.curLeagueSetting.CurTierIndex);
             
             SceneController.ToScene(SceneController.Type.Booth,null,true);
         });
@@ -130,25 +130,25 @@ public class RacingInfoPanelView : BaseMonoBehaviour
         {
             LeagueTierSetting leagueTierSetting = setting.GetTierSetting(i);
 
-            if (leagueTierSetting.IsOpen)
+            if (leagueTierSetting.hasTierDetail)
             {
                 // Order decides which status wins: Exit, then Award, then Hurry, then event or
                 // BeforeRacing.
-                if (leagueTierSetting.RacingStatus == RaceStatus.Exit)
+                if (leagueTierSetting.Status == RacingStatus.Exit)
                 {
                     infos[i].ViewStatus = RacingInfoTabView.Status.Exit;
                 }
-                else if (leagueTierSetting.RacingStatus == RaceStatus.ToAward)
+                else if (leagueTierSetting.Status == RacingStatus.ToAward)
                 {
                     infos[i].ViewStatus = RacingInfoTabView.Status.Award;
                 }
-                else if (leagueTierSetting.IsComingThenLose)
+                else if (leagueTierSetting.IsHappeningTier)
                 {
                     infos[i].ViewStatus = RacingInfoTabView.Status.Hurry;
                 }
-                else if (leagueTierSetting.RacingStatus == RaceStatus.BeforeRacing)
+                else if (leagueTierSetting.Status == RacingStatus.NotStart)
                 {
-                    infos[i].ViewStatus = WorldSetting.HasEventHappenForLeagueTier(leagueTierSetting.Id) ? RacingInfoTabView.Status.WithEvent : RacingInfoTabView.Status.BeforeRacing;
+                    infos[i].ViewStatus = WorldSetting.HasEventHappenForLeagueTier(leagueTierSetting.tierUUID) ? RacingInfoTabView.Status.WithEvent : RacingInfoTabView.Status.BeforeRacing;
                 }                
             }
             else
@@ -159,12 +159,12 @@ public class RacingInfoPanelView : BaseMonoBehaviour
             }
         }
         // Selecting the tier here also returns the page to race info.
-        SelectT(setting.CurrentSelectedTier);
+        SelectT(setting.CurrentTierSetting);
 
 
         bool bShowMerts = !(setting.IsWorldChallengeLeague);
         bool bShowSelection = !(setting.IsEvilOrVocationLeague);
-        bool bHideCarSelect = (setting.SceneId == RacingLen.HalfMile);
+        bool bHideCarSelect = (setting.MaxRaceLen == RacingLen.HalfMile);
 
         _infoPanel.SetDetails(bShowMerts, bShowSelection, bHideCarSelect);
     }
@@ -202,8 +202,8 @@ public class RacingInfoPanelView : BaseMonoBehaviour
         }
 
         // TierId indexes the tab list, so it must be 0 to 5.
-        infos[setting.TierId].ViewSelected = true;
-        _currentView = infos[setting.TierId];
+        infos[setting.tierIndex].ViewSelected = true;
+        _currentView = infos[setting.tierIndex];
 
         ToRacingInfoPanel();
 
@@ -218,39 +218,38 @@ public class RacingInfoPanelView : BaseMonoBehaviour
     private void OnUpdateDetailInfo(LeagueTierSetting setting)
     {
         //  填充当前级别详细信息
-        _infoPanel.AwardOf1.NAwardType = WorldMapController.CurrentAwardType;
-        _infoPanel.AwardOf2.NAwardType = AwardType.Glory;
+        _infoPanel.CoinAwardView.awardType = WorldMapController.curAwardType;
+        _infoPanel.PlatformAwardView.awardType = AwardType.Point;
         
         for (int i = 0; i < 3; i++)
         {
             // The awards and merits lists are read from index 1 to 3; index 0 is skipped.
-            _infoPanel.AwardOf1.SetAwardValue(i, WorldMapController.Awards[i + 1]);
-            _infoPanel.AwardOf2.SetAwardValue(i, WorldMapController.Merits[i + 1]);
+            _infoPanel.CoinAwardView.SetAwardValue(i, WorldMapController.GetCoinAwards[i + 1]);
+            _infoPanel.PlatformAwardView.SetAwardValue(i, WorldMapController.GetPlatFormAwards[i + 1]);
         }
 
-        _infoPanel.NameOfLeague = WorldMapController.League;
-        _infoPanel.CarModel = WorldMapController.CurrentSelectLeagueInfo.StarrLeagueName;
-        _infoPanel.CarType = WorldMapController.Distance;
-        _infoPanel.CurrentStatus = infos[setting.TierId].ViewStatus;
+        _infoPanel.Title = WorldMapController.curLeagueName;
+        _infoPanel.racingType = setting.Type;
+        _infoPanel.status = infos[setting.tierIndex].ViewStatus;
 
         // The countdown runs only for open tiers; closed ones keep whatever the timer last showed.
-        if (setting.IsOpen)
+        if (setting.hasTierDetail)
         {
             //  标签页下方的Timer添加回调事件
-            _infoPanel.StartTimeCount(setting.EndDate - DateTime.Now,
+            _infoPanel.StartTimeCount(setting.StartTime - DateTime.Now,
                 () =>
                 { });
         }
 
 
-        if (setting.RaceType == RacingType.DailyLadder)
+        if (setting.Type == RacingType.DailyLadder || setting.Type == RacingType.RankRace)
         {
-            _infoPanel.IsDriverLevelVisibleAndActive = true;
-            _infoPanel.SetRankInfo(setting.DriverLevel, setting.Rank);
+            _infoPanel.rankInfoVisible = true;
+            _infoPanel.SetRankInfo(setting.Rank, 0);
         }
         else
         {
-            _infoPanel.IsDriverLevelVisibleAndActive = false;
+            _infoPanel.rankInfoVisible = false;
         }
     }
 

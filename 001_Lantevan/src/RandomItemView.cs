@@ -89,8 +89,7 @@ public class RandomItemView : MonoBehaviour
 		avatar.transform.parent = this.transform;
 		avatar.transform.localScale = new Vector3(0.7f, 0.7f, 1);
 		avatar.transform.localPosition = new Vector3(-60.5f, 20f, -2.0f);
-		avatar.IsTouchEnable = true;
-		avatar.IsUltraUIOnly = true;
+		avatar.clip = true;
 		// Adds a touch receiver so the avatar can take touches.
 		avatar.gameObject.AddComponent<TouchableObject>();
 
@@ -99,7 +98,7 @@ public class RandomItemView : MonoBehaviour
 		flagView.transform.parent = this.transform;
 		flagView.transform.localScale = new Vector3(0.8f, 0.8f, 1f);
 		flagView.transform.localPosition = new Vector3(50f, -3f, -1f);
-		flagView.IsUltraUIOnly = true;
+		flagView.clip = true;
 	}
 
 	/// <summary>

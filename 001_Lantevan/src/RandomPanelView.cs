@@ -118,7 +118,7 @@ public class RandomPanelView : MonoBehaviour
         randomList.container.UpdateChildrensTouchClipBounds();
         // Requests players only when the cached list is not valid; otherwise the rows built in
         // Awake stay.
-        if (!SocialController.IsRandomUserValid)
+        if (!SocialController.isRandomRequestDone)
         {
             Refresh();
         }
@@ -136,30 +136,28 @@ public class RandomPanelView : MonoBehaviour
         var itemView = ((GameObject)Instantiate(PrefabRandomItem)).GetComponent<RandomItemView>();
         itemView.transform.parent = transform;
         itemView.transform.localPosition = new Vector3(0, 0, 0); ;
-        itemView._nicknameLabelSprite.SetName(info.Gps_Name, info.IconID);
-        itemView.profile = info.Card;
-        itemView.bossId = info.Id;
-        itemView.AvatarSprite.SetAvatarID((int)info.Avatar_Head, info.BossId, info.Avatar_Facepiece);
-        itemView.AvatarSprite.Icon_Name = info.IconID;
-        itemView.LevelView.Level = info.Level;
-        itemView.AvatarSprite.Enhence = info.Enhence == 0;
-        itemView.AvatarSprite.Supporter = true;
+        itemView.PlayerName.SetName(info.Name, info.VipLevel);
+        itemView.Avatar.SetAvatarID((int)info.AvatarId, info.UserId, info.AvatarUrl);
+        itemView.Avatar.vipLevel = info.VipLevel;
+        itemView.Level = info.Level;
+        itemView.RandomItemGlory = info.Glory;
+        itemView.RandomItemFlag.country = info.Country;
 
-        itemView.AvatarSprite.touchableObject.SetClickEvent(() =>
+        itemView.Avatar.touchableObject.SetClickEvent(() =>
         {
-            ProfileViewController.LoadPlayerProfileDialog(info.BossId, true);
+            ProfileViewController.LoadPlayerProfileDialog(info.UserId, true);
         });
 
         itemView.SetAddEvent(() =>
         {
             AudioController.PlayButtonClick();
-            SocialController.RequestAddFriend(info.BossId);
+            SocialController.RequestAddFriend(info.UserId);
         });
 
         itemView.SetHomeEvent(() =>
         {
             AudioController.PlayButtonClick();
-            SceneController.ToOtherGarage(info.BossId);
+            SceneController.ToOtherGarage(info.UserId);
         });
 
         itemView.SetFightEvent(() =>

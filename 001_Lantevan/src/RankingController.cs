@@ -13,6 +13,12 @@ public class RankingController
 
     static Dictionary<int, LeagueAward> _playerAwardMap = new Dictionary<int, LeagueAward>();
 
+    /// <summary>
+    /// The tab (0 clubs, 1 players) and the season (0 the current one) the ranking screen shows.
+    /// </summary>
+    public static int selectedTab;
+    public static int season;
+
     public static void Setup(ResponseInit initData)
     {
     }
@@ -70,6 +76,64 @@ public class RankingController
             return _playerAwardMap[1].Type;
         }
     }
+
+    #region club rank
+
+    /// <summary>
+    /// The weekly club board follows the weekly club rank that ClubData loads.
+    /// </summary>
+    static RankingController()
+    {
+        ClubEvent.onRankUpdate += OnClubRankUpdate;
+    }
+
+    public static event Action<List<GuildInfo>, List<GuildInfo>> delegateOnClubRankWeekUpdate;
+    /// <summary>
+    /// Never raised: the all-time rank messages (RequestGetGuildRank/ResponseGetGuildRank) carry no fields.
+    /// </summary>
+    public static event Action<List<GuildInfo>, List<GuildInfo>> delegateOnClubRankTotalUpdate;
+
+    public static bool IsSettled
+    {
+        get { return ClubData.weeklyRank != null && ClubData.weeklyRank.isOver; }
+    }
+
+    public static PublishGuildAward Last_Club_Award
+    {
+        get { return ClubData.weeklyRank.publishAward; }
+    }
+
+    public static DateTime WeekEnd
+    {
+        get { return ClubData.weeklyRank.targetTime; }
+    }
+
+    /// <summary>
+    /// Ranks without an award give 0.
+    /// </summary>
+    public static int GetClubAward(int rank)
+    {
+        ClubWeeklyRankWrapper week = ClubData.weeklyRank;
+        if (week == null || !week.clubAwardRange.Contains(rank)) return 0;
+        return week.GetClubAward(rank).Amount;
+    }
+
+    /// <summary>
+    /// The top clubs, then the player's own club when it is outside them.
+    /// </summary>
+    static void OnClubRankUpdate()
+    {
+        if (delegateOnClubRankWeekUpdate == null) return;
+        ClubWeeklyRankWrapper week = ClubData.weeklyRank;
+        List<GuildInfo> mine = null;
+        if (week.myClub != null && (week.myClubRank <= 0 || week.myClubRank > week.topClubCount))
+        {
+            mine = new List<GuildInfo> { week.myClub };
+        }
+        delegateOnClubRankWeekUpdate(week.topClubs, mine);
+    }
+
+    #endregion
 
     #region internal
 

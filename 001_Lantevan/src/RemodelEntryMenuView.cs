@@ -16,11 +16,11 @@ public class RemodelEntryMenuView : MonoBehaviour
     void Awake()
     {
         // Null image names skip loading, leaving the slot with no art.
-        CreateItem(null, null, 0).available = false;
-        CreateItem(R.Garage_Regions.LabelUpgrade, R.Garage_Regions.LabelUpgrade_g, 1);
-        refitItem = CreateItem(R.Garage_Regions.icon_entry_refit_picture, R.Garage_Regions.icon_entry_refit_picture, 2);
-        CreateItem(R.Garage_Regions.LabelPlates, R.Garage_Regions.LabelPlates, 3);
-        CreateItem(null, null, 4).available = false;
+        CreateItem(null, 0).isTouchable = false;
+        CreateItem(R.Garage_Regions.garageUpgrade, 1);
+        refitItem = CreateItem(R.Garage_Regions.garage_design_color, 2);
+        CreateItem(R.Garage_Regions.garage_design_license, 3);
+        CreateItem(null, 4).isTouchable = false;
 
         // Must be removed in OnDestroy, since the static delegate would otherwise keep calling a
         // destroyed view.
@@ -72,15 +72,12 @@ public class RemodelEntryMenuView : MonoBehaviour
         }
     }
 
-    GarageEntryItemView CreateItem(string normalImg, string pressedImg, int index)
+    GarageEntryItemView CreateItem(string iconImg, int index)
     {
-        TextureRegion img = normalImg == null ? null : GarageAssetManager.LoadImage(normalImg);
-        TextureRegion imgG = pressedImg == null ? null : GarageAssetManager.LoadImage(pressedImg);
+        TextureRegion img = iconImg == null ? null : GarageAssetManager.LoadImage(iconImg);
         var item = (Instantiate(PrefabItem) as GameObject).GetComponent<GarageEntryItemView>();
-        item.autoSelfHide = true;
         item.Initilize(
             img,
-            imgG,
             new Color32(0x86, 0x8c, 0x96, 255),
             new Color32(0x64, 0x6b, 0x77, 255),
             1.2f);
@@ -132,7 +129,7 @@ public class RemodelEntryMenuView : MonoBehaviour
         gameObject.SetActive(true);
         var visualPos = Camera2D.instance.FitPosition(new Vector3(0, -240, -1));
         iTween.MoveTo(gameObject, iTween.Hash("islocal", true, "position", visualPos, "time", 0.5f, "oncompletetarget", gameObject, "oncomplete", "OnShowComplete"));
-        refitItem.showRedDot = DiscountController.IsTodayNewsShow;
+        refitItem.showRedDot = DiscountController.hasDecalSale;
     }
 
     private void OnShowComplete()

@@ -50,7 +50,7 @@ public static class ShopController
 
 	public static Coroutine CachePrefabs()
 	{
-		return UIPrefabManager.LoadAsync("Commons/ShopUI");
+		return UIPrefabManager.LoadAsync("Commons/ShopUI", null, null, true);
 	}
 
 	/// <summary>

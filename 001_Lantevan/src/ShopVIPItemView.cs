@@ -54,7 +54,7 @@ public class ShopVIPItemView : BaseMonoBehaviour
 	/// </summary>
 	public void SetPrice(PurchaseType type, int value)
 	{
-		priceType.Type = type;
+		priceType.purchaseType = type;
 		price.text = value.ToString();
 
 		Color topColor = Color.white;

@@ -96,11 +96,7 @@ public class ShopVIPPanelView : MonoBehaviour
 	public void Show()
 	{
 		this.gameObject.SetActive(true);
-		bigVIPView.IsActive = UserProfile.HasBought;
-		if (UserProfile.HasBought)
-		{
-            bigVIPView.VIPDay = UserProfile.VIPDay;
-		}
+		bigVIPView.isVip = UserProfile.HasBought;
 
 		if (UserProfile.HasBought)
 		{

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Lantevan.JallaBex.Protocol.Common;
 
 /// <summary>
-/// Shop view with the gold and dollar pack grids, keyed by IAP item ID.
+/// Shop view with the gold and dollar pack grids, keyed by IAP order ID.
 /// </summary>
 public class ShopView : BaseMonoBehaviour
 {
@@ -27,22 +27,22 @@ public class ShopView : BaseMonoBehaviour
 	int currentGoldItemIndex;
 	int currentDollarItemIndex;
 	
-	Dictionary<int, ShopItemView> itemDic = new Dictionary<int, ShopItemView>();
+	Dictionary<string, ShopItemView> itemDic = new Dictionary<string, ShopItemView>();
 	
 	void Awake()
 	{
-		var shopIAPList = ShopController.ShopIAPList;
+		var shopIAPList = ShopController.IAPItems;
 		for (int i = 0; i < shopIAPList.Count; i++)
 		{
 			var iap = shopIAPList[i];
 			if(iap.Currency == IAPType.Dollar)
 			{
 				// Dictionary.Add throws if two IAP entries share an ID.
-				itemDic.Add(iap.ID, CreateDollorItem(i, iap));
+				itemDic.Add(iap.OrderId, CreateDollorItem(i, iap));
 			}
 			else if(iap.Currency == IAPType.Gold)
 			{
-				itemDic.Add(iap.ID, CreateGoldItem(i, iap));
+				itemDic.Add(iap.OrderId, CreateGoldItem(i, iap));
 			}
 		}
 
@@ -60,7 +60,7 @@ public class ShopView : BaseMonoBehaviour
 	/// After any purchase every tag and bonus is recomputed, since a first purchase ends the
 	/// first-pay offer.
 	/// </summary>
-	void OnPurchaseDone(string productIdentifier, int productPrice, int rspCode, List<Lantevan.Jallabex.Protocol.RaceBasic.CarInfo> carList)
+	void OnPurchaseDone(DRIAPHelper.PurchaseResult result)
 	{
 		RefreshItemStatus();
 	}
@@ -118,7 +118,7 @@ public class ShopView : BaseMonoBehaviour
 		shopItem.TouchableObject.SetClickEvent(delegate()
 		{
 			AudioController.PlayButtonClick();
-			ShopController.Pay(item.ID);
+			ShopController.Pay(item.OrderId);
 		});
 
 		// This tag and bonus logic is repeated in RefreshItemStatus and CreateDollorItem, so
@@ -166,7 +166,7 @@ public class ShopView : BaseMonoBehaviour
 		shopItem.TouchableObject.SetClickEvent(delegate()
 		{
 			AudioController.PlayButtonClick();
-			ShopController.Pay(item.ID);
+			ShopController.Pay(item.OrderId);
 		});
 
 		if (!ShopController.IsEverPaidOrNoAdditionalForFirstPay(item))

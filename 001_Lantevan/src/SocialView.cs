@@ -171,7 +171,7 @@ public class SocialView : BaseMonoBehaviour
         {
             requestPanelView.Hide();
             // The request badge is refreshed only when the request tab is not open.
-            _tabSprites[2].transform.Find("TipPointView").GetComponent<TipPointView>().ShowTipPoint = SocialController.RequestListCount;
+            _tabSprites[2].transform.Find("TipPointView").GetComponent<TipPointView>().number = SocialController.friendRequestCount;
         }
     }
 }

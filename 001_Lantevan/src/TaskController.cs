@@ -192,6 +192,48 @@ public class TaskController
         return obj.GetComponent<TaskPanelView>();
     }
 
+    private static TaskPanelView _othersPanel;
+
+    /// <summary>
+    /// The daily task panel over a screen other than the menu (the training's Task page); its close
+    /// button acts as the back key.
+    /// </summary>
+    public static void LoadOthers()
+    {
+        if (_othersPanel == null)
+        {
+            _othersPanel = LoadTaskPanel();
+            _othersPanel.eventAfterClose = BackController.Excute;
+        }
+        TaskPanelView view = _othersPanel;
+        TaskData.ReqDailyTask(() =>
+        {
+            view.Clear();
+            for (int i = 0; i < TaskData.taskCount; i++)
+            {
+                view.AddTaskItem(TaskData.GetItem(i).raw);
+            }
+            view.Show();
+        });
+    }
+
+    public static void Unload()
+    {
+        if (_othersPanel != null)
+        {
+            GameObject.Destroy(_othersPanel.gameObject);
+            _othersPanel = null;
+        }
+    }
+
+    public static MainTaskEntryView LoadMainTaskEntry()
+    {
+        var prefab = UIPrefabManager.Load("Task/MainTaskEntry", false, false);
+        var obj = GameObject.Instantiate(prefab) as GameObject;
+
+        return obj.GetComponent<MainTaskEntryView>();
+    }
+
     /// <summary>
     /// Handles a task shortcut such as "Career/2" or "Upgrade/Engine/3". The first segment picks
     /// the screen. Tier numbers in the URL start at 1 and are stored starting at 0, so "Career/2"

@@ -6,6 +6,8 @@ using System.Collections.Generic;
 /// </summary>
 public abstract class ThreeItemAssembly<T> : UIContainerItem where T : MonoBehaviour
 {
+    private const float Width = 260f;
+
     private List<T> _items = new List<T>();
 
     private void Awake()
@@ -81,7 +83,7 @@ public abstract class ThreeItemAssembly<T> : UIContainerItem where T : MonoBehav
     }
 
     /// <summary>
-    /// Items are placed one Width apart from x = -260; with a width of 260, x is -260, 0 and 260.
+    /// Items are placed one Width (260) apart from x = -260, so x is -260, 0 and 260.
     /// </summary>
     public void Layout()
     {

@@ -3,8 +3,8 @@ using System.Collections;
 using System;
 
 /// <summary>
-/// Top bar of the garage screen: fuel station, speed/price panel, shop button with sale tag and a
-/// notice bar that slides in over the speed/price panel while notices exist.
+/// Top bar of the garage screen: fuel station, tier/score panel, shop button with sale tag and a
+/// notice bar that slides in over the tier/score panel while notices exist.
 /// </summary>
 public class TopBar : MonoBehaviour
 {
@@ -40,19 +40,19 @@ public class TopBar : MonoBehaviour
 
         shopBtn.touchableObject.SetClickEvent(delegate
         {
-            ShopController.Load(delegate { }, 0, ShopController.Page.Gold);
+            ShopController.Load(0);
             EventQueue.wipeOutEvent = true;
             DataAnalysis.LogIntoShop("TopBar");
         });
         GarageController.delegateOnMyCarChanged += OnCarChanged;
         UpgradeController.delegateOnUpgradeDone += OnUpgradeDone;
 
-        _cMyCarButton.GetComponent<CommonButton>().pixelPostion = "back";
-        _cSettingButton.GetComponent<CommonButton>().pixelPostion = "back";
+        _cMyCarButton.GetComponent<CommonButton>().soundName = "back";
+        _cSettingButton.GetComponent<CommonButton>().soundName = "back";
         _cSettingButton.touchableObject.SetClickEvent(
             delegate
             {
-                GaragePageController.ToPage(GaragePageController.PageType.Setting);
+                SettingController.ShowSetting();
             }
         );
 
@@ -68,7 +68,7 @@ public class TopBar : MonoBehaviour
 
         // Only sets the sale tag's visibility; the tag's scale animation is started separately in
         // OnEnable.
-        ShowShopLight = ShopController.isSale;
+        ShowShopLight = ShopController.hasSale;
         showNoticeBar = false;
 
         NoticeBar.delegateOnNoNotice += delegate
@@ -82,7 +82,7 @@ public class TopBar : MonoBehaviour
         // starts scrolling.
         MessageController.ForEach((a) =>
         {
-            NoticeBar.AddNotice(a.content, a.id);
+            NoticeBar.AddNotice(a.content, DateTime.MaxValue); // a system notice has no end time
         });
 
         // Reading NoticeBar here creates the notice bar from its prefab if it does not exist yet.
@@ -110,32 +110,32 @@ public class TopBar : MonoBehaviour
     }
 
     /// <summary>
-    /// Falls back to speed 5 and price 617 when no car is selected yet; the wait at the end does no
+    /// Falls back to T5 and score 617 when no car is selected yet; the wait at the end does no
     /// further work.
     /// </summary>
     private IEnumerator Start()
     {
         Vector3 pos = SingletonMonoBehaviour<Camera2D>.instance.FitPosition(new Vector3(0, 242, -100));
         transform.localPosition = pos;
-        oilStation.physicalStrength = UserProfile.physicalStrength;
-        if (GarageController.currentPlayerCar != null)
+        oilStation.oilPoint = UserProfile.physicalStrength;
+        if (GarageController.myCar != null)
         {
-            // Speed shown is level + 1, so level 0 displays as 1; the same formula is used in
+            // The tier shown is T + 1, so T 0 displays as T1; the same formula is used in
             // every handler below.
-            tpanelView.speed = GarageController.currentPlayerCar.current_level + 1;
-            tpanelView.price = (int)GarageController.currentPlayerCar.price;
+            tpanelView.tNumber = GarageController.myCar.T + 1;
+            tpanelView.carScore = (int)GarageController.myCar.score;
         }
         else
         {
-            tpanelView.speed = 5;
-            tpanelView.price = 617;
+            tpanelView.tNumber = 5;
+            tpanelView.carScore = 617;
         }
         yield return new WaitForSeconds(3);
     }
 
     private void OnRealTimeInfoReceived(MessageController.MessageInfo info)
     {
-        NoticeBar.AddNotice(info.content, info.id);
+        NoticeBar.AddNotice(info.content, DateTime.MaxValue);
         showNoticeBar = true;
         NoticeBar.Scroll(true);
     }
@@ -183,7 +183,7 @@ public class TopBar : MonoBehaviour
     private void OnEnable()
     {
         StartCoroutine(RoutineShopLightAnimation());
-        if (ShopController.isSale)
+        if (ShopController.hasSale)
         {
             StartCoroutine(SaleAnimatino());
         }
@@ -195,26 +195,26 @@ public class TopBar : MonoBehaviour
 
     private void OnCarChanged(CarProfile car)
     {
-        tpanelView.speed = car.current_level + 1;
-        tpanelView.price = (int)car.price;
+        tpanelView.tNumber = car.T + 1;
+        tpanelView.carScore = (int)car.score;
     }
 
     /// <summary>
-    /// Only refreshes when the upgraded car is the current one; assumes currentPlayerCar is set.
+    /// Only refreshes when the upgraded car is the current one; assumes myCar is set.
     /// </summary>
     private void OnUpgradeDone(UpgradeController.Deliver deliver)
     {
-        if (deliver.carID == GarageController.currentPlayerCar.type_id)
+        if (deliver.carID == GarageController.myCar.typeID)
         {
-            tpanelView.speed = GarageController.currentPlayerCar.current_level + 1;
-            tpanelView.price = (int)GarageController.currentPlayerCar.price;
+            tpanelView.tNumber = GarageController.myCar.T + 1;
+            tpanelView.carScore = (int)GarageController.myCar.score;
         }
     }
 
     private void OnOpitimizeConfirm()
     {
-        tpanelView.speed = GarageController.currentPlayerCar.current_level + 1;
-        tpanelView.price = (int)GarageController.currentPlayerCar.price;
+        tpanelView.tNumber = GarageController.myCar.T + 1;
+        tpanelView.carScore = (int)GarageController.myCar.score;
     }
 
     public bool showMyCarButton
@@ -258,17 +258,17 @@ public class TopBar : MonoBehaviour
         oilStation.SetCapacity(a);
     }
 
-    public TopBarExpVIew expView { get { return dataUpdater.expView; } }
+    public TopBarExpVIew expView { get { return dataUpdater.expBarView; } }
 
     private void OnPhysicalStrengthChanged(int currentPhysicalStrength)
     {
-        oilStation.physicalStrength = UserProfile.physicalStrength;
+        oilStation.oilPoint = UserProfile.physicalStrength;
     }
 
     public bool showExpView
     {
-        get { return dataUpdater.enableUpdate; }
-        set { dataUpdater.enableUpdate = value; }
+        get { return dataUpdater.enabled; }
+        set { dataUpdater.enabled = value; }
     }
 
     /// <summary>
@@ -360,7 +360,7 @@ public class TopBar : MonoBehaviour
     }
 
     /// <summary>
-    /// Notice bar and speed/price panel share a slot: showing one slides the other away.
+    /// Notice bar and tier/score panel share a slot: showing one slides the other away.
     /// </summary>
     public bool showNoticeBar
     {

@@ -4,6 +4,7 @@ public class TopBarController
 {
     #region Variables
     private static TopBarControl _topBarNew;
+    private static TopBar _topBar;
     #endregion
 
     #region Properties
@@ -21,6 +22,22 @@ public class TopBarController
                 _topBarNew = (Object.Instantiate(prefab) as GameObject).AddComponent<TopBarControl>();
             }
             return _topBarNew;
+        }
+    }
+
+    /// <summary>
+    /// The older top bar of the world map and training screens, built like topBarNew.
+    /// </summary>
+    public static TopBar Instance
+    {
+        get
+        {
+            if (_topBar == null)
+            {
+                var prefab = UIPrefabManager.Load("Commons/TopBar", true, true);
+                _topBar = (Object.Instantiate(prefab) as GameObject).GetComponent<TopBar>();
+            }
+            return _topBar;
         }
     }
 

@@ -154,9 +154,9 @@ public class TopBarDataUpdater : MonoBehaviour
 		}
 	}
 
-	private void OnGoldUpdate(int amount, bool playSound = true) 
+	private void OnGoldUpdate(int amount) 
 	{
-		playSound = true;
+		bool playSound = true;
 		
 		// The shown text is the roll's start point, so an interrupted roll carries on from where
 		// it stopped. For example, text at 120 mid-roll and a new amount of 200 rolls from 120 to
@@ -277,9 +277,9 @@ public class TopBarDataUpdater : MonoBehaviour
 	/// <summary>
 	/// Same flow as OnGoldUpdate, for the dollar text and effect.
 	/// </summary>
-	private void OnDollorUpdate(int amount, bool playSound = true)
+	private void OnDollorUpdate(int amount)
 	{
-		playSound = true;
+		bool playSound = true;
 		
 		int temp = int.Parse(dollorValue.text);
 		
@@ -388,12 +388,12 @@ public class TopBarDataUpdater : MonoBehaviour
 	/// Same flow as OnGoldUpdate, except events are ignored while the black coin bar is hidden. The
 	/// showBlackCoinBar setter resyncs the text when the bar is toggled.
 	/// </summary>
-	private void OnBlackCoinUpdate(int amount, bool playSound = true)
+	private void OnBlackCoinUpdate(int amount)
 	{
 		if(!_blackCoinBar.activeInHierarchy)
 			return;
 		
-		playSound = true;
+		bool playSound = true;
 		
 		int temp = int.Parse(blackCoinValue.text);
 		

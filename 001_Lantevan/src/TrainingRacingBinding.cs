@@ -45,11 +45,11 @@ public class TrainingRacingBinding : MonoBehaviour {
         RacingResult result = arg1;
 
         TrainingPerformance info = new TrainingPerformance ();
-        info.Score = result.stats.totalScore;
+        info.IsPerfectStart = result.myPerformance.isPerfectStart;
         // The byte casts keep only the low 8 bits, so a count above 255 wraps around.
-        info.Overtakes = (byte) result.stats.overtakeCount;
-        info.Crashes = (byte) result.stats.crashCount;
-        info.Drifts = (byte) result.stats.driftCount;
+        info.PerfectShiftCount = (byte) result.myPerformance.perfectShiftCount;
+        info.GreatShiftCount = (byte) result.myPerformance.greatShiftCount;
+        info.GoodShiftCount = (byte) result.myPerformance.goodShiftCount;
 
         // A status that is neither Win nor Lose sends nothing to the server and never calls
         // NotifyFinalEnd.

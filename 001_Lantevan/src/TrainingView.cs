@@ -29,10 +29,7 @@ public class TrainingView : MonoBehaviour
 
         titleBar = TopBarController.Instance;
 
-        titleBar.autoFit = false;
         titleBar.showShopButton = true;
-        titleBar.showEnhenceButton = true;
-        titleBar.EnhenceButtonClickEvent = ShopController.OpenUpgradePanelEvent;
         titleBar.SetBackEvent(() =>
         {
             TrainingController.Back();
@@ -105,7 +102,7 @@ public class TrainingView : MonoBehaviour
             nextItem = CreateItem();
         }
 
-        nextItem.racingAvatarView.Icon = AvatarImagesManager.LoadDefaultAvatar(curentTraining.TrainingId.NextAvatarId);
+        nextItem.AvatarViewer.Icon = AvatarImagesManager.LoadDefaultAvatar(curentTraining.TrainingId.NextAvatarId);
         nextItem.ToBeNextOne();
     }
 
@@ -119,7 +116,7 @@ public class TrainingView : MonoBehaviour
         {
             preItem = CreateItem();
         }
-        preItem.racingAvatarView.Icon = AvatarImagesManager.LoadDefaultAvatar(curentTraining.TrainingId.PreviewAvatarId);
+        preItem.AvatarViewer.Icon = AvatarImagesManager.LoadDefaultAvatar(curentTraining.TrainingId.PreviewAvatarId);
         preItem.ToBePreOne();
     }
 
@@ -157,7 +154,7 @@ public class TrainingView : MonoBehaviour
         Training next = training;
         currentItem.ToBeMain();
         // Fuel is emptied at once, before the knock-out animation starts.
-        currentItem.racingAvatarView.FuelCount = 0;
+        currentItem.AvatarViewer.FuelCount = 0;
         nextItem.InitViewFrom(next);
         currentItem.StartToBeKilled(1, () =>
         {
@@ -167,14 +164,14 @@ public class TrainingView : MonoBehaviour
             }
             nextItem.StartToBeMain(1, () =>
             {
-                chatView.Avatar = AvatarImagesManager.LoadDefaultAvatar(next.TrainingId.Avatar);
+                chatView.avatarImage = AvatarImagesManager.LoadDefaultAvatar(next.TrainingId.Avatar);
                 chatView.StartShow();
                 chatView.StartPrintContent(next.RaceContent);
 
                 // temp becomes the new next item, but the nextItem and currentItem fields are not
                 // reassigned here.
                 temp = CreateItem();
-                temp.racingAvatarView.Icon = AvatarImagesManager.LoadDefaultAvatar(next.TrainingId.NextAvatarId);
+                temp.AvatarViewer.Icon = AvatarImagesManager.LoadDefaultAvatar(next.TrainingId.NextAvatarId);
                 temp.StartToBeNextOne();
 
                 SetProgress(UserProfile.CurrentNpcId, TrainingController.TotalTrainingCount * 4);
@@ -190,7 +187,7 @@ public class TrainingView : MonoBehaviour
         currentItem.StartToBeMain(0, () =>
         {
         });
-        chatView.Avatar = AvatarImagesManager.LoadDefaultAvatar(next.TrainingId.Avatar);
+        chatView.avatarImage = AvatarImagesManager.LoadDefaultAvatar(next.TrainingId.Avatar);
         chatView.StartShow();
         chatView.StartPrintContent(next.RaceContent);
 
@@ -206,7 +203,7 @@ public class TrainingView : MonoBehaviour
         currentItem.StartToBeMain(0, () =>
         {
         });
-        chatView.Avatar = AvatarImagesManager.LoadDefaultAvatar(current.TrainingId.Avatar);
+        chatView.avatarImage = AvatarImagesManager.LoadDefaultAvatar(current.TrainingId.Avatar);
         chatView.StartShow();
         chatView.StartPrintContent(current.RaceContent);
     }

@@ -55,10 +55,10 @@ public class TrainningItemView : MonoBehaviour
 
         // Weight and gearbox use the reversed arrow colours, so a rise in either shows red while a
         // rise in power or grip shows green.
-        powerBar.ArrowColor = TrainingAttributeBar.ArrowColor.UpGreenDownRed;
-        weightBar.ArrowColor = TrainingAttributeBar.ArrowColor.UpRedDownGreen;
-        gripBar.ArrowColor = TrainingAttributeBar.ArrowColor.UpGreenDownRed;
-        gearBoxBar.ArrowColor = TrainingAttributeBar.ArrowColor.UpRedDownGreen;
+        powerBar.arrowColor = TrainingAttributeBar.ArrowColor.UpGreenDownRed;
+        weightBar.arrowColor = TrainingAttributeBar.ArrowColor.UpRedDownGreen;
+        gripBar.arrowColor = TrainingAttributeBar.ArrowColor.UpGreenDownRed;
+        gearBoxBar.arrowColor = TrainingAttributeBar.ArrowColor.UpRedDownGreen;
 
         // Bars are stacked 35 units apart (15, -20, -55, -90) at the same x inside MainPart.
         powerBar.transform.localPosition = new Vector3(-13f, 15f, -1f);
@@ -66,10 +66,10 @@ public class TrainningItemView : MonoBehaviour
         gripBar.transform.localPosition = new Vector3(-13f, -55f, -1f);
         gearBoxBar.transform.localPosition = new Vector3(-13f, -90f, -1f);
 
-        powerBar.Label = StringConfig.GetString("LabelPower");
-        weightBar.Label = StringConfig.GetString("LabelWeight");
-        gripBar.Label = StringConfig.GetString("LabelGrip");
-        gearBoxBar.Label = StringConfig.GetString("LabelGearbox");
+        powerBar.attributeName = StringConfig.GetString("LabelPower");
+        weightBar.attributeName = StringConfig.GetString("LabelWeight");
+        gripBar.attributeName = StringConfig.GetString("LabelGrip");
+        gearBoxBar.attributeName = StringConfig.GetString("LabelGearbox");
         
         // A new card starts collapsed with MainPart hidden, the same layout it has after sliding
         // out of the main slot.
@@ -88,11 +88,7 @@ public class TrainningItemView : MonoBehaviour
     #region 设置界面属性
     public void InitViewFrom(Training item)
     {
-        AvatarView.DriverLevel = item.Driver.Level;
-        // Exp is shown relative to the current level's base value held in UserProfile, not as the
-        // driver's total.
-        AvatarView.Exp = item.Driver.Exp - UserProfile.UiCurLevelExp;
-        AvatarView.Avatar = AvatarImagesManager.LoadDefaultAvatar(item.Driver.UserHeadAvatar);
+        AvatarView.Icon = AvatarImagesManager.LoadDefaultAvatar(item.Driver.UserHeadAvatar);
 
         // With no car, the names, bars and level keep whatever they showed before, but the avatar
         // and price are still set.
@@ -110,8 +106,7 @@ public class TrainningItemView : MonoBehaviour
             gripBar.SetValue((int)item.Car.GripPercent, 50000);
             gearBoxBar.SetValue(item.Car.BoxType, 500);
             // Refine is zero-based, so a Refine of 0 shows as level 1.
-            PanelLevel.AttributeLevel = item.Car.Car.Refine + 1;
-            PanelLevel.AttributeColor = (int)item.Car.UseColor;
+            PanelLevel.tNumber = item.Car.Car.Refine + 1;
         }
 
         Color Col1 = Color.white, Col2 = Color.white;
@@ -121,14 +116,14 @@ public class TrainningItemView : MonoBehaviour
         // and cash colours.
         if (item.Price > 0)
         {
-            IcurrencyIconView.RankType = PurchaseType.Gold;
+            IcurrencyIconView.purchaseType = PurchaseType.Gold;
             Col1 = GameConstant.GoldRGBA[0];
             Col2 = GameConstant.GoldRGBA[1];
             LabelValue.text = item.Price.ToString();
         }
         else
         {
-            IcurrencyIconView.RankType = PurchaseType.Dollar;
+            IcurrencyIconView.purchaseType = PurchaseType.Dollar;
             Col1 = GameConstant.DollarRGBA[0];
             Col2 = GameConstant.DollarRGBA[1];
             LabelValue.text = item.PriceDollar.ToString();
@@ -150,24 +145,23 @@ public class TrainningItemView : MonoBehaviour
     {
         powerBar.StartChageValueTo(item.Car.Power, 1500);
         weightBar.StartChageValueTo(item.Car.Weight, 6500);
-        gripBar.StartChageValueTo(item.Car.GripPercent, 50000);
+        gripBar.StartChageValueTo((int)item.Car.GripPercent, 50000);
         gearBoxBar.StartChageValueTo(item.Car.BoxType, 500);
-        PanelLevel.AttributeLevel = item.Car.Car.Refine +1;
-        PanelLevel.AttributeColor = (int)item.Car.UseColor;
+        PanelLevel.tNumber = item.Car.Car.Refine +1;
 
         Color Col1 = Color.white, Col2 = Color.white;
 
 
         if (item.Price > 0)
         {
-            IcurrencyIconView.RankType = PurchaseType.Gold;
+            IcurrencyIconView.purchaseType = PurchaseType.Gold;
             Col1 = GameConstant.GoldRGBA[0];
             Col2 = GameConstant.GoldRGBA[1];
             LabelValue.text = item.Price.ToString();
         }
         else
         {
-            IcurrencyIconView.RankType = PurchaseType.Dollar;
+            IcurrencyIconView.purchaseType = PurchaseType.Dollar;
             Col1 = GameConstant.DollarRGBA[0];
             Col2 = GameConstant.DollarRGBA[1];
             LabelValue.text = item.PriceDollar.ToString();
@@ -192,7 +186,7 @@ public class TrainningItemView : MonoBehaviour
         }
     }
 
-    public string AttributeCarLevel
+    public int AttributeCarLevel
     {
         set
         {
@@ -281,14 +275,14 @@ public class TrainningItemView : MonoBehaviour
     /// </summary>
     private void SetCarDetailPanelAlpha(float alpha)
     {
-        powerBar.Alpha = alpha;
-        gripBar.Alpha = alpha;
-        gearBoxBar.Alpha = alpha;
-        weightBar.Alpha = alpha;
+        powerBar.alpha = alpha;
+        gripBar.alpha = alpha;
+        gearBoxBar.alpha = alpha;
+        weightBar.alpha = alpha;
 
         LabelCarName.textMesh.alpha = alpha;
         LabelDriverName.textMesh.alpha = alpha;
-        panelView.Alpha = alpha;
+        panelView.alpha = alpha;
 
         AttributesBg.meshWrapper.alpha = alpha;
         BrandLogoView.GetComponent<RectMesh>().alpha = alpha;
@@ -319,7 +313,7 @@ public class TrainningItemView : MonoBehaviour
         MainPartAttributesBG.gameObject.SetActive(true);
         SetCarDetailPanelAlpha(0f);
         DisplayCarInfo = true;
-        AvatarViewer.IsShow = true;
+        AvatarViewer.ShowNickName = true;
         IsBgCenterNextShow = false;
         IsBgCenterShow = false;
      
@@ -334,7 +328,7 @@ public class TrainningItemView : MonoBehaviour
     public void ToBeMain()
     {
         DisplayCarInfo = true;
-        AvatarViewer.IsShow = true;
+        AvatarViewer.ShowNickName = true;
         
         transform.localPosition = new Vector3(-143,38,-1);
         transform.localScale = new Vector3(1, 1, 1);
@@ -356,13 +350,13 @@ public class TrainningItemView : MonoBehaviour
         transform.localPosition = new Vector3(313f,38f,-1);
         transform.localScale = new Vector3(0.8f,0.8f,1);
         DisplayCarInfo = false;
-        AvatarViewer.IsShow = false;
+        AvatarViewer.ShowNickName = false;
 
         IsBgCenterNextShow = true;
         MainPartAttributesBG.gameObject.SetActive(false);
         IsBgCenterShow = false;
 
-        AvatarViewer.GrayLevel = 4;
+        AvatarViewer.IsGray = true;
     }
 
     public void StartToBeNextOne()
@@ -372,11 +366,11 @@ public class TrainningItemView : MonoBehaviour
         transform.localScale = new Vector3(0.8f, 0.8f, 1);
         iTween.MoveTo(gameObject, iTween.Hash(new object[] { "islocal", true, "position", new Vector3(313, 38, -1), "time", 0.5f }));
         DisplayCarInfo = false;
-        AvatarViewer.IsShow = false;
+        AvatarViewer.ShowNickName = false;
         IsBgCenterNextShow = true;
         MainPartAttributesBG.gameObject.SetActive(false);
         IsBgCenterShow = false;
-        AvatarViewer.GrayLevel = 4;
+        AvatarViewer.IsGray = true;
     }
 
     public void ToBePreOne()
@@ -386,12 +380,11 @@ public class TrainningItemView : MonoBehaviour
         transform.localPosition = new Vector3(-143 - 200f, 38, -1);
         transform.localScale = new Vector3(0.8f, 0.8f, 1);
         DisplayCarInfo = false;
-        AvatarViewer.IsShow = false;
+        AvatarViewer.ShowNickName = false;
         IsBgCenterNextShow = true;
         MainPartAttributesBG.gameObject.SetActive(false);
         IsBgCenterShow = true;
-        AvatarViewer.GrayLevel = 0;
-        AvatarViewer.IsMask = true;
+        AvatarViewer.IsGray = false;
 
     }
     
@@ -423,13 +416,12 @@ public class TrainningItemView : MonoBehaviour
     private void OnKilledStart(Action cb)
     {
         DisplayCarInfo = false;
-        AvatarViewer.IsShow = false;
+        AvatarViewer.ShowNickName = false;
         IsBgCenterNextShow = true;
         MainPartAttributesBG.gameObject.SetActive(false);
         IsBgCenterShow = true;
-        AvatarViewer.IsMask = true;
 
-        AvatarViewer.GrayLevel = 0;
+        AvatarViewer.IsGray = false;
 
         if (cb != null)
         { cb(); }

@@ -93,6 +93,7 @@ public class TutorialController
   private static GameObject _gearUp;
   private static GameObject _nitro;
   private static GameObject _bootDialog;
+  private static GameObject _taskDialog;
 
   private static GameObject _backBtnHightLight;
   private static GameObject _entryBottomBarHightLight;
@@ -215,6 +216,13 @@ public class TutorialController
       });
 
     SceneController.ToScene(SceneController.Type.Booth, null);
+  }
+
+  public static void LoadToTutorialBooth(TutorialStep step)
+  {
+    // Writes the field, so only LoadToTutorialBooth saves the new step.
+    _step = step;
+    LoadToTutorialBooth();
   }
 
   public static void LoadToGarage()
@@ -536,6 +544,30 @@ public class TutorialController
     return _bootDialog.GetComponent<TutorialBootDialog>();
   }
   
+  public static TutorialTaskDialog LoadTaskDialog()
+  {
+    if (_taskDialog == null)
+    {
+      _taskDialog = Object.Instantiate(UIPrefabManager.Load("Tutorial/TutorialTaskDialog")) as GameObject;
+    }
+    return _taskDialog.GetComponent<TutorialTaskDialog>();
+  }
+
+  /// <summary>
+  /// Collects the award of tutorial task step (1-based) and takes the balances the server answers.
+  /// </summary>
+  public static void CompleteRewardStep(int step)
+  {
+    DRNetwork.RequestCompleteTutorialTask(step, rsp =>
+      {
+        if (rsp != null)
+        {
+          UserProfile.gold = rsp.CurrentGold;
+          UserProfile.dollor = rsp.CurrentDollar;
+        }
+      });
+  }
+
   public static void UnloadBootDialog()
   {
     if (_bootDialog == null)

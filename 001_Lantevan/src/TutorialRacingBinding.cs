@@ -50,7 +50,7 @@ public class TutorialRacingBinding : MonoBehaviour {
 			ShowWelcomeDialog();
 			RacingObserver.instance.Pause();
 			BackController.enable = false;
-			DataAnalysis.LogStartTutorial();	
+			DataAnalysis.LogStartTutorial(TutorialForceStep.FirstRace);	
 		}
 		if(TutorialController.step == TutorialController.TutorialStep.CarrerRacing){
 			PlayComeOn();
@@ -74,11 +74,11 @@ public class TutorialRacingBinding : MonoBehaviour {
 	void ShowWelcomeDialog(){
 		TutorialGuideDialog dialog = TutorialController.LoadGuideDialog();
 		TutorialGuideDialogSetting setting = new TutorialGuideDialogSetting();
-		setting.onButtonClick =  () => {
+		setting.onOK =  () => {
 			RacingObserver.instance.Resume();
 		};
-		setting.imageName = "BBD";
-		setting.titleText = "WELCOME";
+		setting.guideName = "BBD";
+		setting.title = "WELCOME";
 		setting.message = StringConfig.GetString("tutorialWelcome");
 		dialog.Setup(setting);
 		dialog.Show(true);
@@ -93,20 +93,17 @@ public class TutorialRacingBinding : MonoBehaviour {
 		TutorialCommonDialogSetting setting = new TutorialCommonDialogSetting();
 		// The size, pivot and arrow values below are screen-space layout for this dialog. The
 		// arrow points at the player's car.
-		setting.maxSize = new Vector2(170, -70);
-		setting.pivotPos = new Vector2(40, 90);
-		setting.angles = new Vector3(0, 0, 0);
+		setting.dialogPosition = new Vector2(40, 90);
+		setting.arrowRotation = new Vector3(0, 0, 0);
 		setting.message = StringConfig.GetString("tutorialYourCar");
-		setting.isArrowConfigShow = true;
-		setting.canHide = false;
 		dialog.Setup(setting);
 		dialog.Show();
 		TutorialArrow arrow = TutorialController.LoadArrow();
 		TutorialArrowSetting arrowSetting = new TutorialArrowSetting();
-		arrowSetting.pivotPos = new Vector2(-130, 95);
-		arrowSetting.angle = new Vector3(0, 0, 270);
-		arrowSetting.offset = new Vector3(0, 0, 0);
-		arrowSetting.posOffset = new Vector3(0, -30, 0);
+		arrowSetting.position = new Vector2(-130, 95);
+		arrowSetting.rotation = new Vector3(0, 0, 270);
+		arrowSetting.toPosition = new Vector3(0, 0, 0);
+		arrowSetting.fromPosition = new Vector3(0, -30, 0);
 		arrow.Setup(arrowSetting);
         arrow.Show();
 		// After two seconds the boost tip replaces the car tip. Input is re-enabled half a second
@@ -120,14 +117,9 @@ public class TutorialRacingBinding : MonoBehaviour {
 	void ShowBootTip(){
 		TutorialCommonDialog dialog = TutorialController.LoadCommonDialog();
 		TutorialCommonDialogSetting setting = new TutorialCommonDialogSetting();
-		setting.maxSize = new Vector2(170, -70);
-		setting.pivotPos = new Vector2(0, 0);
-		setting.angles = new Vector3(0, 0, 90);
+		setting.dialogPosition = new Vector2(0, 0);
+		setting.arrowRotation = new Vector3(0, 0, 90);
 		setting.message = StringConfig.GetString("tutorialBoot");
-		setting.isArrowConfigShow = false;
-		setting.canHide = true;
-		setting.autoArrowUpdate = true;
-		setting.offset = new Vector2 (0, 250f);
 		dialog.Setup(setting);
 		dialog.Show();
 		// The boost tip is shown together with its bootstrap hint, and the car arrow is removed.
@@ -152,23 +144,18 @@ public class TutorialRacingBinding : MonoBehaviour {
 	void ShowKeepGreenTip(){
 		TutorialCommonDialog dialog = TutorialController.LoadCommonDialog();
 		TutorialCommonDialogSetting setting = new TutorialCommonDialogSetting();
-		setting.maxSize = new Vector2(170, -110);
-		setting.pivotPos = new Vector2(-57, -168.5f+128.0f);
-		setting.angles = new Vector3(0, 0, 0);
+		setting.dialogPosition = new Vector2(-57, -168.5f+128.0f);
+		setting.arrowRotation = new Vector3(0, 0, 0);
 		setting.message = StringConfig.GetString("tutorialKeepGreen");
-		setting.isArrowConfigShow = true;
-		setting.canHide = false;
-		setting.autoArrowUpdate = true;
-		setting.offset = new Vector2 (0, 235f);
 		dialog.Setup(setting);
 		dialog.Show();
 		Vector3 pivot = Camera2D.instance.FitPosition(new Vector3(0.0f, -240.0f, 0.0f));
 		TutorialArrow arrow = TutorialController.LoadArrow();
 		TutorialArrowSetting arrowSetting = new TutorialArrowSetting();
-		arrowSetting.pivotPos = new Vector2(162.5f, pivot.y + 67.5f);
-		arrowSetting.angle = new Vector3(0, 0, 180);
-		arrowSetting.offset = new Vector3(30, 0, 0);
-		arrowSetting.posOffset = new Vector3(0, 0, 0);
+		arrowSetting.position = new Vector2(162.5f, pivot.y + 67.5f);
+		arrowSetting.rotation = new Vector3(0, 0, 180);
+		arrowSetting.toPosition = new Vector3(30, 0, 0);
+		arrowSetting.fromPosition = new Vector3(0, 0, 0);
 		arrow.Setup(arrowSetting);
 		arrow.Show();
 	}
@@ -208,14 +195,9 @@ public class TutorialRacingBinding : MonoBehaviour {
 	void ShowGearUpTip(){
 		TutorialCommonDialog dialog1 = TutorialController.LoadCommonDialog1();
 		TutorialCommonDialogSetting setting1 = new TutorialCommonDialogSetting();
-		setting1.maxSize = new Vector2(25.5f, -168.5f+47.5f);
-		setting1.pivotPos = new Vector2(0, 0);
-		setting1.angles = new Vector3(0, 0, 0);
+		setting1.dialogPosition = new Vector2(0, 0);
+		setting1.arrowRotation = new Vector3(0, 0, 0);
 		setting1.message = StringConfig.GetString("tutorialShiftGreen");
-		setting1.isArrowConfigShow = false;
-		setting1.canHide = false;
-		setting1.autoArrowUpdate = true;
-		setting1.offset = new Vector2 (0, 238.5f);
 		dialog1.Setup(setting1);
 		dialog1.Show();
 	}
@@ -223,14 +205,9 @@ public class TutorialRacingBinding : MonoBehaviour {
 	void ShowShiftUpTip1(){
 		TutorialCommonDialog dialog1 = TutorialController.LoadCommonDialog();
 		TutorialCommonDialogSetting setting1 = new TutorialCommonDialogSetting();
-		setting1.maxSize = new Vector2(295, -123.5f);
-		setting1.pivotPos = new Vector2(-107.5f, -168.5f+128.0f);
-		setting1.angles = new Vector3(0, 0, 0);
+		setting1.dialogPosition = new Vector2(-107.5f, -168.5f+128.0f);
+		setting1.arrowRotation = new Vector3(0, 0, 0);
 		setting1.message = StringConfig.GetString("tutorialClickShift");
-		setting1.isArrowConfigShow = true;
-		setting1.canHide = false;
-		setting1.autoArrowUpdate = true;
-		setting1.offset = new Vector2 (0, 238.5f);
 		dialog1.Setup(setting1);
 		dialog1.Show();
 	}
@@ -238,14 +215,9 @@ public class TutorialRacingBinding : MonoBehaviour {
 	void ShowShiftUpTip2(){
 		TutorialCommonDialog dialog1 = TutorialController.LoadCommonDialog();
 		TutorialCommonDialogSetting setting1 = new TutorialCommonDialogSetting();
-		setting1.maxSize = new Vector2(295, -123.5f);
-		setting1.pivotPos = new Vector2(-107.5f, -168.5f+128.0f);
-		setting1.angles = new Vector3(0, 0, 0);
+		setting1.dialogPosition = new Vector2(-107.5f, -168.5f+128.0f);
+		setting1.arrowRotation = new Vector3(0, 0, 0);
 		setting1.message = StringConfig.GetString("tutorialShiftUp");
-		setting1.isArrowConfigShow = true;
-		setting1.canHide = false;
-		setting1.autoArrowUpdate = true;
-		setting1.offset = new Vector2 (0, 238.5f);
 		dialog1.Setup(setting1);
 		dialog1.Show();
 	}
@@ -313,14 +285,9 @@ public class TutorialRacingBinding : MonoBehaviour {
 		RacingUIController.enableUIWithoutGear();
 		TutorialCommonDialog dialog = TutorialController.LoadCommonDialog();
 		TutorialCommonDialogSetting setting = new TutorialCommonDialogSetting();
-		setting.maxSize = new Vector2(-265, -130);
-		setting.pivotPos = new Vector2(50, -168.5f+128.0f);
-		setting.angles = new Vector3(0, 0, 0);
+		setting.dialogPosition = new Vector2(50, -168.5f+128.0f);
+		setting.arrowRotation = new Vector3(0, 0, 0);
 		setting.message = StringConfig.GetString("tutorialNitro");
-		setting.isArrowConfigShow = false;
-		setting.canHide = false;
-		setting.autoArrowUpdate = true;
-		setting.offset = new Vector2 (0, 238.5f);
 		dialog.Setup(setting);
 		dialog.Show();
 		ShowTutorialNitro ();
@@ -346,8 +313,8 @@ public class TutorialRacingBinding : MonoBehaviour {
 			(float p) => {
 				// The progress value is divided by the total asset length to give a fraction. For
 				// example, 500 of 2000 gives 0.25.
-				dialog.loadingBar.percentage = p*1.0f/DynamicResources.totalAssetLenght;
-				dialog.loadingBar.SetLoadingSize(p, DynamicResources.totalAssetLenght);
+				dialog.loadBar.progress = p*1.0f/DynamicResources.totalKB;
+				dialog.loadBar.SetLoadingSize(p, DynamicResources.totalKB);
 			}, 
 			() => {
 				// force to save asset version
@@ -381,10 +348,10 @@ public class TutorialRacingBinding : MonoBehaviour {
 	void ShowTutorialTaskOne(){
 		TutorialTaskDialog dialog = TutorialController.LoadTaskDialog ();
 		TutorialTaskDialogSetting setting = new TutorialTaskDialogSetting ();
-		setting.taskIconIndex = 1;
+		setting.currentStep = 1;
 		// The reward is shown only if this task trigger was already marked done.
-		setting.showReward = TutorialController.IsTriggerDone (TutorialController.TriggerTutorial.TutorialTaskOne);
-		setting.onTaskFinish = () => {
+		setting.hasReward = TutorialController.IsTriggerDone (TutorialController.TriggerTutorial.TutorialTaskOne);
+		setting.onClaimEvent = () => {
 			dialog.CompleteRewardStep(1);
 			TutorialController.CompleteRewardStep(1);
 			// The trigger is marked done so a later showing of the task dialog displays the
@@ -392,11 +359,11 @@ public class TutorialRacingBinding : MonoBehaviour {
 			TutorialController.MarkDone(TutorialController.TriggerTutorial.TutorialTaskOne);
 			StartCoroutine(RoutineChangeTaskDesToAwsomeAndBuyCar());
 		};
-		setting.onDialogClosed = () => {
+		setting.onGoEvent = () => {
 			dialog.Hide();
-			TopBarDataUpdater.isTopbarShow = false;
+			TopBarDataUpdater.showCurrencyAniForTutorialTask = false;
 			DataAnalysis.LogStartAssetDownload();
-			if(DynamicResources.isAssetVersionDifferent){
+			if(DynamicResources.hasAssetForDownload){
 				// The variable is declared before it is assigned so the completion lambda can
 				// capture it. The lambda reads it only when the download finishes, by which time
 				// it holds the dialog.
@@ -409,7 +376,6 @@ public class TutorialRacingBinding : MonoBehaviour {
 						TutorialController.LoadToTutorialBooth(TutorialController.TutorialStep.BoothEntry);
 						TutorialController.UnloadGuideDialog();
 						TutorialController.UnloadCommonDialog();
-						BoothController.carouselStartIndex = 1;
 					}));
 					// This is logged when the reload starts, not after the config and strings have
 					// finished loading.
@@ -420,13 +386,12 @@ public class TutorialRacingBinding : MonoBehaviour {
 				TutorialController.LoadToTutorialBooth(TutorialController.TutorialStep.BoothEntry);
 				TutorialController.UnloadGuideDialog ();
 				TutorialController.UnloadCommonDialog ();
-				BoothController.carouselStartIndex = 1;
 				DataAnalysis.LogCompleteAssetDownload();
 			}
 		};
 		dialog.Setup (setting);
 		dialog.Show ();
-		TopBarDataUpdater.isTopbarShow = true;
+		TopBarDataUpdater.showCurrencyAniForTutorialTask = true;
 		DataAnalysis.LogTutorialShowRaceEnd();
 	}
 
@@ -444,9 +409,9 @@ public class TutorialRacingBinding : MonoBehaviour {
 	IEnumerator RoutineShowAwsomeAndBuyCar(){
 		TutorialGuideDialog dialog = TutorialController.LoadGuideDialog();
 		TutorialGuideDialogSetting setting = new TutorialGuideDialogSetting ();
-		setting.onButtonClick = () => {
+		setting.onOK = () => {
 			DataAnalysis.LogStartAssetDownload();
-			if(DynamicResources.isAssetVersionDifferent){
+			if(DynamicResources.hasAssetForDownload){
 				DownloadDialog downloadDialog = null;
 				downloadDialog = ShowDownloadDialog(() => {
 					// force to update the config
@@ -456,7 +421,6 @@ public class TutorialRacingBinding : MonoBehaviour {
 						TutorialController.LoadToTutorialBooth(TutorialController.TutorialStep.BoothEntry);
 						TutorialController.UnloadGuideDialog();
 						TutorialController.UnloadCommonDialog();
-						BoothController.carouselStartIndex = 1;
 					}));
 					DataAnalysis.LogCompleteAssetDownload();
 				});
@@ -465,12 +429,11 @@ public class TutorialRacingBinding : MonoBehaviour {
 				TutorialController.LoadToTutorialBooth(TutorialController.TutorialStep.BoothEntry);
 				TutorialController.UnloadGuideDialog();
 				TutorialController.UnloadCommonDialog();
-				BoothController.carouselStartIndex = 1;
 				DataAnalysis.LogCompleteAssetDownload();
 			}
 		};
-		setting.titleText = "CONGRATULATION";
-		setting.imageName = "BBD";
+		setting.title = "CONGRATULATION";
+		setting.guideName = "BBD";
 		setting.message = StringConfig.GetString ("tutorialAwesome");
 		dialog.Setup (setting);
 		AudioController.PlayNpc(2);
@@ -525,11 +488,11 @@ public class TutorialRacingBinding : MonoBehaviour {
 		Vector3 pivot = Camera2D.instance.FitPosition(new Vector3(0.0f, -240.0f, 0.0f));
 		TutorialBootStrap view = TutorialController.LoadBootStrap();
 		TutorialBootStrapSetting setting = new TutorialBootStrapSetting();
-		setting.pivotPos = new Vector2(352.2301f, pivot.y + 170.0f);
+		setting.position = new Vector2(352.2301f, pivot.y + 170.0f);
 		// The bootstrap hint can be tapped to open the boost explanation only in the first race.
 		// In the career race it is display-only.
 		if (TutorialController.step == TutorialController.TutorialStep.Racing) {
-			setting.onClick = () => {
+			setting.onTouch = () => {
 				ShowTutorialBootDialog ();
 				DataAnalysis.LogTutorialShowBootDialog();
 			};
@@ -541,7 +504,7 @@ public class TutorialRacingBinding : MonoBehaviour {
 	void ShowTutorialBootDialog(){
 		TutorialBootDialog view = TutorialController.LoadBootDialog();
 		TutorialBootDialogSetting setting = new TutorialBootDialogSetting();
-		setting.onButtonClick = () => {
+		setting.onOK = () => {
 			ShowTutorialBootStrapAgain();
 		};
 		view.Setup (setting);
@@ -556,7 +519,7 @@ public class TutorialRacingBinding : MonoBehaviour {
 		Vector3 pivot = Camera2D.instance.FitPosition(new Vector3(0.0f, -240.0f, 0.0f));
 		TutorialBootStrap view = TutorialController.LoadBootStrap();
 		TutorialBootStrapSetting setting = new TutorialBootStrapSetting();
-		setting.pivotPos = new Vector2(352.2301f, pivot.y + 170.0f);
+		setting.position = new Vector2(352.2301f, pivot.y + 170.0f);
 		view.Setup (setting);
 		view.Show ();
 	}
@@ -574,7 +537,7 @@ public class TutorialRacingBinding : MonoBehaviour {
 		Vector3 pivot = Camera2D.instance.FitPosition(new Vector3(0.0f, -240.0f, 0.0f));
 		TutorialGearUp view = TutorialController.LoadGearUp();
 		TutorialGearUpSetting setting = new TutorialGearUpSetting();
-		setting.pivotPos = new Vector2(215.9092f, pivot.y + 33.87436f);
+		setting.position = new Vector2(215.9092f, pivot.y + 33.87436f);
 		view.Setup (setting);
 		view.Show ();
 	}
@@ -588,7 +551,7 @@ public class TutorialRacingBinding : MonoBehaviour {
 		Vector3 pivot = Camera2D.instance.FitPosition(new Vector3(0.0f, -240.0f, 0.0f));
 		TutorialNitro view = TutorialController.LoadNitro();
 		TutorialNitroSetting setting = new TutorialNitroSetting();
-		setting.pivotPos = new Vector2(-213.9532f, pivot.y + 33.26859f);
+		setting.position = new Vector2(-213.9532f, pivot.y + 33.26859f);
 		view.Setup (setting);
 		view.Show ();
 	}

@@ -61,7 +61,7 @@ public class TutorialTaskDialog : MonoBehaviour
 		component.transform.localPosition = new Vector3(-103 + 147 * _itemId, -17.5f, -1f - 0.2f * _itemId);
 		component.status = TutorialTaskItemView.Status.Lock;
 		// Text and reward keys are 1-based, so item 0 reads "TutorialBonusEvent1" and reward 1.
-		component.des = StringConfig.GetString(this.prefixItemPath + (_itemId + 1));
+		component.title = StringConfig.GetString(this.prefixItemPath + (_itemId + 1));
 		global::Lantevan.JallaBex.Protocol.Common.LeagueAward tutorialRewards = EconomyData.GetTutorialRewards(_itemId + 1);
 		component.SetAward(tutorialRewards.coins, tutorialRewards.keys);
 		this.items.Add(component);

@@ -37,7 +37,7 @@ public class TutorialWorldMapBinding : MonoBehaviour
 		WorldMapController.CanClickOtherRaceButton = true;
 		// Order is priority: the career entry step wins, then rank, friend, world, elimination and
 		// random prompts; only the first match shows.
-		if (TutorialController.CurrentStep == TutorialController.TutorialStep.CarrerEntry)
+		if (TutorialController.step == TutorialController.TutorialStep.CarrerEntry)
 		{
 			this.ShowIntroduceDialog();
 			// Back is blocked while a prompt is up; each prompt's next-step callback turns it back
@@ -95,14 +95,14 @@ public class TutorialWorldMapBinding : MonoBehaviour
 		WorldMapController.CanClickOtherRaceButton = false;
 		TutorialGuideDialog tutorialGuideDialog = TutorialController.LoadGuideDialog();
 		TutorialGuideDialogSetting tutorialGuideDialogSetting = new TutorialGuideDialogSetting();
-		tutorialGuideDialogSetting.onNextStep = delegate
+		tutorialGuideDialogSetting.onOK = delegate
 		{
 			this.ShowCareerRacingTip();
 		};
-		tutorialGuideDialogSetting.postionSetting = "BBD";
-		tutorialGuideDialogSetting.menuSetting = "WORLD MAP";
-		tutorialGuideDialogSetting.messageInEnglish = StringConfig.GetString("tutorialCareer");
-		tutorialGuideDialogSetting.icon = TutorialGuideDialog.RaceIconStatus.CareerRace;
+		tutorialGuideDialogSetting.guideName = "BBD";
+		tutorialGuideDialogSetting.title = "WORLD MAP";
+		tutorialGuideDialogSetting.message = StringConfig.GetString("tutorialCareer");
+		tutorialGuideDialogSetting.raceIconStatus = TutorialGuideDialog.RaceIconStatus.CareerRace;
 		tutorialGuideDialog.Setup(tutorialGuideDialogSetting);
 		tutorialGuideDialog.Show(true);
 		AudioController.PlayNpc(8);
@@ -110,31 +110,30 @@ public class TutorialWorldMapBinding : MonoBehaviour
 
 	private void ShowCareerRacingTip()
 	{
-		Vector3 position = this.worldMap.careerRacingButton.position;
-		float y = this.worldMap.careerRacingButtonAnchor.localScale.y;
+		Vector3 position = this.worldMap.training.position;
+		float y = this.worldMap.training.localScale.y;
 		TutorialMask tutorialMask = TutorialController.LoadMask();
 		// Highlight rect is 143 by 45 scaled by the anchor's y scale and centred on the button
 		// offset by (0.9, 12.89 * scale); the highlight below uses the same centre and size, so
 		// change both together.
-		tutorialMask.highLightRect = new Rect(position.x + 0.9f - 143f * y / 2f, position.y + 12.89f * y - 45f * y / 2f, 143f * y, 45f * y);
-		tutorialMask.mask.meshWrapper.Color = new Color(0f, 0f, 0f, 0.39215687f);
+		tutorialMask.passRect = new Rect(position.x + 0.9f - 143f * y / 2f, position.y + 12.89f * y - 45f * y / 2f, 143f * y, 45f * y);
+		tutorialMask.rect.meshWrapper.Color = new Color(0f, 0f, 0f, 0.39215687f);
 		// Empty click handler keeps taps on the mask from doing anything outside the highlighted
 		// button.
-		tutorialMask.onClick = delegate
+		tutorialMask.onPassRectActive = delegate
 		{
 		};
 		TutorialHighLight tutorialHighLight = TutorialController.LoadHighLight();
 		TutorialHighLightSetting tutorialHighLightSetting = new TutorialHighLightSetting();
 		tutorialHighLightSetting.position = new Vector2(position.x + 0.9f, position.y + 12.89f * y);
-		tutorialHighLightSetting.size = new Vector2(143f * y, 45f * y);
-		tutorialHighLightSetting.delay = 1f;
+		tutorialHighLightSetting.rect = new Vector2(143f * y, 45f * y);
 		tutorialHighLight.Setup(tutorialHighLightSetting);
 		TutorialArrow tutorialArrow = TutorialController.LoadArrow();
 		TutorialArrowSetting tutorialArrowSetting = new TutorialArrowSetting();
 		tutorialArrowSetting.position = new Vector2(position.x, position.y + 100f);
 		tutorialArrowSetting.rotation = new Vector3(0f, 0f, 270f);
-		tutorialArrowSetting.clickOffset = new Vector3(0f, 0f, 0f);
-		tutorialArrowSetting.positionOffset = new Vector3(0f, -30f, 0f);
+		tutorialArrowSetting.toPosition = new Vector3(0f, 0f, 0f);
+		tutorialArrowSetting.fromPosition = new Vector3(0f, -30f, 0f);
 		tutorialArrow.Setup(tutorialArrowSetting);
 		tutorialArrow.Show();
 	}
@@ -143,7 +142,7 @@ public class TutorialWorldMapBinding : MonoBehaviour
 	{
 		// Only acts during the career entry step, so normal career clicks leave the tutorial
 		// alone.
-		if (TutorialController.CurrentStep == TutorialController.TutorialStep.CarrerEntry)
+		if (TutorialController.step == TutorialController.TutorialStep.CarrerEntry)
 		{
 			TutorialController.UnloadMask();
 			TutorialController.UnloadGuideDialog();
@@ -158,16 +157,16 @@ public class TutorialWorldMapBinding : MonoBehaviour
 	{
 		TutorialGuideDialog tutorialGuideDialog = TutorialController.LoadGuideDialog();
 		TutorialGuideDialogSetting tutorialGuideDialogSetting = new TutorialGuideDialogSetting();
-		tutorialGuideDialogSetting.onNextStep = delegate
+		tutorialGuideDialogSetting.onOK = delegate
 		{
 			TutorialController.UnloadAll();
 			TutorialController.MarkDone(TutorialController.TriggerTutorial.NoTip);
 			BackController.CanTriggerBackEvent = true;
 		};
-		tutorialGuideDialogSetting.postionSetting = "BBD";
-		tutorialGuideDialogSetting.menuSetting = "WORLD MAP";
-		tutorialGuideDialogSetting.messageInEnglish = StringConfig.GetString("tutorialNoTips");
-		tutorialGuideDialogSetting.icon = TutorialGuideDialog.RaceIconStatus.NoTip;
+		tutorialGuideDialogSetting.guideName = "BBD";
+		tutorialGuideDialogSetting.title = "WORLD MAP";
+		tutorialGuideDialogSetting.message = StringConfig.GetString("tutorialNoTips");
+		tutorialGuideDialogSetting.raceIconStatus = TutorialGuideDialog.RaceIconStatus.NoTip;
 		tutorialGuideDialog.Setup(tutorialGuideDialogSetting);
 		tutorialGuideDialog.Show(true);
 		AudioController.PlayNpc(23);
@@ -177,16 +176,16 @@ public class TutorialWorldMapBinding : MonoBehaviour
 	{
 		TutorialGuideDialog tutorialGuideDialog = TutorialController.LoadGuideDialog();
 		TutorialGuideDialogSetting tutorialGuideDialogSetting = new TutorialGuideDialogSetting();
-		tutorialGuideDialogSetting.onNextStep = delegate
+		tutorialGuideDialogSetting.onOK = delegate
 		{
 			TutorialController.UnloadAll();
 			TutorialController.MarkDone(TutorialController.TriggerTutorial.NoNitro);
 			BackController.CanTriggerBackEvent = true;
 		};
-		tutorialGuideDialogSetting.postionSetting = "BBD";
-		tutorialGuideDialogSetting.menuSetting = "WORLD MAP";
-		tutorialGuideDialogSetting.messageInEnglish = StringConfig.GetString("tutorialNoNitrous");
-		tutorialGuideDialogSetting.icon = TutorialGuideDialog.RaceIconStatus.NoNitro;
+		tutorialGuideDialogSetting.guideName = "BBD";
+		tutorialGuideDialogSetting.title = "WORLD MAP";
+		tutorialGuideDialogSetting.message = StringConfig.GetString("tutorialNoNitrous");
+		tutorialGuideDialogSetting.raceIconStatus = TutorialGuideDialog.RaceIconStatus.NoNitro;
 		tutorialGuideDialog.Setup(tutorialGuideDialogSetting);
 		tutorialGuideDialog.Show(true);
 		AudioController.PlayNpc(24);
@@ -200,41 +199,41 @@ public class TutorialWorldMapBinding : MonoBehaviour
 		TutorialGuideDialogSetting tutorialGuideDialogSetting = new TutorialGuideDialogSetting();
 		if (leagueType == TutorialController.TriggerTutorial.RankRace)
 		{
-			tutorialGuideDialogSetting.messageInEnglish = StringConfig.GetString("tutorialRankingMode");
-			tutorialGuideDialogSetting.icon = TutorialGuideDialog.RaceIconStatus.RankRace;
+			tutorialGuideDialogSetting.message = StringConfig.GetString("tutorialRankingMode");
+			tutorialGuideDialogSetting.raceIconStatus = TutorialGuideDialog.RaceIconStatus.RankRace;
 			AudioController.PlayNpc(17);
 		}
 		else if (leagueType == TutorialController.TriggerTutorial.ChallengeRaceFriend)
 		{
-			tutorialGuideDialogSetting.messageInEnglish = StringConfig.GetString("tutorialFriendMode");
-			tutorialGuideDialogSetting.icon = TutorialGuideDialog.RaceIconStatus.ChallegenFriendRace;
+			tutorialGuideDialogSetting.message = StringConfig.GetString("tutorialFriendMode");
+			tutorialGuideDialogSetting.raceIconStatus = TutorialGuideDialog.RaceIconStatus.ChallegenFriendRace;
 			AudioController.PlayNpc(19);
 		}
 		else if (leagueType == TutorialController.TriggerTutorial.ChallengeRaceWorld)
 		{
-			tutorialGuideDialogSetting.messageInEnglish = StringConfig.GetString("tutorialStrangerMode");
-			tutorialGuideDialogSetting.icon = TutorialGuideDialog.RaceIconStatus.ChallengeWorldRace;
+			tutorialGuideDialogSetting.message = StringConfig.GetString("tutorialStrangerMode");
+			tutorialGuideDialogSetting.raceIconStatus = TutorialGuideDialog.RaceIconStatus.ChallengeWorldRace;
 			AudioController.PlayNpc(20);
 		}
 		else if (leagueType == TutorialController.TriggerTutorial.EliminationRace)
 		{
-			tutorialGuideDialogSetting.messageInEnglish = StringConfig.GetString("tutorialKnockoutMode");
-			tutorialGuideDialogSetting.icon = TutorialGuideDialog.RaceIconStatus.EliminationRace;
+			tutorialGuideDialogSetting.message = StringConfig.GetString("tutorialKnockoutMode");
+			tutorialGuideDialogSetting.raceIconStatus = TutorialGuideDialog.RaceIconStatus.EliminationRace;
 			AudioController.PlayNpc(21);
 		}
 		else if (leagueType == TutorialController.TriggerTutorial.RandomRace)
 		{
-			tutorialGuideDialogSetting.messageInEnglish = StringConfig.GetString("tutorialNpc");
-			tutorialGuideDialogSetting.icon = TutorialGuideDialog.RaceIconStatus.RandomRace;
+			tutorialGuideDialogSetting.message = StringConfig.GetString("tutorialNpc");
+			tutorialGuideDialogSetting.raceIconStatus = TutorialGuideDialog.RaceIconStatus.RandomRace;
 			AudioController.PlayNpc(22);
 		}
 		else
 		{
 			// Unknown types get empty text and no icon or voice line, yet the dialog is still
 			// shown.
-			tutorialGuideDialogSetting.messageInEnglish = string.Empty;
+			tutorialGuideDialogSetting.message = string.Empty;
 		}
-		tutorialGuideDialogSetting.onNextStep = delegate
+		tutorialGuideDialogSetting.onOK = delegate
 		{
 			this.ShowNewRaceTip(leagueType);
 			// Marked done only when the player continues, so closing the app mid-dialog shows the
@@ -242,8 +241,8 @@ public class TutorialWorldMapBinding : MonoBehaviour
 			TutorialController.MarkDone(leagueType);
 			BackController.CanTriggerBackEvent = true;
 		};
-		tutorialGuideDialogSetting.postionSetting = "BBD";
-		tutorialGuideDialogSetting.menuSetting = "WORLD MAP";
+		tutorialGuideDialogSetting.guideName = "BBD";
+		tutorialGuideDialogSetting.title = "WORLD MAP";
 		tutorialGuideDialog.Setup(tutorialGuideDialogSetting);
 		tutorialGuideDialog.Show(true);
 	}
@@ -253,8 +252,8 @@ public class TutorialWorldMapBinding : MonoBehaviour
 		TutorialMask tutorialMask = TutorialController.LoadMask();
 		// A 1000 by 1000 highlight leaves the map fully usable; any tap removes the mask and
 		// arrow.
-		tutorialMask.highLightRect = new Rect(-500f, -500f, 1000f, 1000f);
-		tutorialMask.onClick = delegate
+		tutorialMask.passRect = new Rect(-500f, -500f, 1000f, 1000f);
+		tutorialMask.onPassRectActive = delegate
 		{
 			TutorialController.UnloadMask();
 			TutorialController.UnloadArrow();
@@ -263,16 +262,16 @@ public class TutorialWorldMapBinding : MonoBehaviour
 		TutorialArrowSetting tutorialArrowSetting = new TutorialArrowSetting();
 		tutorialArrowSetting.position = new Vector2(25f, 80f);
 		tutorialArrowSetting.rotation = new Vector3(0f, 0f, 270f);
-		tutorialArrowSetting.clickOffset = new Vector3(0f, 30f, 0f);
-		tutorialArrowSetting.positionOffset = new Vector3(0f, 0f, 0f);
+		tutorialArrowSetting.toPosition = new Vector3(0f, 30f, 0f);
+		tutorialArrowSetting.fromPosition = new Vector3(0f, 0f, 0f);
 		tutorialArrow.Setup(tutorialArrowSetting);
 		if (_triggerType == TutorialController.TriggerTutorial.RankRace)
 		{
 			// The arrow is parented to the mode's button anchor; when that anchor is missing the
 			// arrow is hidden instead.
-			if (this.worldMap.rankRaceButtonAnchor != null)
+			if (this.worldMap.cup != null)
 			{
-				tutorialArrow.transform.parent = this.worldMap.rankRaceButtonAnchor;
+				tutorialArrow.transform.parent = this.worldMap.cup;
 				this.needShowARaceTip = true;
 			}
 			else
@@ -282,9 +281,9 @@ public class TutorialWorldMapBinding : MonoBehaviour
 		}
 		else if (_triggerType == TutorialController.TriggerTutorial.ChallengeRaceFriend)
 		{
-			if (this.worldMap.challangeFriendButtonAnchor != null)
+			if (this.worldMap.challengeFriend != null)
 			{
-				tutorialArrow.transform.parent = this.worldMap.challangeFriendButtonAnchor;
+				tutorialArrow.transform.parent = this.worldMap.challengeFriend;
 				this.needShowARaceTip = true;
 			}
 			else
@@ -294,9 +293,9 @@ public class TutorialWorldMapBinding : MonoBehaviour
 		}
 		else if (_triggerType == TutorialController.TriggerTutorial.ChallengeRaceWorld)
 		{
-			if (this.worldMap.challangeWorldButtonAnchor != null)
+			if (this.worldMap.challenge != null)
 			{
-				tutorialArrow.transform.parent = this.worldMap.challangeWorldButtonAnchor;
+				tutorialArrow.transform.parent = this.worldMap.challenge;
 				this.needShowARaceTip = true;
 			}
 			else
@@ -306,9 +305,9 @@ public class TutorialWorldMapBinding : MonoBehaviour
 		}
 		else if (_triggerType == TutorialController.TriggerTutorial.EliminationRace)
 		{
-			if (this.worldMap.cupRaceButtonAnchor != null)
+			if (this.worldMap.starCup != null)
 			{
-				tutorialArrow.transform.parent = this.worldMap.cupRaceButtonAnchor;
+				tutorialArrow.transform.parent = this.worldMap.starCup;
 				this.needShowARaceTip = true;
 			}
 			else
@@ -318,9 +317,9 @@ public class TutorialWorldMapBinding : MonoBehaviour
 		}
 		else if (_triggerType == TutorialController.TriggerTutorial.RandomRace)
 		{
-			if (this.worldMap.npcRaceButtonAnchor != null)
+			if (this.worldMap.randomRace != null)
 			{
-				tutorialArrow.transform.parent = this.worldMap.npcRaceButtonAnchor;
+				tutorialArrow.transform.parent = this.worldMap.randomRace;
 				this.needShowARaceTip = true;
 			}
 			else

@@ -33,7 +33,7 @@ public class VIPPackageController
 	static void ShowNoEnough(PurchaseType purchaseType)
 	{
 		NoEnoughDialog dialog = DialogManager.LoadDialog<NoEnoughDialog>();
-		dialog.PurchaseType = purchaseType;
+		dialog.purchaseType = purchaseType;
 		dialog.Show();
 	}
 
@@ -54,10 +54,8 @@ public class VIPPackageController
 					return;
 				}
 				
-				priceSetting.ClubScore = serverTool.Price;
-				priceSetting.CostGold = 0;
-				priceSetting.CostDollar = serverTool.Price;
-				priceSetting.CostClubScore = 0;
+				priceSetting.gold = 0;
+				priceSetting.dollar = serverTool.Price;
 			}
 			else
 			{
@@ -68,20 +66,15 @@ public class VIPPackageController
 					return;
 				}
 
-				priceSetting.ClubScore = 0;
-				priceSetting.CostGold = serverTool.Price;
-				priceSetting.CostDollar = 0;
-				priceSetting.CostClubScore = serverTool.Price;
+				priceSetting.gold = serverTool.Price;
+				priceSetting.dollar = 0;
 			}
 			
-			priceSetting.SureEventString = StringConfig.GetString("textSure");
-			priceSetting.SureEvent = delegate()
+			priceSetting.description = StringConfig.GetString("textSure");
+			priceSetting.onOK = delegate()
 			{
 				ConfirmBuy(serverTool);
 			};
-			// HasVIP is always true here, because this branch runs only when HasBought is true.
-			priceSetting.HasVIP = UserProfile.HasBought;
-			priceSetting.VIPTimeLeft = UserProfile.VIPDay;
 			priceDialog.Setup(priceSetting);
 			priceDialog.Show();
 		}
@@ -89,11 +82,11 @@ public class VIPPackageController
 		{
 			WarningDialog warningDialog = DialogManager.LoadDialog<WarningDialog>();
 			WarningDialogSetting warningSetting = new WarningDialogSetting();
-			warningSetting.OkAction = delegate()
+			warningSetting.onOK = delegate()
 			{
 			};
-			warningSetting.WarningText = StringConfig.GetString("BecameVIPFirst");
-			warningSetting.OnlyOkBtn = true;
+			warningSetting.warning = StringConfig.GetString("BecameVIPFirst");
+			warningSetting.isOnlyOk = true;
 			warningDialog.Setup(warningSetting);
 			warningDialog.Show();
 		}

@@ -71,7 +71,7 @@ public class WebViewWraper : MonoBehaviour {
 	{
 		float wratio,hratio;
 		
-		if(Camera2D.instance.fitType == Camera2D.FitType.VERTICAL)
+		if(Camera2D.instance.fitType == Camera2D.FitType.Scale)
 		{
 			// 竖版摄影机 计算出H的缩放
 			wratio = Screen.width  / 854f;

@@ -170,7 +170,7 @@ public class WorldEventView : BaseMonoBehaviour
     /// </summary>
     public void SetRacingInfo(LeagueSetting setting)
     {
-        levelId = setting.Id;
+        levelId = setting.LeagueID;
         switch (setting.Type)
         {
             case RacingType.General:
@@ -186,7 +186,7 @@ public class WorldEventView : BaseMonoBehaviour
                 raceIcon.SetImageRegionToNull();
                 break;
         }
-        textLevel.text = setting.Level;
+        textLevel.text = setting.LeagueNameKey;
 
         #region 点击
         mouseEvent.SetDownEvent(delegate
@@ -217,9 +217,9 @@ public class WorldEventView : BaseMonoBehaviour
         //Tag status
         for (int i = 0; i < 6; i++)
         {
-            if (setting.GetTierSetting(i).IsAward)
+            if (setting.GetTierSetting(i).Status == RacingStatus.ToAward)
             {
-                if (setting.GetTierSetting(i).EndTime - DateTime.Now > TimeSpan.Zero)
+                if (setting.GetTierSetting(i).StartTime - DateTime.Now > TimeSpan.Zero)
                 {
                     SetTimeTagStatus = TagStatus.Null;
                 }
@@ -234,12 +234,9 @@ public class WorldEventView : BaseMonoBehaviour
                 SetTimeTagStatus = TagStatus.Null;
             }
         }
-        // Names are inverted: the 48 tag shows when the rank is not hidden, and the "new" tag
-        // shows when IsShowNew is false.
-        bool is48 = !setting.IsHideRank;
-        bool isHalfMile =setting.Quality == RacingLen.HalfMile;
-        bool isNew = !setting.IsShowNew;
-        SetTagInfo(is48, isHalfMile, isNew);
+        // The leagues carry no noob or new flag, so only the half-mile tag can show.
+        bool isHalfMile =setting.MaxRaceLen == RacingLen.HalfMile;
+        SetTagInfo(false, isHalfMile, false);
 
     }
 
@@ -248,7 +245,7 @@ public class WorldEventView : BaseMonoBehaviour
     /// </summary>
     private void OnSelect(LeagueSetting info)
     {
-        if (levelId != info.Id)
+        if (levelId != info.LeagueID)
             return;
 
         // Sets the panel flag from its visibility and then clears it straight away, so the flag is
@@ -329,17 +326,17 @@ public class WorldEventView : BaseMonoBehaviour
         // makes Find return null and throws here.
         RacingInfoPanelView racingInfoPanelView = transform.parent.parent.Find("BottomRegionFit/RacingInfoPanel").GetComponent<RacingInfoPanelView>();
         if (racingInfoPanelView.gameObject.activeSelf)
-            racingInfoPanelView.IsFromEvent = true;
+            racingInfoPanelView.IsSeleted = true;
         else
         {
-            racingInfoPanelView.IsFromEvent = false;
+            racingInfoPanelView.IsSeleted = false;
         }
     }
 
     void SetIsFromEventBack()
     {
         RacingInfoPanelView racingInfoPanelView = transform.parent.parent.Find("BottomRegionFit/RacingInfoPanel").GetComponent<RacingInfoPanelView>();
-        racingInfoPanelView.IsFromEvent = false;
+        racingInfoPanelView.IsSeleted = false;
     }
 
     //==============Label time func==================//

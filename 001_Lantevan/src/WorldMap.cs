@@ -73,12 +73,9 @@ public class WorldMap : MonoBehaviour {
         _randomEventPrefab =  UIPrefabManager.Load("WorldUI/RandomEvent");
         _offerWallEventPrefab = UIPrefabManager.Load("WorldUI/OfferWallEvent");
         
-        GarageController.delegateOnBackButtonClick = UserProfile.OpenUserProfilePanel;
         _topBar = TopBarController.Instance;
-        _topBar.ShowBackBtn = false;
-        _topBar.ShowTaskBtn = true;
-        _topBar.fetchPhysicalBtn = true;
-        _topBar.delegateOnBuyWaterClick = ShopController.OpenCashShelfA;
+        // true hides the my-car (back) button and shows the setting button.
+        _topBar.showMyCarButton = true;
         // Subscriptions to static delegates must be undone in OnDestroy, or the next map instance
         // gets handlers on a destroyed object.
         WorldMapController.delegateOnEventUnSelected += OnChallengeEventUnselected;
@@ -88,8 +85,11 @@ public class WorldMap : MonoBehaviour {
         // fire a click after a drag.
         WorldMapTouch.delegateOnMoveStart += OnMoveStart;
         _training.SetClickEvent(() => {
+            if (!WorldMapController.CanClickCareerRaceButton) {
+                return;
+            }
             WorldMapController.ClickCareerRacing();
-            SceneController.ToScene(SceneController.Type.Training);
+            MenuDirector.ToPage(MenuDirector.PageType.Career);
         });
         
         // Returning false here, unlike the history panel's true, leaves the press free for other
@@ -120,7 +120,7 @@ public class WorldMap : MonoBehaviour {
         WorldMapController.delegateOnEventSelected += OnEventSelected;
         taskEntry = TaskController.LoadMainTaskEntry();
         
-        ShopController.CheckAndPushIapGiftItem();
+        PushClaimController.ShowSaleDialog();
     }
 
     private void Start() {
@@ -267,33 +267,33 @@ public class WorldMap : MonoBehaviour {
     
     #region Handle League
     private void OnLeagueCreate(int index, LeagueSetting setting) {
-        // A league unlocks once vipLevel reaches openLevel; equality unlocks it.
-        bool isUnlock = setting.openLevel <= UserProfile.vipLevel;
+        // A league unlocks once vipLevel reaches its minimum level; equality unlocks it.
+        bool isUnlock = setting.MinGradeLv <= UserProfile.vipLevel;
         WorldEventView eventView = null;
         // A view already keyed by league id is reused. New views are never stored in _events, so
         // each call instantiates a fresh one.
-        if(_events.ContainsKey(setting.id)) {
-            eventView = _events[setting.id];
+        if(_events.ContainsKey(setting.LeagueID)) {
+            eventView = _events[setting.LeagueID];
         }else {
             eventView = (Instantiate(_eventBarPrefab) as GameObject).GetComponent<WorldEventView>();
         }
         eventView.SetRacingInfo(setting);
         eventView.transform.parent = _background;
         if(!isUnlock) {
-            eventView.locked = true;
-            eventView.lockTitle = setting.openLevel;
+            eventView.IsInGrey = true;
+            eventView.NewRaceNumber = setting.MinGradeLv;
         }
         eventView.gameObject.SetActive(true);
-        // Only one badge shows. Hot outranks New, and New outranks Activate.
-        eventView.symbol = setting.isHot ? WorldEventView.SymbolType.Hotter : setting.isNew ? WorldEventView.SymbolType.New : setting.isActivate ? WorldEventView.SymbolType.Activate : WorldEventView.SymbolType.None;
-        eventView.Show(new Vector3(setting.openPostion.x, setting.openPostion.y, -2f), 0.2f * index, setting.activityTip, WorldSetting.HasEventHappenForLeague(setting.id));
+        // Only one badge shows. Hurry (a tier starts soon) outranks Award, and Award outranks Lost.
+        eventView.SetSymbolType = setting.IsHappeningLeague ? WorldEventView.SymbolType.Hurry : setting.IsToAward ? WorldEventView.SymbolType.Award : setting.IsExit ? WorldEventView.SymbolType.Lost : WorldEventView.SymbolType.None;
+        eventView.Show(new Vector3(setting.LastScrollPosition.x, setting.LastScrollPosition.y, -2f), 0.2f * index, setting.IsHappeningLeague, WorldSetting.HasEventHappenForLeague(setting.LeagueID));
         // The "event happened" marker is read first and then cleared, so the highlight shows only
         // on the first show after it is set.
-        WorldSetting.RemoveEventHappenForLeague(setting.id);
+        WorldSetting.RemoveEventHappenForLeague(setting.LeagueID);
         // cup and starCup stay null unless the matching league is unlocked.
-        if(setting.league == RacingType.DailyLadder && isUnlock) {
+        if(setting.Type == RacingType.DailyLadder && isUnlock) {
             _cupTransform = eventView.transform;
-        }else if(setting.league == RacingType.General && isUnlock) {
+        }else if(setting.Type == RacingType.General && isUnlock) {
             _starCupTransform = eventView.transform;
         } 
     }
@@ -371,18 +371,10 @@ public class WorldMap : MonoBehaviour {
             return;
         }
         
-        var league = RandomRaceController.raceLeague;
-        var car = RandomRaceController.car;
-        
         _randomEvent = (Instantiate(_randomEventPrefab) as GameObject).GetComponent<WorldRandomEventView>();
         _randomEvent.transform.parent = _background;
         _randomEvent.transform.localPosition = new Vector3(-286.5f, 38.5f, -2);
         _randomEvent.barView.SetAvatarID(enemy.avatarId);
-        _randomEvent.barView.star = 0;
-        // The league min and max are shown as the cup and star counts, both on the map and in the
-        // panel.
-        _randomEvent.cupCount = league.min;
-        _randomEvent.starCount = league.max;
         _randomEvent.title = StringConfig.GetString("RandomRacing");
         
         _randomEvent.SetSelectEvent(() => {
@@ -393,16 +385,7 @@ public class WorldMap : MonoBehaviour {
         _randomEvent.lockTitle = WorldEventUnlockCondition.randomEventLevel;
         
         randomPanel.enemyView.SetAvatarID(enemy.avatarId);
-        randomPanel.enemyView.star = 0;
         randomPanel.enemyName = enemy.nickname;
-        randomPanel.enemyCup = league.min;
-        randomPanel.enemyStar =league.max;
-        randomPanel.playerMoney = car.CarIndex.money;
-        randomPanel.playerPoint.count = car.CarIndex.count;
-        randomPanel.playerStar = (int)car.Star;
-        // DailyRank counts from zero and the panel shows it from one, so a rank of 0 shows as cup
-        // 1.
-        randomPanel.playerCup = car.DailyRank + 1;
         randomPanel.title = StringConfig.GetString("RandomRacing");
         
         randomPanel.SetRaceEvent(() => {

@@ -7,6 +7,7 @@ using System.Net.Sockets;
 using UnityEngine;
 using Lantevan.JallaBex.Protocol.Common;
 using Lantevan.Jallabex.Protocol.Race;
+using Lantevan.Jallabex.Protocol.RaceBasic;
 
 /// <summary>
 /// Static holder for world map selection state: the chosen league and tier, the car picked for it,
@@ -32,6 +33,12 @@ public class WorldMapController
 
     private static ChatManager _chatManager = new ChatManager(20);
 
+    /// <summary>
+    /// Cleared while a tutorial step allows only some of the map's buttons.
+    /// </summary>
+    public static bool CanClickCareerRaceButton = true;
+    public static bool CanClickOtherRaceButton = true;
+
     #region event
 
     public static event Action<LeagueSetting> delegateOnLeagueSelected;
@@ -53,7 +60,7 @@ public class WorldMapController
     {
         SceneController.delegatePreSceneChange += (type, t2, arg) =>
         {
-            if (t2 == SceneController.Type.Online)
+            if (t2 == SceneController.Type.Menu)
             {
                 // A missing or non-LoadSetting argument leaves this null, which skips the
                 // reselection.
@@ -93,12 +100,26 @@ public class WorldMapController
         bool flag = false;
         DRNetwork.RequestRacingInfo((response) =>
         {
+            // A league is one racing info id; each tier that holds it gives one of its tiers.
+            var raceList = new Dictionary<int, Dictionary<int, RacingInfoWarper>>();
+            foreach (var tier in response.RacingTierMap)
+            {
+                foreach (RacingInfo info in tier.Value.RacingInfoMap.Values)
+                {
+                    int leagueKey = info.ConfigHeader.RacingInfoID;
+                    if (!raceList.ContainsKey(leagueKey))
+                    {
+                        raceList[leagueKey] = new Dictionary<int, RacingInfoWarper>();
+                    }
+                    raceList[leagueKey][tier.Key] = new RacingInfoWarper(tier.Key, info);
+                }
+            }
             // The world setting is cleared before refilling, so leagues absent from the response
             // do not survive.
             WorldSetting.Clear();
-            foreach (int leagueKey in response.raceList.Keys)
+            foreach (int leagueKey in raceList.Keys)
             {
-                LeagueSetting leagueSetting = new LeagueSetting(response.raceList[leagueKey]);
+                LeagueSetting leagueSetting = new LeagueSetting(raceList[leagueKey]);
                 WorldSetting.AddLeague(leagueSetting);
             }
 
@@ -116,10 +137,10 @@ public class WorldMapController
             // the last one visited wins.
             WorldSetting.ForEachLeague((leagueSetting) =>
             {
-                if (leagueSetting.type == _loadSetting.type && leagueSetting.lvl <= UserProfile.level)
+                if (leagueSetting.Type == _loadSetting.type && leagueSetting.MinGradeLv <= UserProfile.level)
                 {
-                    _leagueId = leagueSetting.id;
-                    leagueSetting.currentTierId = _loadSetting.tier;
+                    _leagueId = leagueSetting.LeagueID;
+                    leagueSetting.CurTierIndex = _loadSetting.tier;
                 }
             });
         }
@@ -142,12 +163,12 @@ public class WorldMapController
 
         _leagueId = id;
 
-        curLeagueSetting.currentTierId = tierIndex;
-        LeagueTierSetting leagueTierSetting = curLeagueSetting.currentTierSetting;
+        curLeagueSetting.CurTierIndex = tierIndex;
+        LeagueTierSetting leagueTierSetting = curLeagueSetting.CurrentTierSetting;
         // A car already chosen for this tier wins; otherwise the highest scoring car is picked.
         if (leagueTierSetting.HaveSelectedCar)
         {
-            SelectCar(GarageProfile.FindCarByUUID(leagueTierSetting.ChallengeCarId));
+            SelectCar(leagueTierSetting.Info.equipedCar);
         }
         else
         {
@@ -171,18 +192,18 @@ public class WorldMapController
     /// </summary>
     public static void SelectT(int index)
     {
-        curLeagueSetting.currentTierId = index;
-        LeagueTierSetting leagueTierSetting = curLeagueSetting.currentTierSetting;
+        curLeagueSetting.CurTierIndex = index;
+        LeagueTierSetting leagueTierSetting = curLeagueSetting.CurrentTierSetting;
         if (leagueTierSetting.HaveSelectedCar)
         {
-            SelectCar(GarageProfile.FindCarByUUID(leagueTierSetting.ChallengeCarId));
+            SelectCar(leagueTierSetting.Info.equipedCar);
         }
         else
         {
             SelectDefaultCar();
         }
 
-        delegateOnTierSelected(curLeagueSetting.currentTierSetting);
+        delegateOnTierSelected(curLeagueSetting.CurrentTierSetting);
     }
 
     /// <summary>
@@ -210,7 +231,7 @@ public class WorldMapController
     {
         get
         {
-            return curLeagueSetting.IsChallengeReady;
+            return curLeagueSetting.CurrentTierSetting.hasTierDetail && _carProfile != null;
         }
     }
 
@@ -226,7 +247,7 @@ public class WorldMapController
     {
         get
         {
-            return curLeagueSetting.racingLen;
+            return curLeagueSetting.MaxRaceLen;
         }
     }
     /// <summary>
@@ -235,7 +256,7 @@ public class WorldMapController
     /// </summary>
     public static void SelectDefaultCar()
     {
-        List<CarProfile> carsOnWeek = GarageProfile.GetCars(curLeagueSetting.currentTierId);
+        List<CarProfile> carsOnWeek = GarageProfile.GetCars(curLeagueSetting.CurTierIndex);
         if (carsOnWeek.Count == 0)
         {
             _carProfile = null;
@@ -266,33 +287,28 @@ public class WorldMapController
     }
 
     /// <summary>
-    /// Does nothing without a selected car. General and SuperLadder both join elimination racing,
-    /// differing only in the flag; the callback stores the chat channel to use.
+    /// Does nothing without a selected car or when the tier holds no race of the league. General,
+    /// SuperLadder and Elimination join elimination racing; the callback stores the chat channel.
     /// </summary>
     public static void ToRace()
     {
-        if(curCarProfile == null)
+        RacingInfoWarper race = curLeagueSetting.CurrentTierSetting.Info;
+        if(curCarProfile == null || race == null)
         {
             return ;
         }
-        switch (curLeagueSetting.type)
+        switch (curLeagueSetting.Type)
         {
             case RacingType.General:
-                EliminationMatchController.JoinEliminationRacing((str)=>{
-                    ChatMessageChannel = str;
-                }, false);
-                break;
             case RacingType.SuperLadder:
-                EliminationMatchController.JoinEliminationRacing((str) =>
-                {
+            case RacingType.Elimination:
+                EliminationMatchController.JoinEliminationRacing(race, (str)=>{
                     ChatMessageChannel = str;
-                }, true);
+                });
                 break;
             case RacingType.DailyLadder:
-                int belongToLeagueId = curLeagueSetting.id;
-                string belongToLeagueTierId = curLeagueSetting.currentTierSetting.tierId;
-
-                DailyRankController.JoinDailyRank(belongToLeagueId, belongToLeagueTierId, (str)=>{
+            case RacingType.RankRace:
+                DailyRankController.JoinDailyRank(race, (str)=>{
                     ChatMessageChannel = str;
                 });
                 break;
@@ -300,7 +316,7 @@ public class WorldMapController
                 break;
         }
         // Runs right after the join request, before its callback sets the channel.
-        WorldSetting.RemoveEventHappenForLeagueTier(curLeagueSetting.currentTierSetting.tierId);
+        WorldSetting.RemoveEventHappenForLeagueTier(curLeagueSetting.CurrentTierSetting.tierUUID);
     }
 
     /// <summary>
@@ -325,21 +341,21 @@ public class WorldMapController
     {
         get
         {
-            return curLeagueSetting.name;
+            return curLeagueSetting.LeagueNameKey;
         }
     }
     public static String curTierId
     {
         get
         {
-            return curLeagueSetting.tierId;
+            return curLeagueSetting.CurrentTierSetting.tierUUID;
         }
     }
     public static Lantevan.JallaBex.Protocol.Common.AwardType curAwardType
     {
         get
         {
-            return curLeagueSetting.awardType;
+            return curLeagueSetting.GoldType;
         }
     }
 
@@ -347,7 +363,7 @@ public class WorldMapController
     {
         get
         {
-            return curLeagueSetting.coinAwards;
+            return curLeagueSetting.WinAwardDict;
         }
     }
 
@@ -375,14 +391,18 @@ public class WorldMapController
     }
 
     /// <summary>
-    /// For DailyLadder and General, args must be (leagueId, tierIndex) as ints; other types pass
-    /// args straight through to the event.
+    /// For the league types (DailyLadder, General, RankRace, Elimination), args must be (leagueId,
+    /// tierIndex) as ints; other types pass args straight through to the event.
     /// </summary>
     public static void SelectEvent(RacingType type, params object[] args)
     {
+        if (!CanClickOtherRaceButton)
+        {
+            return;
+        }
         UnSelectEvent();
         _seletedType = type;
-        if (type == RacingType.DailyLadder || type == RacingType.General)
+        if (type == RacingType.DailyLadder || type == RacingType.General || type == RacingType.RankRace || type == RacingType.Elimination)
         {
             SelectLeague((int)args[0], (int)args[1]);
         }
@@ -397,38 +417,7 @@ public class WorldMapController
     /// </summary>
     public static List<PickingCarPanelView.PickingCarItemSetting> GeneratePickingCarlSettingList()
     {
-        List<PickingCarPanelView.PickingCarItemSetting> resultList = new List<PickingCarPanelView.PickingCarItemSetting>();
-
-        List<CarProfile> carsOnWeek = GarageProfile.GetCars(curLeagueSetting.currentTierId);
-
-        carsOnWeek.Sort((car1, car2) =>
-        {
-            if (car1.score < car2.score)
-            {
-                return 1;
-            }
-            else if (car1.score > car2.score)
-            {
-                return -1;
-            }
-
-            return 0;
-        });
-
-        for (int i = 0; i < carsOnWeek.Count; i++)
-        {
-            PickingCarPanelView.PickingCarItemSetting setting = new PickingCarPanelView.PickingCarItemSetting();
-            setting.carId = carsOnWeek[i].id;
-            setting.onFocusEvent = null;
-            // Shown as one based: tier 0 displays as 1.
-            setting.weekNum = curLeagueSetting.currentTierId + 1;
-            setting.score = (int)carsOnWeek[i].score;
-            setting.carLevel = carsOnWeek[i].carInfo.carLevel;
-            setting.carLevelName = carsOnWeek[i].carInfo.carLevelName;
-
-            resultList.Add(setting);
-        }
-        return resultList;
+        return GarageProfile.GeneratePickingCarlSettingList(curLeagueSetting.CurTierIndex);
     }
     #endregion
 
@@ -508,8 +497,8 @@ public class WorldMapController
         messageObj.userInfo.toptenBadge = UserProfile.ToptenBadge;
         messageObj.userInfo.nickname = GameConstant.playerName.ToString();
 
-        ChatMessage oldChat = new ChatMessage(messageObj);
-        ChatMessage newChat = new ChatMessage(messageObj);
+        ChatMessage oldChat = GlobalChatController.ToChatMessage(messageObj);
+        ChatMessage newChat = GlobalChatController.ToChatMessage(messageObj);
         _chatManager.AddLast(newChat);
         if (delegateOnMessageReceived != null)
         {
@@ -572,7 +561,7 @@ public class WorldMapController
             return;
         }
 
-        ChatMessage newMessage = new ChatMessage(message);
+        ChatMessage newMessage = GlobalChatController.ToChatMessage(message);
         _chatManager.AddLast(newMessage);
         WorldMapController.ChatMessageMaxID = message.messageId;
         if (delegateOnMessageReceived != null)

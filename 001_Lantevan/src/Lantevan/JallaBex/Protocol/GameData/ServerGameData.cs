@@ -59,6 +59,7 @@ namespace Lantevan.Jallabex.Protocol.GameData
     /// 教学奖励
     /// </summary>
     private System.Collections.Generic.Dictionary<byte, global::Lantevan.Jallabex.Protocol.GameData.CourseAward> _tutorialRewards;
+    private System.Collections.Generic.List<global::Lantevan.Jallabex.Protocol.GameData.VipToolInfo> _vipToolsInfos;
 
     /// <summary>
     /// One flag per field, all false on construction because Isset is a struct. A property setter
@@ -486,6 +487,19 @@ namespace Lantevan.Jallabex.Protocol.GameData
         this._tutorialRewards = value;
       }
     }
+
+    public System.Collections.Generic.List<global::Lantevan.Jallabex.Protocol.GameData.VipToolInfo> VipToolsInfos
+    {
+      get
+      {
+        return _vipToolsInfos;
+      }
+      set
+      {
+        __isset.vipToolsInfos = true;
+        this._vipToolsInfos = value;
+      }
+    }
     
 
     /// <summary>
@@ -857,6 +871,23 @@ namespace Lantevan.Jallabex.Protocol.GameData
               Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             }
             break;
+          case 31:
+            if (field.Type == Thrift.Protocol.TType.List) {
+              {
+                VipToolsInfos = new System.Collections.Generic.List<global::Lantevan.Jallabex.Protocol.GameData.VipToolInfo>();
+                Thrift.Protocol.TList _list42 = iprot.ReadListBegin();
+                for( int _i43 = 0; _i43 < _list42.Count; ++_i43)
+                {
+                  global::Lantevan.Jallabex.Protocol.GameData.VipToolInfo _elem44 = new global::Lantevan.Jallabex.Protocol.GameData.VipToolInfo();
+                  _elem44.Read(iprot);
+                  VipToolsInfos.Add(_elem44);
+                }
+                iprot.ReadListEnd();
+              }
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           // An unknown ID is skipped whole, nested containers included, which keeps the stream
           // aligned on the next field header.
           default: 
@@ -1212,6 +1243,21 @@ namespace Lantevan.Jallabex.Protocol.GameData
         }
         oprot.WriteFieldEnd();
       }
+      if (VipToolsInfos != null && __isset.vipToolsInfos) {
+        field.Name = "vipToolsInfos";
+        field.Type = Thrift.Protocol.TType.List;
+        field.ID = 31;
+        oprot.WriteFieldBegin(field);
+        {
+          oprot.WriteListBegin(new Thrift.Protocol.TList(Thrift.Protocol.TType.Struct, VipToolsInfos.Count));
+          foreach (global::Lantevan.Jallabex.Protocol.GameData.VipToolInfo _iter45 in VipToolsInfos)
+          {
+            _iter45.Write(oprot);
+          }
+          oprot.WriteListEnd();
+        }
+        oprot.WriteFieldEnd();
+      }
       // The stop marker ends the struct. Without it the reader's loop would go on into whatever
       // follows in the stream.
       oprot.WriteFieldStop();
@@ -1288,6 +1334,8 @@ namespace Lantevan.Jallabex.Protocol.GameData
       __sb.Append(PvpCostOil);
       __sb.Append(",TutorialRewards: ");
       __sb.Append(TutorialRewards);
+      __sb.Append(",VipToolsInfos: ");
+      __sb.Append(VipToolsInfos);
       __sb.Append(")");
       return __sb.ToString();
     }
@@ -1328,6 +1376,7 @@ namespace Lantevan.Jallabex.Protocol.GameData
       public bool upgradeIntervalMinuteCancel;
       public bool pvpCostOil;
       public bool tutorialRewards;
+      public bool vipToolsInfos;
     }
   }
 

@@ -145,56 +145,39 @@ public class WorldSetting
 
 public class LeagueTierSetting
 {
-    private RacingTierDetail _tierDetail;
+    private RacingInfoWarper _info;
     private int _tierIndex;
-    private Dictionary<int, int> _winAwardDict;
 
     private DateTime _startTime;
     private RacingType _raceType;
-    private RaceStatus _raceStatus;
-    private Dictionary<int, int> _failAwardDict;
 
-    public LeagueTierSetting(int tierIndex, RacingTierDetail tierDetail, RacingType racingType)
+    /// <summary>
+    /// info is the league's race in this tier, null when the tier does not hold the league.
+    /// </summary>
+    public LeagueTierSetting(int tierIndex, RacingInfoWarper info, RacingType racingType)
     {
-        _tierDetail = tierDetail;
+        _info = info;
         _tierIndex = tierIndex;
 
-        _startTime = DateTime.Now.AddSeconds(this._tierDetail == null ? 0 : this._tierDetail.secondsToStart);
+        _startTime = null == info ? DateTime.Now : info.targetTime;
         _raceType = racingType;
-        if (tierDetail != null)
-        {
-            _raceStatus = tierDetail.status;
-        }
-        else
-        {
-            _raceStatus = RaceStatus.Waiting;
-        }
     }
+
+    public RacingInfoWarper Info { get { return _info; } }
 
     public int TierUUID
     {
         get
         {
-            if (null == _tierDetail)
+            if (null == _info)
             {
                 return 0;
             }
-            return _tierDetail.tierID;
-        }
-    }
-    public int SubLeagueID
-    {
-        get
-        {
-            if (null == _tierDetail)
-            {
-                return 0;
-            }
-            return _tierDetail.subLeagueID;
+            return _info.raceInfoID;
         }
     }
 
-    public RaceStatus Status { get { return _raceStatus; } }
+    public RacingStatus Status { get { return null == _info ? RacingStatus.NotStart : _info.raceStatus; } }
 
     public RacingType Type { get { return _raceType; } }
 
@@ -206,26 +189,31 @@ public class LeagueTierSetting
         }
     }
 
-    public Dictionary<int, int> WinAwardDict
+    /// <summary>
+    /// Rank to award value in the given award type, for the ranks the race pays.
+    /// </summary>
+    public Dictionary<int, int> GetAwardDict(Lantevan.JallaBex.Protocol.Common.AwardType type)
     {
-        get { return _winAwardDict; }
-        set { _winAwardDict = value; }
-    }
-    public Dictionary<int, int> FailAwardDict
-    {
-        get { return _failAwardDict; }
-        set { _failAwardDict = value; }
+        var dict = new Dictionary<int, int>();
+        if (null != _info)
+        {
+            foreach (int rank in _info.rankRange)
+            {
+                dict[rank] = _info.GetRankAward(rank, type);
+            }
+        }
+        return dict;
     }
 
     public string tierUUID
     {
         get
         {
-            if (null == _tierDetail)
+            if (null == _info)
             {
                 return null;
             }
-            return _tierDetail.tierUUID;
+            return _info.raceUUID;
         }
     }
 
@@ -234,10 +222,13 @@ public class LeagueTierSetting
     {
         get
         {
-            return null != _tierDetail;
+            return null != _info;
         }
     }
 
+    public bool HaveSelectedCar { get { return hasTierDetail && null != _info.equipedCar; } }
+
+    public int Rank { get { return hasTierDetail ? _info.myRank : 0; } }
 
     public bool IsReadyForEnter
     {
@@ -270,25 +261,13 @@ public class LeagueTierSetting
         }
     }
 
-    public string tierCode
-    {
-        get
-        {
-            if (null == _tierDetail)
-            {
-                return null;
-            }
-            return _tierDetail.tierCode;
-        }
-    }
-
-
     public int tierIndex { get { return _tierIndex; } }
 }
 
 public class LeagueSetting
 {
-    private RacingInfo _racingInfo;
+    private Dictionary<int, RacingInfoWarper> _tiers;
+    private RacingInfoWarper _racingInfo;
     private int _tierIndex;
 
     private List<LeagueTierSetting> _tierSettingList = new List<LeagueTierSetting>();
@@ -300,17 +279,25 @@ public class LeagueSetting
         set { _lastScrollPosition = value; }
     }
 
-    public LeagueSetting(RacingInfo racingInfo)
+    /// <summary>
+    /// tiers: the league's race in each tier that holds it (tier to race); the first one's header
+    /// names the league.
+    /// </summary>
+    public LeagueSetting(Dictionary<int, RacingInfoWarper> tiers)
     {
-        this._racingInfo = racingInfo;
+        this._tiers = tiers;
+        foreach (var info in tiers.Values)
+        {
+            this._racingInfo = info;
+            break;
+        }
         this._tierIndex = 0;
 
         for (int tierIndex = 0; tierIndex < 6; ++tierIndex)
         {
-            var tierDetail = GetTierDetail(tierIndex);
-            var tierSetting = new LeagueTierSetting(tierIndex, tierDetail, racingInfo.racingType);
-            tierSetting.WinAwardDict = _racingInfo.dict_AwardPre[(byte)tierIndex];
-            tierSetting.FailAwardDict = _racingInfo.dict_lossAwardPre[(byte)tierIndex];
+            RacingInfoWarper tierInfo;
+            _tiers.TryGetValue(tierIndex, out tierInfo);
+            var tierSetting = new LeagueTierSetting(tierIndex, tierInfo, Type);
 
             _tierSettingList.Add(tierSetting);
 
@@ -320,7 +307,7 @@ public class LeagueSetting
                 WorldSetting.MarkEventHappenForLeagueTier(tierSetting.tierUUID);
 
             }
-            else if (tierSetting.hasTierDetail && racingInfo.racingType == RacingType.General && EliminationMatchController.isRaceUnSubmited(tierSetting.tierUUID))
+            else if (tierSetting.hasTierDetail && Type == RacingType.General && EliminationMatchController.isRaceUnSubmited(tierSetting.tierUUID))
             {
 
 #if !UNITY_WEBPLAYER
@@ -338,15 +325,6 @@ public class LeagueSetting
 
             }
         }
-
-        this.LastScrollPosition = new Vector2((float)racingInfo.scrollX, (float)racingInfo.scrollY);
-    }
-
-    private RacingTierDetail GetTierDetail(int tierIndex)
-    {
-        RacingTierDetail tierDetail = null;
-        _racingInfo.dict_Tier.TryGetValue((byte)tierIndex, out tierDetail);
-        return tierDetail;
     }
 
     public LeagueTierSetting GetTierSetting(int tierIndex)
@@ -355,16 +333,7 @@ public class LeagueSetting
     }
     public LeagueTierSetting CurrentTierSetting { get { return _tierSettingList[_tierIndex]; } }
 
-    /// <summary>
-    /// 某些tier需要在加载完成后添加
-    /// </summary>
-    public void AddTierDetail(RacingTierDetail tierDetail)
-    {
-        _racingInfo.dict_Tier.Add(tierDetail.tierIndex, tierDetail);
-    }
-
-
-    public int MinGradeLv { get { return _racingInfo.minGradeLv; } }
+    public int MinGradeLv { get { return _racingInfo.raw.ConfigHeader.CareerUnlockNum; } }
 
     public int CurTierIndex
     {
@@ -378,53 +347,39 @@ public class LeagueSetting
         }
     }
 
-    public string LeagueIconName
-    {
-        get
-        {
-            return _racingInfo.leagueIcon;
-        }
-    }
-    public bool IsDisplayNormalLeagueInfo
-    {
-        get { return _racingInfo.isDisplayNormalLeagueInfo; }
-    }
-
-    public bool HaveTier
-    {
-        get
-        {
-            return _racingInfo.haveTier;
-        }
-    }
-
     public string LeagueNameKey
     {
         get
         {
-            return _racingInfo.leagueNameKey;
+            return _racingInfo.title;
         }
     }
     public RacingLen MaxRaceLen
     {
-        get { return _racingInfo.maxRaceLen; }
+        get { return _racingInfo.raceLen; }
     }
     public Lantevan.JallaBex.Protocol.Common.AwardType GoldType
     {
-        get { return _racingInfo.goldType; }
+        get { return _racingInfo.mainAwardType; }
     }
     public int LeagueID
     {
         get
         {
-            return _racingInfo.leagueID;
+            return _racingInfo.raceInfoID;
         }
     }
 
-    public RacingType Type { get { return _racingInfo.racingType; } }
+    public RacingType Type { get { return _racingInfo.raceType; } }
 
-    public Dictionary<int, int> WinAwardDict { get { return _racingInfo.dict_AwardPre[(byte)this._tierIndex]; } }
-    public Dictionary<int, int> FailAwardDict { get { return _racingInfo.dict_lossAwardPre[(byte)this._tierIndex]; } }
+    public Dictionary<int, int> WinAwardDict { get { return CurrentTierSetting.GetAwardDict(GoldType); } }
+    public Dictionary<int, int> platformAwards { get { return CurrentTierSetting.GetAwardDict(Lantevan.JallaBex.Protocol.Common.AwardType.Point); } }
+
+    public bool IsNeedMoney { get { return _racingInfo.oilCost > 0; } }
+    public bool allowTips { get { return !_racingInfo.noPrompt; } }
+    public bool allowNitrous { get { return !_racingInfo.noNitrous; } }
+    public bool IsWorldChallengeLeague { get { return Type == RacingType.PVP; } }
+    public bool IsEvilOrVocationLeague { get { return Type == RacingType.Approach; } }
 
     public bool IsHappeningAnytimeLeague
     {
@@ -464,7 +419,7 @@ public class LeagueSetting
         {
             for (int i = 0; i < _tierSettingList.Count; i++)
             {
-                if (_tierSettingList[i].Status == RaceStatus.Exit)
+                if (_tierSettingList[i].Status == RacingStatus.Exit)
                 {
                     return true;
                 }
@@ -480,7 +435,7 @@ public class LeagueSetting
         {
             for (int i = 0; i < _tierSettingList.Count; i++)
             {
-                if (_tierSettingList[i].Status == RaceStatus.ToAward)
+                if (_tierSettingList[i].Status == RacingStatus.ToAward)
                 {
                     return true;
                 }
@@ -510,14 +465,6 @@ public class LeagueSetting
     {
         _tierIndex = 0;
     }
-}
-
-public enum RacingStatus
-{
-    NotReady = 0,
-    Ready = 1,
-    Racing = 2,
-    End = 3
 }
 
 namespace Lantevan.Jallabex.Protocol.Race

@@ -6,12 +6,14 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
   {
     private int _taskCategoryId;
     private int _taskId;
+    private bool _skip;
 
     public Isset __isset;
     [System.Serializable]
     public struct Isset {
       public bool taskCategoryId;
       public bool taskId;
+      public bool skip;
     }
 
     public ReqCollectTaskAward() {
@@ -43,6 +45,19 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
       }
     }
 
+    public bool Skip
+    {
+      get
+      {
+        return _skip;
+      }
+      set
+      {
+        __isset.skip = true;
+        this._skip = value;
+      }
+    }
+
     public void Read (Thrift.Protocol.TProtocol iprot)
     {
       iprot.ReadStructBegin();
@@ -64,6 +79,13 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
           case 2:
             if (field.Type == Thrift.Protocol.TType.I32) {
               TaskId = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 3:
+            if (field.Type == Thrift.Protocol.TType.Bool) {
+              Skip = iprot.ReadBool();
             } else { 
               Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -97,6 +119,14 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
         oprot.WriteI32(TaskId);
         oprot.WriteFieldEnd();
       }
+      if (__isset.skip) {
+        field.Name = "skip";
+        field.Type = Thrift.Protocol.TType.Bool;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteBool(Skip);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -107,6 +137,8 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
       __sb.Append(TaskCategoryId);
       __sb.Append(",TaskId: ");
       __sb.Append(TaskId);
+      __sb.Append(",Skip: ");
+      __sb.Append(Skip);
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -4,13 +4,43 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
   [System.Serializable]
   public class RspCompleteTutorialTask : Thrift.Protocol.TBase
   {
+    private int _currentGold;
+    private int _currentDollar;
 
     public Isset __isset;
     [System.Serializable]
     public struct Isset {
+      public bool currentGold;
+      public bool currentDollar;
     }
 
     public RspCompleteTutorialTask() {
+    }
+
+    public int CurrentGold
+    {
+      get
+      {
+        return _currentGold;
+      }
+      set
+      {
+        __isset.currentGold = true;
+        this._currentGold = value;
+      }
+    }
+
+    public int CurrentDollar
+    {
+      get
+      {
+        return _currentDollar;
+      }
+      set
+      {
+        __isset.currentDollar = true;
+        this._currentDollar = value;
+      }
     }
 
     public void Read (Thrift.Protocol.TProtocol iprot)
@@ -24,6 +54,20 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
         }
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              CurrentGold = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 2:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              CurrentDollar = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           default: 
             Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -37,12 +81,32 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
       Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("RspCompleteTutorialTask");
       oprot.WriteStructBegin(struc);
       Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      if (__isset.currentGold) {
+        field.Name = "currentGold";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(CurrentGold);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.currentDollar) {
+        field.Name = "currentDollar";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(CurrentDollar);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
 
     public override string ToString() {
       System.Text.StringBuilder __sb = new System.Text.StringBuilder("RspCompleteTutorialTask(");
+      __sb.Append("CurrentGold: ");
+      __sb.Append(CurrentGold);
+      __sb.Append(",CurrentDollar: ");
+      __sb.Append(CurrentDollar);
       __sb.Append(")");
       return __sb.ToString();
     }
