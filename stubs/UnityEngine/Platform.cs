@@ -112,9 +112,12 @@ namespace UnityEngine
 	// The Android bridge: there is no device, so calls do nothing and answer defaults (a blank object where an object is asked).
 	public class AndroidJavaObject : IDisposable
 	{
-		public AndroidJavaObject(string className, params object[] args) { }
+		internal readonly string className;
+		readonly object[] args;
+		public AndroidJavaObject(string className, params object[] args) { this.className = className; this.args = args; }
 		public void Call(string methodName, params object[] args) { }
-		public T Call<T>(string methodName, params object[] args) => Blank<T>();
+		public T Call<T>(string methodName, params object[] args) =>
+			className == "java.io.File" && methodName == "getPath" ? (T)this.args[0] : Blank<T>();
 		internal static T Blank<T>() => typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject("") : default;
 		public void Dispose() { }
 	}
@@ -123,7 +126,10 @@ namespace UnityEngine
 	{
 		public AndroidJavaClass(string className) : base(className) { }
 		public void CallStatic(string methodName, params object[] args) { }
-		public T CallStatic<T>(string methodName, params object[] args) => Blank<T>();
+		// The device's external storage is a folder under the persistent data path.
+		public T CallStatic<T>(string methodName, params object[] args) =>
+			className == "android.os.Environment" && methodName == "getExternalStorageDirectory"
+				? (T)(object)new AndroidJavaObject("java.io.File", Path.Combine(Application.persistentDataPath, "sdcard")) : Blank<T>();
 		public T GetStatic<T>(string fieldName) => Blank<T>();
 	}
 
