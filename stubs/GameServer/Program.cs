@@ -23,8 +23,10 @@ namespace GameServer
 			server.CloudStore = "http://127.0.0.1:" + version.Port;
 			Console.WriteLine("commands: push <servlet id> <text>  (an AppRequest with that text), quit");
 			string line;
-			while ((line = Console.ReadLine()) != null && line != "quit")
+			while ((line = Console.ReadLine()) != "quit")
 			{
+				// Without a console (stdin closed) the server runs until it is stopped.
+				if (line == null) System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
 				string[] parts = line.Split(new[] { ' ' }, 3);
 				if (parts.Length == 3 && parts[0] == "push")
 				{
