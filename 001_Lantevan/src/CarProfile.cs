@@ -175,7 +175,6 @@ public class CarProfile
 	public int T { get { return _constant.T; } }
 	public int type { get { return _constant.T; } }
 	public string name { get { return _constant.name; } }
-	public int price { get { return _constant.costDollors; } }
 	public int praiseCount { get { return _praiseCount; } }
 	#endregion
 

@@ -24,11 +24,6 @@ public class FmodEnginePlayer
     /// </summary>
     public float volumeFactor = 1f;
 
-    /// <summary>
-    /// The volume the sound plays at: the last SetVolume times volumeFactor.
-    /// </summary>
-    public float volume { get { return _volume * volumeFactor; } }
-
     public void Start()
     {
         if (!isDestroyed) isPlaying = true;

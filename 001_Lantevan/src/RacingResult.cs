@@ -89,10 +89,6 @@ public class RacingResult
 
     public class Stats
     {
-        public int totalScore;
-        public int overtakeCount;
-        public int crashCount;
-        public int driftCount;
         public float finishTime;
     }
 

@@ -30,11 +30,6 @@ public static class RandomRaceController
 		get { return RandomRaceData.GetRandomRaceTier(UserProfile.currentTier); }
 	}
 
-	public static CarProfile car
-	{
-		get { return raceLeague != null ? raceLeague.Car : null; }
-	}
-
 	public static void ToRace()
 	{
 		RandomRaceUtil.ToRace(UserProfile.currentTier);

@@ -57,11 +57,6 @@ public class TutorialBoothBuyCarView : MonoBehaviour
 		_dialog.Show();
 	}
 
-	public void Hide()
-	{
-		gameObject.SetActive(false);
-	}
-
 	public static TutorialBoothBuyCarView Load()
 	{
 		return new GameObject("TutorialBoothBuyCarView").AddComponent<TutorialBoothBuyCarView>();

@@ -193,11 +193,6 @@ public class UserProfile
 	public static int customAvatarCount { get { return _customAvatarCount; } }
 
 	public static string country { get { return _country; } }
-
-	public static void OpenUserProfilePanel()
-	{
-		ProfileViewController.LoadMyProfileView(SceneController.current == SceneController.Type.Menu);
-	}
 	#endregion
 
 	#region currencies
@@ -280,11 +275,6 @@ public class UserProfile
 	public static int level { get { return LevelAndGloryData.GetLevelByExp(_exp); } }
 	public static int Level { get { return level; } }
 	public static int mGradeLevel { get { return level; } }
-
-	/// <summary>
-	/// Experience at the start of the current level.
-	/// </summary>
-	public static int UiCurLevelExp { get { return LevelAndGloryData.GetUpgradeExp(level - 1); } }
 
 	public static void AddExp(int add)
 	{
@@ -537,11 +527,6 @@ public class UserProfile
 			return remain > TimeSpan.Zero ? remain : TimeSpan.Zero;
 		}
 	}
-
-	/// <summary>
-	/// Whole days left, a started day counting as one.
-	/// </summary>
-	public static int VIPDay { get { return (int)Math.Ceiling(VIPRemian.TotalDays); } }
 
 	public static void UpdateVIPRemain(TimeSpan remain)
 	{

@@ -2,9 +2,9 @@ using UnityEngine;
 using System;
 
 /// <summary>
-/// The random-race event on the world map: the opponent's avatar, the cup and star counts and a
-/// title. A locked event is greyed and names the level that unlocks it. Selecting it lights its
-/// ring until the selection is dropped.
+/// The random-race event on the world map: the opponent's avatar and a title. A locked event is
+/// greyed and names the level that unlocks it. Selecting it lights its ring until the selection is
+/// dropped.
 /// </summary>
 public class WorldRandomEventView : MonoBehaviour
 {
@@ -12,10 +12,6 @@ public class WorldRandomEventView : MonoBehaviour
 	private TouchableObject _touch;
 	[SerializeField]
 	private AvatarView _barView;
-	[SerializeField]
-	private NativeTextSprite _cupCount;
-	[SerializeField]
-	private NativeTextSprite _starCount;
 	[SerializeField]
 	private NativeTextSprite _title;
 	[SerializeField]
@@ -30,18 +26,6 @@ public class WorldRandomEventView : MonoBehaviour
 	public AvatarView barView {
 		get {
 			return _barView;
-		}
-	}
-
-	public int cupCount {
-		set {
-			_cupCount.text = value.ToString();
-		}
-	}
-
-	public int starCount {
-		set {
-			_starCount.text = value.ToString();
 		}
 	}
 

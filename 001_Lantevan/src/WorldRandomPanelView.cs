@@ -2,8 +2,8 @@ using UnityEngine;
 using System;
 
 /// <summary>
-/// The panel of the random race: the opponent (avatar, name, cups, stars) against the player's car
-/// (money, points, stars, cup), and the race button. It slides up from the bottom when shown.
+/// The panel of the random race: a title, the opponent (avatar, name) and the race button. It slides
+/// up from the bottom when shown.
 /// </summary>
 public class WorldRandomPanelView : MonoBehaviour
 {
@@ -13,18 +13,6 @@ public class WorldRandomPanelView : MonoBehaviour
 	private AvatarView _enemyView;
 	[SerializeField]
 	private NativeTextSprite _enemyName;
-	[SerializeField]
-	private NativeTextSprite _enemyCup;
-	[SerializeField]
-	private NativeTextSprite _enemyStar;
-	[SerializeField]
-	private NativeTextSprite _playerMoney;
-	[SerializeField]
-	private NativeTextSprite _playerPoint;
-	[SerializeField]
-	private NativeTextSprite _playerStar;
-	[SerializeField]
-	private NativeTextSprite _playerCup;
 	[SerializeField]
 	private CommonButton _raceBtn;
 	[SerializeField]
@@ -47,42 +35,6 @@ public class WorldRandomPanelView : MonoBehaviour
 	public string enemyName {
 		set {
 			_enemyName.SetClipTextWithLimitWidth(value, 200);
-		}
-	}
-
-	public int enemyCup {
-		set {
-			_enemyCup.text = value.ToString();
-		}
-	}
-
-	public int enemyStar {
-		set {
-			_enemyStar.text = value.ToString();
-		}
-	}
-
-	public int playerMoney {
-		set {
-			_playerMoney.text = value.ToString();
-		}
-	}
-
-	public NativeTextSprite playerPoint {
-		get {
-			return _playerPoint;
-		}
-	}
-
-	public int playerStar {
-		set {
-			_playerStar.text = value.ToString();
-		}
-	}
-
-	public int playerCup {
-		set {
-			_playerCup.text = value.ToString();
 		}
 	}
 
