@@ -94,6 +94,26 @@ public class NetworkTests : IDisposable
 	}
 
 	[Fact]
+	public void APushToServlet243ReachesFriendServlet()
+	{
+		Logon("device-guid-4");
+		FriendInfo pending = null;
+		Action<FriendInfo> onPending = friend => { Assert.Equal(mainThread, Thread.CurrentThread.ManagedThreadId); pending = friend; };
+		int before = SocialController.friendRequestCount;
+		SocialController.delegateOnFriendPending += onPending;
+		try
+		{
+			RequestFriend push = new RequestFriend { Operation = FriendOperation.AddFriend, FriendInfo = new FriendInfo { UserId = 42 } };
+			Lantevan.JallaBex.Messages.MessageFactory game = new Lantevan.JallaBex.Messages.MessageFactory();
+			server.Push(243, game.getIndex(push), game.serialize(push));
+			Assert.True(RunFramesUntil(() => pending != null, 10));
+			Assert.Equal(42, pending.UserId);
+			Assert.Equal(before + 1, SocialController.friendRequestCount);
+		}
+		finally { SocialController.delegateOnFriendPending -= onPending; }
+	}
+
+	[Fact]
 	public void ARequestWithNoAnswerReachesItsCallerAfterTheTimeout()
 	{
 		Logon("device-guid-3");
