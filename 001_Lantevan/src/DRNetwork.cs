@@ -280,12 +280,6 @@ public static partial class DRNetwork
 		}, null);
 	}
 
-	// A colour as 0xAARRGGBB.
-	private static int ColorToInt(Color c)
-	{
-		return ((int)(c.a * 255) << 24) | ((int)(c.r * 255) << 16) | ((int)(c.g * 255) << 8) | (int)(c.b * 255);
-	}
-
 	private static THashSet<ToolType> ToolSet(IEnumerable<ToolType> tools)
 	{
 		THashSet<ToolType> set = new THashSet<ToolType>();
@@ -431,7 +425,7 @@ public static partial class DRNetwork
 	/// </summary>
 	public static void RequestKeepLoginRewardLastDay(int day, string guid, int carId, int decalId, Color color, Action<ResponseCollectLoginReward> onDone)
 	{
-		Send(new RequestCollectLoginReward { Day = day, Guid = guid, CarId = carId, DecalId = decalId, Color = ColorToInt(color) }, onDone);
+		Send(new RequestCollectLoginReward { Day = day, Guid = guid, CarId = carId, DecalId = decalId, Color = OperatorUtil.ColorToInt(color) }, onDone);
 	}
 
 	public static void RequestBlackShop(Action<RspIGoodsShow> onDone) { Send(new ReqIGoodsShow(), onDone); }
@@ -475,17 +469,17 @@ public static partial class DRNetwork
 
 	public static void RequestBuyCar(string guid, int carId, PurchaseType purchaseType, int cost, Color color, int decalId, bool vs3, Action<ResponseBuyCar> onDone)
 	{
-		Send(new RequestBuyCar { Guid = guid, CarId = carId, PurchaseType = purchaseType, Cost = cost, Color = ColorToInt(color), DecalId = decalId, Vs3 = vs3 }, onDone);
+		Send(new RequestBuyCar { Guid = guid, CarId = carId, PurchaseType = purchaseType, Cost = cost, Color = OperatorUtil.ColorToInt(color), DecalId = decalId, Vs3 = vs3 }, onDone);
 	}
 
 	public static void RequestBuyFirstCar(string guid, int carId, Color color, int decalId, Action<RspBuyFirstCar> onDone)
 	{
-		Send(new ReqBuyFirstCar { Guid = guid, CarId = carId, Color = ColorToInt(color), DecalId = decalId }, onDone);
+		Send(new ReqBuyFirstCar { Guid = guid, CarId = carId, Color = OperatorUtil.ColorToInt(color), DecalId = decalId }, onDone);
 	}
 
 	public static void RequestBuyPackage(int packageId, string guid, Color color, int decalId, int goldPrice, Action<ResponseBuyGiftPackage> onDone)
 	{
-		Send(new RequestBuyGiftPackage { PackageId = packageId, Guid = guid, Color = ColorToInt(color), DecalId = decalId, GoldPrice = goldPrice }, onDone);
+		Send(new RequestBuyGiftPackage { PackageId = packageId, Guid = guid, Color = OperatorUtil.ColorToInt(color), DecalId = decalId, GoldPrice = goldPrice }, onDone);
 	}
 
 	public static void PickUpCar(string carUuid, int tier, bool instant, Action<ResponsePickupCar> onDone) { Send(new RequestPickupCar { CarUuid = carUuid, Tier = tier, Instant = instant }, onDone); }
