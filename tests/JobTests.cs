@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Threading;
-using com.ft.protocol.transport;
-using GameServer;
 using Lantevan.JallaBex.Protocol.Common;
 using Lantevan.Jallabex.Protocol.RaceBasic;
 using Lantevan.Jallabex.Protocol.RaceCareer;
@@ -12,75 +8,10 @@ using Thrift.Protocol;
 using UnityEngine;
 using Xunit;
 
-// The player's jobs in a game booted to the menu as the host boots it (the player of stubs/GameServer/player.json),
-// each through the controller the game's screens call, against the server stand-in with a filled answer.
-[Collection("Engine")]
-public class JobTests : IDisposable
+// The player's jobs in a booted game, each through the controller the game's screens call, against the server
+// stand-in with a filled answer.
+public class JobTests : BootedGame
 {
-	private readonly MessageServer server = new MessageServer();
-	private readonly VersionServer version = new VersionServer();
-	private readonly Lantevan.JallaBex.Messages.MessageFactory game = new Lantevan.JallaBex.Messages.MessageFactory();
-	private readonly string dataPath = EngineHost.dataPath;
-
-	public JobTests()
-	{
-		string dir = AppContext.BaseDirectory;
-		while (!Directory.Exists(Path.Combine(dir, "001_Lantevan", "Data"))) dir = Path.GetDirectoryName(dir);
-		EngineHost.dataPath = Path.Combine(dir, "001_Lantevan", "Data");
-		EngineHost.persistentDataPath = Path.Combine(Path.GetTempPath(), "JobTests-" + Guid.NewGuid());
-		server.Log = version.Log = line => { };
-		server.Player = MessageServer.LoadPlayer(AppContext.BaseDirectory + "player.json");
-		server.Start(0);
-		version.GameServer = "127.0.0.1:" + server.Port;
-		version.Start(0);
-		Environment.SetEnvironmentVariable("VERSION_SERVER_URL", "http://127.0.0.1:" + version.Port);
-
-		int levels = EngineHost.levelsLoaded.Count;
-		bool menu = false;
-		new GameObject("FirstLoading").AddComponent<FirstLoading>();
-		Assert.True(RunFramesUntil(() =>
-		{
-			for (; levels < EngineHost.levelsLoaded.Count; levels++)
-			{
-				if (EngineHost.levelsLoaded[levels] == "logon") new GameObject("LogonBoot").AddComponent<LogonBoot>();
-				menu |= EngineHost.levelsLoaded[levels] == "menu";
-			}
-			return menu;
-		}, 30));
-	}
-
-	public void Dispose()
-	{
-		DRNetwork.DisConnect(() => { });
-		version.Stop();
-		server.Stop();
-		EngineHost.dataPath = dataPath;
-	}
-
-	private static bool RunFramesUntil(Func<bool> done, int seconds = 10)
-	{
-		DateTime end = DateTime.UtcNow.AddSeconds(seconds);
-		while (!done())
-		{
-			if (DateTime.UtcNow > end) return false;
-			EngineHost.RunFrame();
-			Thread.Sleep(5);
-		}
-		return true;
-	}
-
-	// The server answers requests of type TRequest with what answer makes of them, and no other request.
-	private void Answer<TRequest>(Func<TRequest, TBase> answer) where TRequest : TBase
-	{
-		server.Answer = data =>
-		{
-			TBase req = game.create(data.DataType, data.Data);
-			if (!(req is TRequest)) return null;
-			TBase rsp = answer((TRequest)req);
-			return new AppData { DataType = game.getIndex(rsp), Data = game.serialize(rsp) };
-		};
-	}
-
 	[Fact]
 	public void ABagResponseFillsTheBagAndItsCounts()
 	{

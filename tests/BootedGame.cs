@@ -1,0 +1,78 @@
+using System;
+using System.IO;
+using System.Threading;
+using com.ft.protocol.transport;
+using GameServer;
+using Thrift.Protocol;
+using UnityEngine;
+using Xunit;
+
+// A game booted to the menu as the host boots it (the player of stubs/GameServer/player.json), against the server
+// stand-in in-process, for the tests of the player's jobs.
+[Collection("Engine")]
+public abstract class BootedGame : IDisposable
+{
+	protected readonly MessageServer server = new MessageServer();
+	protected readonly VersionServer version = new VersionServer();
+	protected readonly Lantevan.JallaBex.Messages.MessageFactory game = new Lantevan.JallaBex.Messages.MessageFactory();
+	private readonly string dataPath = EngineHost.dataPath;
+
+	protected BootedGame()
+	{
+		string dir = AppContext.BaseDirectory;
+		while (!Directory.Exists(Path.Combine(dir, "001_Lantevan", "Data"))) dir = Path.GetDirectoryName(dir);
+		EngineHost.dataPath = Path.Combine(dir, "001_Lantevan", "Data");
+		EngineHost.persistentDataPath = Path.Combine(Path.GetTempPath(), GetType().Name + "-" + Guid.NewGuid());
+		server.Log = version.Log = line => { };
+		server.Player = MessageServer.LoadPlayer(AppContext.BaseDirectory + "player.json");
+		server.Start(0);
+		version.GameServer = "127.0.0.1:" + server.Port;
+		version.Start(0);
+		Environment.SetEnvironmentVariable("VERSION_SERVER_URL", "http://127.0.0.1:" + version.Port);
+
+		int levels = EngineHost.levelsLoaded.Count;
+		bool menu = false;
+		new GameObject("FirstLoading").AddComponent<FirstLoading>();
+		Assert.True(RunFramesUntil(() =>
+		{
+			for (; levels < EngineHost.levelsLoaded.Count; levels++)
+			{
+				if (EngineHost.levelsLoaded[levels] == "logon") new GameObject("LogonBoot").AddComponent<LogonBoot>();
+				menu |= EngineHost.levelsLoaded[levels] == "menu";
+			}
+			return menu;
+		}, 30));
+	}
+
+	public virtual void Dispose()
+	{
+		DRNetwork.DisConnect(() => { });
+		version.Stop();
+		server.Stop();
+		EngineHost.dataPath = dataPath;
+	}
+
+	protected static bool RunFramesUntil(Func<bool> done, int seconds = 10)
+	{
+		DateTime end = DateTime.UtcNow.AddSeconds(seconds);
+		while (!done())
+		{
+			if (DateTime.UtcNow > end) return false;
+			EngineHost.RunFrame();
+			Thread.Sleep(5);
+		}
+		return true;
+	}
+
+	// The server answers requests of type TRequest with what answer makes of them, and no other request.
+	protected void Answer<TRequest>(Func<TRequest, TBase> answer) where TRequest : TBase
+	{
+		server.Answer = data =>
+		{
+			TBase req = game.create(data.DataType, data.Data);
+			if (!(req is TRequest)) return null;
+			TBase rsp = answer((TRequest)req);
+			return new AppData { DataType = game.getIndex(rsp), Data = game.serialize(rsp) };
+		};
+	}
+}
