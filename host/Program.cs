@@ -1,7 +1,7 @@
 // The host example: plays the engine's part for the game's start. It points the engine stand-in at the game's data,
-// starts the first scene's script, gives each level the game loads its script (LogonBoot for "logon", the only scene
-// it knows), runs frames until the boot loads the menu level or starts the tutorial, or stops making progress, and
-// prints each step the boot's loading screen shows and where the boot got. The engine's and the game's own log goes
+// starts the first scene's script, gives each level the game loads its scene objects (Levels), runs frames until the
+// menu shows its first page or the tutorial starts, or the boot stops making progress, and prints each step the
+// boot's loading screen shows and where the game got. The engine's and the game's own log goes
 // to <persistent folder>/log.txt.
 // Settings (environment): ENGINE_DATA_PATH (default 001_Lantevan/Data), ENGINE_PERSISTENT_PATH (default
 // lantevan-host in the system's temp folder), VERSION_SERVER_URL (the game's: where the server stand-in's version
@@ -49,14 +49,11 @@ public static class Host
 				string level = EngineHost.levelsLoaded[levels];
 				output.WriteLine("level loaded: " + level);
 				sinceProgress.Restart();
-				if (level == "logon")
-				{
-					new GameObject("LogonBoot").AddComponent<LogonBoot>();
-				}
+				Levels.Load(level);
 			}
-			if (EngineHost.levelsLoaded.Contains("menu"))
+			if (EngineHost.levelsLoaded.Contains("menu") && MenuDirector.currentPage == MenuDirector.PageType.Main && !DialogManager.IsDialogVisible<BootstrapLoading>())
 			{
-				output.WriteLine("boot done: the menu level is loaded");
+				output.WriteLine("menu page shown: " + MenuDirector.currentPage);
 				return 0;
 			}
 			if (UnityEngine.Object.FindObjectOfType(typeof(TutorialBoot)) != null)

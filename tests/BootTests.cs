@@ -5,8 +5,8 @@ using GameServer;
 using UnityEngine;
 using Xunit;
 
-// The game's start as the host runs it: the first scene's script, then LogonBoot in the "logon" level, against the
-// server stand-in in-process and the data the game ships (001_Lantevan/Data).
+// The game's start as the host runs it: the first scene's script, then each level's scene objects (LogonBoot in the
+// "logon" level), against the server stand-in in-process and the data the game ships (001_Lantevan/Data).
 [Collection("Engine")]
 public class BootTests : IDisposable
 {
@@ -39,7 +39,7 @@ public class BootTests : IDisposable
 		EngineHost.dataPath = dataPath;
 	}
 
-	// Runs frames as the host does, giving the "logon" level its LogonBoot, until done or the time is up.
+	// Runs frames as the host does, giving each level its scene objects, until done or the time is up.
 	private bool Boot(Func<bool> done, int seconds = 30)
 	{
 		new GameObject("FirstLoading").AddComponent<FirstLoading>();
@@ -52,7 +52,7 @@ public class BootTests : IDisposable
 			Thread.Sleep(5);
 			for (; levels < EngineHost.levelsLoaded.Count; levels++)
 			{
-				if (EngineHost.levelsLoaded[levels] == "logon") new GameObject("LogonBoot").AddComponent<LogonBoot>();
+				Levels.Load(EngineHost.levelsLoaded[levels]);
 			}
 		}
 		return true;
@@ -66,7 +66,7 @@ public class BootTests : IDisposable
 	[Fact]
 	public void APlayerWithACarBootsToTheMenu()
 	{
-		Assert.True(Boot(MenuLoaded));
+		Assert.True(Boot(() => MenuLoaded() && MenuDirector.currentPage == MenuDirector.PageType.Main && !DialogManager.IsDialogVisible<BootstrapLoading>()));
 		Assert.True(TutorialData.IsTutorialOver);
 		Assert.Equal(1, GarageProfile.TotalCarCount);
 		Assert.Equal(SceneController.Type.Menu, SceneController.current);

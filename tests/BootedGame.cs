@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using com.ft.protocol.transport;
 using GameServer;
@@ -7,8 +8,9 @@ using Thrift.Protocol;
 using UnityEngine;
 using Xunit;
 
-// A game booted to the menu as the host boots it (the player of stubs/GameServer/player.json), against the server
-// stand-in in-process, for the tests of the player's jobs.
+// A game booted to the menu's first page as the host boots it (the player of stubs/GameServer/player.json), against
+// the server stand-in in-process, for the tests of the player's jobs. Each level the game loads gets its scene
+// objects from the host's table (Levels) while frames run.
 [Collection("Engine")]
 public abstract class BootedGame : IDisposable
 {
@@ -16,6 +18,7 @@ public abstract class BootedGame : IDisposable
 	protected readonly VersionServer version = new VersionServer();
 	protected readonly Lantevan.JallaBex.Messages.MessageFactory game = new Lantevan.JallaBex.Messages.MessageFactory();
 	private readonly string dataPath = EngineHost.dataPath;
+	private int levels = EngineHost.levelsLoaded.Count;
 
 	protected BootedGame()
 	{
@@ -30,18 +33,9 @@ public abstract class BootedGame : IDisposable
 		version.Start(0);
 		Environment.SetEnvironmentVariable("VERSION_SERVER_URL", "http://127.0.0.1:" + version.Port);
 
-		int levels = EngineHost.levelsLoaded.Count;
-		bool menu = false;
 		new GameObject("FirstLoading").AddComponent<FirstLoading>();
-		Assert.True(RunFramesUntil(() =>
-		{
-			for (; levels < EngineHost.levelsLoaded.Count; levels++)
-			{
-				if (EngineHost.levelsLoaded[levels] == "logon") new GameObject("LogonBoot").AddComponent<LogonBoot>();
-				menu |= EngineHost.levelsLoaded[levels] == "menu";
-			}
-			return menu;
-		}, 30));
+		int start = levels;
+		Assert.True(RunFramesUntil(() => EngineHost.levelsLoaded.IndexOf("menu", start) >= 0 && SceneController.current == SceneController.Type.Menu && MenuDirector.currentPage == MenuDirector.PageType.Main && !DialogManager.IsDialogVisible<BootstrapLoading>(), 30));
 	}
 
 	public virtual void Dispose()
@@ -52,16 +46,26 @@ public abstract class BootedGame : IDisposable
 		EngineHost.dataPath = dataPath;
 	}
 
-	protected static bool RunFramesUntil(Func<bool> done, int seconds = 10)
+	protected bool RunFramesUntil(Func<bool> done, int seconds = 10)
 	{
 		DateTime end = DateTime.UtcNow.AddSeconds(seconds);
 		while (!done())
 		{
 			if (DateTime.UtcNow > end) return false;
 			EngineHost.RunFrame();
+			for (; levels < EngineHost.levelsLoaded.Count; levels++) Levels.Load(EngineHost.levelsLoaded[levels]);
 			Thread.Sleep(5);
 		}
 		return true;
+	}
+
+	// A tap on a touchable: its press, release and click handlers as the touch system calls them (blank art has no
+	// size to aim at).
+	protected static void Tap(TouchableObject button)
+	{
+		TouchWrapper touch = new TouchWrapper();
+		foreach (string handler in new[] { "Down", "Up", "Click" })
+			typeof(TouchableObject).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { touch });
 	}
 
 	// The server answers requests of type TRequest with what answer makes of them, and no other request.

@@ -1,7 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Root of the booth UI prefab (Booth/BoothUI); holds the tip bar that names what unlocks a locked car.
+/// Root of the booth UI prefab (Booth/BoothUI); holds the tip bar that names what unlocks a locked car,
+/// puts the screens of the booth's Shop and Chat pages into the scene, and once the scene has loaded
+/// closes the loading screen.
 /// </summary>
 public class BoothUI : MonoBehaviour
 {
@@ -13,12 +15,24 @@ public class BoothUI : MonoBehaviour
 	void Awake()
 	{
 		_instance = this;
+		ShopControl.Load(SceneController.Type.Booth);
+		ChatControl.Load(SceneController.Type.Booth);
+		SceneController.delegateOnCompleteSceneChange += OnCompleteSceneChanged;
 	}
 
 	void OnDestroy()
 	{
 		if (_instance == this)
 			_instance = null;
+		SceneController.delegateOnCompleteSceneChange -= OnCompleteSceneChanged;
+	}
+
+	void OnCompleteSceneChanged(SceneController.Type from, SceneController.Type to, object attached)
+	{
+		if (to != SceneController.Type.Booth)
+			return;
+		SceneController.UnloadLoadingDialog();
+		BoothController.LoadDone();
 	}
 
 	/// <summary>

@@ -144,6 +144,7 @@ using ChatMessage = Lantevan.Jallabex.Protocol.RaceBasic.ChatMessage;
             });
 
             topBar.settingBackItem.SetBackEvent(delegate { BackController.Excute(); });
+            topBar.settingBackItem.SetSettingEvent(SettingController.ShowSetting);
 
             // A scene change that finished before this Awake is never reported, so the current
             // scene is checked directly as well.

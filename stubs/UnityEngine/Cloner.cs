@@ -138,8 +138,12 @@ namespace UnityEngine
 			return byName.TryGetValue(name, out var type) ? type : null;
 		}
 
-		// Serialized fields left empty: strings, arrays and lists become empty, a font a blank font, and a component of a placeholder gets
-		// blank child objects for its GameObject and component fields.
+		// Serialized fields left empty: strings become empty; arrays and lists of engine objects, kit assets and components hold
+		// BlankCount blank elements (enough for the tier, level, slot and icon indexes the screens use), other arrays and lists are
+		// empty; a font is a blank font, a ScriptableObject asset (a kit font, an image region) a blank instance of its type (a
+		// blank font lays out no glyphs, a blank region has no material); a component of a placeholder gets blank child objects
+		// for its GameObject and component fields.
+		internal const int BlankCount = 16;
 		[ThreadStatic] static int fillDepth;
 		internal static void FillBlank(object o)
 		{
@@ -150,24 +154,47 @@ namespace UnityEngine
 				for (var t = o.GetType(); t != null && t.Namespace != "UnityEngine" && t != typeof(object); t = t.BaseType)
 					foreach (var f in t.GetFields(Fields))
 					{
-						if (!Serialized(f) || f.GetValue(o) != null) continue;
+						if (!Serialized(f)) continue;
 						var ft = f.FieldType;
+						var et = ft.IsArray ? ft.GetElementType() : ft.IsGenericType ? ft.GetGenericArguments()[0] : null;
+						var had = f.GetValue(o);
+						// An array or list that a field initializer made, empty or of nulls, is the prefab's as well.
+						if (had != null && !(et != null && typeof(Object).IsAssignableFrom(et) && ((IList)had).Cast<object>().All(x => x == null))) continue;
 						object v = null;
 						if (ft == typeof(string)) v = "";
-						else if (ft.IsArray) v = Array.CreateInstance(ft.GetElementType(), 0);
-						else if (ft.IsGenericType) v = Activator.CreateInstance(ft);
-						else if (ft == typeof(Font)) v = new Font { name = f.Name };
-						else if (o is Component c && (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract))
+						else if (et != null)
 						{
-							var g = new GameObject(f.Name, c.go.scene) { placeholder = true };
-							g.transform.SetParent(c.transform, false);
-							v = ft == typeof(GameObject) ? g : ft == typeof(Transform) ? g.transform : (object)g.GetComponent(ft);
+							var items = new ArrayList();
+							for (object x; typeof(Object).IsAssignableFrom(et) && items.Count < BlankCount && (x = Blank(o, f.Name + items.Count, et)) != null; ) items.Add(x);
+							if (had != null && items.Count == 0) continue;
+							if (ft.IsArray) v = items.ToArray(et);
+							else { var list = (IList)Activator.CreateInstance(ft); foreach (var x in items) list.Add(x); v = list; }
 						}
-						else if (!typeof(Object).IsAssignableFrom(ft) && !ft.IsValueType && ft.GetConstructor(Type.EmptyTypes) != null) v = Activator.CreateInstance(ft);
+						else v = Blank(o, f.Name, ft);
 						if (v != null) f.SetValue(o, v);
 					}
 			}
 			finally { fillDepth--; }
+		}
+
+		static object Blank(object owner, string name, Type ft)
+		{
+			if (ft == typeof(Font)) return new Font { name = name };
+			if (typeof(ScriptableObject).IsAssignableFrom(ft) && !ft.IsAbstract)
+			{
+				var so = (Object)Activator.CreateInstance(ft, true);
+				so.name = name;
+				FillBlank(so);
+				return so;
+			}
+			if (owner is Component c && (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract))
+			{
+				var g = new GameObject(name, c.go.scene) { placeholder = true };
+				g.transform.SetParent(c.transform, false);
+				return ft == typeof(GameObject) ? g : ft == typeof(Transform) ? g.transform : (object)g.GetComponent(ft);
+			}
+			if (!typeof(Object).IsAssignableFrom(ft) && !ft.IsValueType && ft.GetConstructor(Type.EmptyTypes) != null) return Activator.CreateInstance(ft);
+			return null;
 		}
 	}
 }

@@ -103,6 +103,15 @@ namespace UnityEngine
 			return methods[(type, name, argc)] = m;
 		}
 
+		// The one-argument message whose parameter takes the argument's type (an overload chosen as the engine chooses it).
+		static MethodInfo FindMethod(Type type, string name, Type arg)
+		{
+			for (var t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+				foreach (var x in t.GetMethods(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+					if (x.Name == name && x.GetParameters().Length == 1 && x.GetParameters()[0].ParameterType.IsAssignableFrom(arg)) return x;
+			return null;
+		}
+
 		internal static object Call(MonoBehaviour b, string name, params object[] args)
 		{
 			var m = FindMethod(b.GetType(), name, args.Length);
@@ -121,7 +130,7 @@ namespace UnityEngine
 			bool found = false;
 			foreach (var b in g.comps.OfType<MonoBehaviour>().ToArray())
 			{
-				var m = (arg != null ? FindMethod(b.GetType(), name, 1) : null) ?? FindMethod(b.GetType(), name, 0) ?? FindMethod(b.GetType(), name, 1);
+				var m = (arg != null ? FindMethod(b.GetType(), name, arg.GetType()) : null) ?? FindMethod(b.GetType(), name, 0) ?? FindMethod(b.GetType(), name, 1);
 				if (m == null) continue;
 				found = true;
 				Invoke(m, b, m.GetParameters().Length == 1 ? new[] { arg } : new object[0]);

@@ -276,7 +276,14 @@ namespace UnityEngine
 			Transform t = this;
 			foreach (var part in name.Split('/'))
 			{
+				var parent = t;
 				t = t.children.FirstOrDefault(c => c.go.name == part);
+				// A placeholder (blank prefab) has every child asked for: a blank one of that name.
+				if (t == null && parent.go.placeholder)
+				{
+					t = new GameObject(part, parent.go.scene) { placeholder = true }.transform;
+					t.SetParent(parent, false);
+				}
 				if (t == null) return null;
 			}
 			return t;

@@ -1,0 +1,37 @@
+// The engine's part at a level load: the scene objects each level holds (scenes are engine data and are not written).
+// Each level the game loads gets the 2-D UI camera (Camera2D at the game's design size, 854 x 480) and its scene
+// scripts, each made as the scene holds it: from a blank prefab, its serialized fields blank. The additive model
+// levels (garageModel, nightCityModel) hold only art, and get nothing.
+using System.Collections.Generic;
+using UnityEngine;
+
+public static class Levels
+{
+	// The scripts of each level, by the level's name (SceneController's scene names).
+	public static readonly Dictionary<string, string[]> Scripts = new Dictionary<string, string[]>
+	{
+		{ "logon", new[] { "LogonBoot" } },
+		{ "menu", new[] { "MenuSceneEntry" } },
+		{ "garage", new[] { "GarageSceneEntry", "GarageScene" } },
+		{ "carbooth", new[] { "BoothSceneEntry" } },
+	};
+
+	// Called after the engine has loaded the level.
+	public static void Load(string level)
+	{
+		if (!Scripts.TryGetValue(level, out string[] scripts))
+		{
+			return;
+		}
+		GameObject camera = new GameObject("Camera2D");
+		camera.SetActive(false);
+		Camera2D camera2D = camera.AddComponent<Camera2D>();
+		camera2D.width = 854;
+		camera2D.height = 480;
+		camera.SetActive(true);
+		foreach (string script in scripts)
+		{
+			Object.Instantiate(Resources.Load(level + "/" + script));
+		}
+	}
+}
