@@ -5,7 +5,7 @@
 // an empty instance, with empty lists, sets and maps, and the user id set where it has one (the cloud-file settings,
 // CloudFile, name the CloudStore); the player's custom properties are kept (ReqCustomProperty: a PUT stores the value
 // under the user and key, and both answer the stored value);
-// any other payload (the message engine demo's) is handed back.
+// any other payload (the message engine demo's) is handed back, a demo AppRequest with the token as its data.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -175,6 +175,11 @@ namespace GameServer
 					var answer = new Lantevan.jallabex.protocol.Logon.LogonResponse { Uid = p.uid, ErrMsg = "", BindDetail = new Lantevan.jallabex.protocol.Logon.BindDetail() };
 					rsp.Data = new AppData { DataType = game.getIndex(answer), Data = game.serialize(answer) };
 					Log("logon " + logon + " -> " + answer);
+				}
+				else if (Messages != null && req.Data != null && Messages.create(req.Data.DataType, req.Data.Data) is com.ft.app.AppRequest demo)
+				{
+					demo.Data = System.Text.Encoding.ASCII.GetBytes(rsp.Token);
+					rsp.Data = new AppData { DataType = req.Data.DataType, Data = Messages.serialize(demo) };
 				}
 				Write(p, rsp);
 			}
