@@ -6,8 +6,8 @@ using Lantevan.Jallabex.Protocol.GuildHelp;
 public class ClubFavorRequestServlet : com.ft.application.IServlet
 {
 	/// <summary>
-	/// Shares message ID 330 with ClubFavorServlet, so which handler receives it depends on
-	/// registration.
+	/// Shares message ID 330 with ClubFavorServlet, which is the one registered and hands the help
+	/// requests on to this one.
 	/// </summary>
 	public int getID(){
 		return 330;

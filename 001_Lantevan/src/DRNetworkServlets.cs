@@ -1,10 +1,9 @@
 using MessageEngine.application;
 
 /// <summary>
-/// The server's pushes: each servlet is registered under its own id. Two servlets share 330 and
-/// a later registration replaces an earlier one, so ClubFavorServlet (a club mate's help that
-/// shortens the player's own upgrade) is registered last and gets the 330 pushes; the help
-/// requests of ClubFavorRequestServlet reach the player only through the club's help list.
+/// The server's pushes: each servlet is registered under its own id. Two servlets share 330, where
+/// a later registration would replace an earlier one, so only ClubFavorServlet is registered; it
+/// hands a club mate's help request to ClubFavorRequestServlet.
 /// </summary>
 public static partial class DRNetwork
 {
@@ -13,7 +12,8 @@ public static partial class DRNetwork
 		com.ft.application.IServlet[] servlets = {
 			new IMMessageServlet(), new FriendServlet(), new ApproveFriendServlet(), new EliminationMatchJoinUserServlet(),
 			new EliminationMatchUpdateServlet(), new PublicRankEndServlet(), new PublicRankAwardServlet(), new NewChallengeServlet(),
-			new ChallengeResultServlet(), new ClubFavorRequestServlet(), new ClubFavorServlet()
+			new ChallengeResultServlet(), new ClubFavorServlet(), new FinishTaskServlet(), new FinishActTaskServlet(),
+			new MainTaskProgressServlet(), new PublicRankDownServlet()
 		};
 		foreach (com.ft.application.IServlet servlet in servlets)
 		{
