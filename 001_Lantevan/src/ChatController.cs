@@ -96,6 +96,7 @@ public class ChatController
 		}
 		// Unread state is synced only after listeners have seen the new target.
 		UnreadMessageController.SyncChat(targetID);
+		PrivateChatController.ReceiveFriendEvent();
 	}
 
 	public static void CloseChat()
@@ -174,6 +175,7 @@ public class ChatController
 				_delegateOnMessageReceivedInOtherChat(userId, message);
 			}
 		}
+		PrivateChatController.ReceiveFriendEvent();
 	}
 
 	public static void LoadChat()

@@ -21,7 +21,7 @@ public class IMMessageServlet : com.ft.application.IServlet
 				case IMMessageType.CommonMessage:
 					
 					// Sender must be a numeric player ID, or int.Parse throws.
-					PrivateChatController.ReceiveMessage(int.Parse(im.Sender), im.Text);
+					ChatController.ReceiveMessage(int.Parse(im.Sender), im.Text);
 					break;
 				
 				case IMMessageType.TopicMesage:

@@ -702,6 +702,7 @@ public class LogonController : MonoBehaviour
 
             OfferWallController.Setup();
             MessageController.Setup();
+            ChatController.LoadCache();
             AwardsController.Setup(initData);
 
             URLConstant.Init(initData.ServerGameData);

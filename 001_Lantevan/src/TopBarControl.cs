@@ -50,9 +50,9 @@ using ChatMessage = Lantevan.Jallabex.Protocol.RaceBasic.ChatMessage;
             UserProfile.delegateOnExpInit += OnExpInit;
             topBar.onShow += OnShow;
             ClubController.delegateOnMessageReceived += OnClubMessageReceived;
-            PrivateChatController.delegateOnMessageReceivedInCurrentChat +=
+            ChatController.delegateOnMessageReceivedInCurrentChat +=
                 OnCurrentFriendMessageReceived;
-            PrivateChatController.delegateOnMessageReceivedInOtherChat += OnOtherFriendMessageReceived;
+            ChatController.delegateOnMessageReceivedInOtherChat += OnOtherFriendMessageReceived;
 
             // 玩家信息图标点击
             var playerInfoItem = topBar.playerInfoItem;
@@ -186,8 +186,8 @@ using ChatMessage = Lantevan.Jallabex.Protocol.RaceBasic.ChatMessage;
             UserProfile.delegateOnExpInit -= OnExpInit;
             topBar.onShow -= OnShow;
             ClubController.delegateOnMessageReceived -= OnClubMessageReceived;
-            PrivateChatController.delegateOnMessageReceivedInCurrentChat -= OnCurrentFriendMessageReceived;
-            PrivateChatController.delegateOnMessageReceivedInOtherChat -= OnOtherFriendMessageReceived;
+            ChatController.delegateOnMessageReceivedInCurrentChat -= OnCurrentFriendMessageReceived;
+            ChatController.delegateOnMessageReceivedInOtherChat -= OnOtherFriendMessageReceived;
             SceneController.delegateOnCompleteSceneChange -= OnScenecChange;
         }
 
@@ -267,22 +267,23 @@ using ChatMessage = Lantevan.Jallabex.Protocol.RaceBasic.ChatMessage;
                     case 2: // Private
                         // History is replayed only if the current chat partner is in the friend
                         // list. The private icon is set either way.
-                        var friend = SocialController.FindFriendByUserID(PrivateChatController.currentChatFriendID);
+                        var friend = SocialController.FindFriendByUserID(ChatController.ChattingTarget);
                         if (friend != null)
                         {
                             // Own messages are labelled with the player's display name, incoming
                             // ones with the friend's name.
-                            PrivateChatController.ForEach(PrivateChatController.currentChatFriendID, (obj) =>
+                            var iter = ChatController.GetCurrentChatMessageIterator();
+                            while (iter.MoveNext())
                                 {
-                                    if (!obj.isFromMe)
+                                    if (!iter.Current.self)
                                     {
-                                        chatItem.AddMessage(friend.Name, obj.message);
+                                        chatItem.AddMessage(friend.Name, iter.Current.content);
                                     }
                                     else
                                     {
-                                        chatItem.AddMessage(UserProfile.displayName, obj.message);
+                                        chatItem.AddMessage(UserProfile.displayName, iter.Current.content);
                                     }
-                                }, null);
+                                }
                         }
 
                         chatItem.iconIndex = 2;
@@ -499,20 +500,20 @@ using ChatMessage = Lantevan.Jallabex.Protocol.RaceBasic.ChatMessage;
         /// Appends on any tab. Only an incoming message from a friend in the list sets the tip; own
         /// messages always append.
         /// </summary>
-        void OnCurrentFriendMessageReceived(PrivateChatController.ChatMessage msg)
+        void OnCurrentFriendMessageReceived(ChatController.ChatMessage msg)
         {
-            if (!msg.isFromMe)
+            if (!msg.self)
             {
-                var friend = SocialController.FindFriendByUserID(PrivateChatController.currentChatFriendID);
+                var friend = SocialController.FindFriendByUserID(ChatController.ChattingTarget);
                 if (friend != null)
                 {
-                    topBar.chatItem.AddMessage(friend.Name, msg.message);
+                    topBar.chatItem.AddMessage(friend.Name, msg.content);
                     topBar.chatItem.hasTip = true;
                 }
             }
             else
             {
-                topBar.chatItem.AddMessage(UserProfile.displayName, msg.message);
+                topBar.chatItem.AddMessage(UserProfile.displayName, msg.content);
             }
         }
 

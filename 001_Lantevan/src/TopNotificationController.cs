@@ -91,18 +91,18 @@ public class TopNotificationController
                  PushFriendRequest(info);
              };
 
-        PrivateChatController.delegateOnMessageReceivedInOtherChat += (friendID, message) =>
+        ChatController.delegateOnMessageReceivedInOtherChat += (friendID, message) =>
         {
             var friend = SocialController.FindFriendByUserID(friendID);
             PushMessage(friend, message);
         };
 
-        PrivateChatController.delegateOnMessageReceivedInCurrentChat += (msg) =>
+        ChatController.delegateOnMessageReceivedInCurrentChat += (msg) =>
         {
             // The friend is taken from the chat open when the event fires. If no friend is found,
             // PushMessage drops the message.
-            var friend = SocialController.FindFriendByUserID(PrivateChatController.currentChatFriendID);
-            PushMessage(friend, msg.message);
+            var friend = SocialController.FindFriendByUserID(ChatController.ChattingTarget);
+            PushMessage(friend, msg.content);
         };
 
     }
@@ -200,7 +200,7 @@ public class TopNotificationController
 
         var noti = new FriendMessage(friendInfo.Name, message, () =>
         {
-            PrivateChatController.ChatTo(friendInfo.UserId);
+            ChatController.ChatTo(friendInfo.UserId);
 
             ChatControlPanelView.currentTabIndex = 2;
 
