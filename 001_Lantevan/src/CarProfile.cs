@@ -466,6 +466,23 @@ public class CarProfile
 		foreach (CarComponent material in _materials) onMaterial(material);
 	}
 
+	public void SetMaterialEquiped(CarComponent material, bool equiped)
+	{
+		if (equiped) _materials.Add(material);
+		else _materials.Remove(material);
+		CalculateScore();
+	}
+
+	/// <summary>
+	/// The assembly's quality level rises; the materials fitted at the old level are used up.
+	/// </summary>
+	public void UpgradeQualityLevel(CarAssembly assembly)
+	{
+		_qualityLevels[(int)assembly]++;
+		_materials.RemoveWhere(material => MaterialsController.IndexOfAssembly(material) == assembly);
+		CalculateScore();
+	}
+
 	/// <summary>
 	/// Sum of one attribute (percent) over the fitted materials, each at its assembly's quality
 	/// level.

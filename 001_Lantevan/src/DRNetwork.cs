@@ -449,6 +449,14 @@ public static partial class DRNetwork
 
 	public static void RequestOpenPack(long compositeId, Action<RspCpntOpenPack> onDone) { Send(new ReqCpntOpenPack { CompositeId = compositeId }, onDone); }
 
+	// car components
+
+	public static void RequestFitComponent(string carUuid, CarComponent component, Action<RspCpntFit> onDone) { Send(new RepCpntFit { CarUuid = carUuid, Component = component }, onDone); }
+
+	public static void RequestUnFitComponent(string carUuid, CarComponent component, Action<RspCpntUnFit> onDone) { Send(new RepCpntUnFit { CarUuid = carUuid, Component = component }, onDone); }
+
+	public static void RequestStrengthenComponents(string carUuid, CarAssembly assembly, Action<RspCpntStrth> onDone) { Send(new ReqCpntStrth { CarUuid = carUuid, Assembly = assembly }, onDone); }
+
 	// tasks and activities
 
 	public static void RequestTask(bool mainTask, Action<RspQueryTask> onDone) { Send(new ReqQueryTask { MainTask = mainTask }, onDone); }

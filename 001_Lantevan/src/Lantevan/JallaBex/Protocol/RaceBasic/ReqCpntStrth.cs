@@ -4,13 +4,43 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
   [System.Serializable]
   public class ReqCpntStrth : Thrift.Protocol.TBase
   {
+    private string _carUuid;
+    private CarAssembly _assembly;
 
     public Isset __isset;
     [System.Serializable]
     public struct Isset {
+      public bool carUuid;
+      public bool assembly;
     }
 
     public ReqCpntStrth() {
+    }
+
+    public string CarUuid
+    {
+      get
+      {
+        return _carUuid;
+      }
+      set
+      {
+        __isset.carUuid = true;
+        this._carUuid = value;
+      }
+    }
+
+    public CarAssembly Assembly
+    {
+      get
+      {
+        return _assembly;
+      }
+      set
+      {
+        __isset.assembly = true;
+        this._assembly = value;
+      }
     }
 
     public void Read (Thrift.Protocol.TProtocol iprot)
@@ -24,6 +54,20 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
         }
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.String) {
+              CarUuid = iprot.ReadString();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 2:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              Assembly = (CarAssembly)iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           default: 
             Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -37,12 +81,32 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
       Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("ReqCpntStrth");
       oprot.WriteStructBegin(struc);
       Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      if (CarUuid != null && __isset.carUuid) {
+        field.Name = "carUuid";
+        field.Type = Thrift.Protocol.TType.String;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteString(CarUuid);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.assembly) {
+        field.Name = "assembly";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32((int)Assembly);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
 
     public override string ToString() {
       System.Text.StringBuilder __sb = new System.Text.StringBuilder("ReqCpntStrth(");
+      __sb.Append("CarUuid: ");
+      __sb.Append(CarUuid);
+      __sb.Append(",Assembly: ");
+      __sb.Append(Assembly);
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -4,13 +4,28 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
   [System.Serializable]
   public class RspCpntStrth : Thrift.Protocol.TBase
   {
+    private int _currentDollar;
 
     public Isset __isset;
     [System.Serializable]
     public struct Isset {
+      public bool currentDollar;
     }
 
     public RspCpntStrth() {
+    }
+
+    public int CurrentDollar
+    {
+      get
+      {
+        return _currentDollar;
+      }
+      set
+      {
+        __isset.currentDollar = true;
+        this._currentDollar = value;
+      }
     }
 
     public void Read (Thrift.Protocol.TProtocol iprot)
@@ -24,6 +39,13 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
         }
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              CurrentDollar = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           default: 
             Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -37,12 +59,22 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
       Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("RspCpntStrth");
       oprot.WriteStructBegin(struc);
       Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      if (__isset.currentDollar) {
+        field.Name = "currentDollar";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(CurrentDollar);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
 
     public override string ToString() {
       System.Text.StringBuilder __sb = new System.Text.StringBuilder("RspCpntStrth(");
+      __sb.Append("CurrentDollar: ");
+      __sb.Append(CurrentDollar);
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -4,13 +4,28 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
   [System.Serializable]
   public class RspCpntUnFit : Thrift.Protocol.TBase
   {
+    private int _currentGold;
 
     public Isset __isset;
     [System.Serializable]
     public struct Isset {
+      public bool currentGold;
     }
 
     public RspCpntUnFit() {
+    }
+
+    public int CurrentGold
+    {
+      get
+      {
+        return _currentGold;
+      }
+      set
+      {
+        __isset.currentGold = true;
+        this._currentGold = value;
+      }
     }
 
     public void Read (Thrift.Protocol.TProtocol iprot)
@@ -24,6 +39,13 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
         }
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              CurrentGold = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           default: 
             Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -37,12 +59,22 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
       Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("RspCpntUnFit");
       oprot.WriteStructBegin(struc);
       Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      if (__isset.currentGold) {
+        field.Name = "currentGold";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(CurrentGold);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
 
     public override string ToString() {
       System.Text.StringBuilder __sb = new System.Text.StringBuilder("RspCpntUnFit(");
+      __sb.Append("CurrentGold: ");
+      __sb.Append(CurrentGold);
       __sb.Append(")");
       return __sb.ToString();
     }
