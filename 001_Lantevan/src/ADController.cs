@@ -3,8 +3,9 @@ using UnityEngine;
 using Lantevan.Jallabex.Protocol.GameData;
 
 /// <summary>
-/// Interstitial and rewarded-video ads. No ad network is linked into this build, so no ad is ever
-/// available: nothing is shown or recorded, and a rewarded video is never approved.
+/// Interstitial and rewarded-video ads over the ad network. An ad is available once the server's
+/// game data is loaded and the network has an ad loaded; a rewarded video is approved when the
+/// network reports it watched to its end.
 /// </summary>
 public class ADController
 {
@@ -18,34 +19,53 @@ public class ADController
 	/// </summary>
 	public static Action onVideoApproved;
 
+	private static ServerGameData _config;
+
 	public static bool isAvaliable
 	{
-		get { return false; }
+		get { return _config != null && AdNetwork.isAdLoaded; }
 	}
 
 	public static bool isVideoAdAvaliable
 	{
-		get { return false; }
+		get { return isAvaliable; }
 	}
 
 	/// <summary>
-	/// The server's ad settings have no network to configure here.
+	/// Keeps the server's game data (its video settings) and starts the ad network.
 	/// </summary>
 	public static void LoadConfig(ServerGameData data)
 	{
+		_config = data;
+		AdNetwork.Start();
 	}
 
 	public static void Show()
 	{
-		Debug.Log("No ad available");
+		if (isAvaliable)
+			AdNetwork.ShowAd();
+		else
+			Debug.Log("No ad available");
 	}
 
 	/// <summary>
-	/// No video plays, so the pending approval is dropped unrun.
+	/// Without a video the pending approval is dropped unrun; with one it runs once, when the video
+	/// has been watched to its end.
 	/// </summary>
 	public static void DisplayVideoAd()
 	{
-		Debug.Log("No video ad available");
-		onVideoApproved = null;
+		if (!isVideoAdAvaliable)
+		{
+			Debug.Log("No video ad available");
+			onVideoApproved = null;
+			return;
+		}
+		AdNetwork.ShowVideo(() =>
+		{
+			Action approved = onVideoApproved;
+			onVideoApproved = null;
+			if (approved != null)
+				approved();
+		});
 	}
 }
