@@ -694,6 +694,7 @@ public class LogonController : MonoBehaviour
             UpgradeController.Init(initData);
 
             DiscountController.Init(initData.DiscountInfo);
+            GiftPackageController.Setup(initData.GiftPackages);
 
             ClubController.Init(initData);
             ClubFavorController.Setup(initData);
