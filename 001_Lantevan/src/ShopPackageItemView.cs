@@ -2,10 +2,11 @@ using UnityEngine;
 using Lantevan.Jallabex.Protocol.RaceBasic;
 
 /// <summary>
-/// A car gift package of the shop. The package delivers its car in the car's default paint and
-/// decal, so those come free when the car would otherwise charge for them.
+/// A car gift package of the shop: its car and gold price; a tap buys it. The package delivers its
+/// car in the car's default paint and decal, so those come free when the car would otherwise charge
+/// for them.
 /// </summary>
-public class ShopPackageItemView : MonoBehaviour
+public class ShopPackageItemView : BaseMonoBehaviour
 {
 	public enum CustomizeStatus
 	{
@@ -13,6 +14,21 @@ public class ShopPackageItemView : MonoBehaviour
 		DecalFree,
 		PaintFree,
 		DecalPaintFree,
+	}
+
+	[SerializeField] private NativeTextSprite _carType;
+	[SerializeField] private NativeTextSprite _price;
+
+	public void Setup(GiftPackageBean package)
+	{
+		CarDataObject carData = GameConfig.FindCarByID(package.CarID);
+		_carType.text = carData == null ? string.Empty : carData.types;
+		_price.text = package.GoldPrice.ToString();
+		touchableObject.SetClickEvent(() =>
+		{
+			AudioController.PlayButtonClick();
+			GiftPackageController.BuyPackage(package.PackageId);
+		});
 	}
 
 	/// <summary>
