@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using com.ft.protocol.transport;
@@ -40,6 +41,11 @@ public abstract class BootedGame : IDisposable
 
 	public virtual void Dispose()
 	{
+		// The page stacks a new start of the game has (LogonController.Relogon clears them so).
+		MenuDirector.Reset();
+		GaragePageController.Clear();
+		BoothDirector.Reset();
+		BackController.Clear();
 		DRNetwork.DisConnect(() => { });
 		version.Stop();
 		server.Stop();
@@ -59,13 +65,22 @@ public abstract class BootedGame : IDisposable
 		return true;
 	}
 
-	// A tap on a touchable: its press, release and click handlers as the touch system calls them (blank art has no
-	// size to aim at).
-	protected static void Tap(TouchableObject button)
+	// A tap on a button: the press, release and click handlers of the touchable in it (itself or the first of its
+	// children) that has a click handler, as the touch system calls them (blank art has no size to aim at).
+	protected static void Tap(Component button)
 	{
+		FieldInfo click = typeof(TouchableBase).GetField("clickEvent", BindingFlags.Instance | BindingFlags.NonPublic);
+		TouchableObject touchable = button.GetComponentsInChildren<TouchableObject>(true).First(t => click.GetValue(t) != null);
+		Assert.True(touchable.isTouchAble && touchable.gameObject.activeInHierarchy);
 		TouchWrapper touch = new TouchWrapper();
 		foreach (string handler in new[] { "Down", "Up", "Click" })
-			typeof(TouchableObject).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { touch });
+			typeof(TouchableObject).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(touchable, new object[] { touch });
+	}
+
+	// The scene's one object of type T.
+	protected static T Find<T>() where T : UnityEngine.Object
+	{
+		return (T)UnityEngine.Object.FindObjectOfType(typeof(T));
 	}
 
 	// The server answers requests of type TRequest with what answer makes of them, and no other request.

@@ -147,7 +147,6 @@ namespace UnityEngine
 		[ThreadStatic] static int fillDepth;
 		internal static void FillBlank(object o)
 		{
-			if (fillDepth > 3) return;
 			fillDepth++;
 			try
 			{
@@ -187,7 +186,8 @@ namespace UnityEngine
 				FillBlank(so);
 				return so;
 			}
-			if (owner is Component c && (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract))
+			// Blank child objects go four levels deep.
+			if (owner is Component c && fillDepth <= 4 && (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract))
 			{
 				var g = new GameObject(name, c.go.scene) { placeholder = true };
 				g.transform.SetParent(c.transform, false);
