@@ -4,13 +4,15 @@ using System;
 /// <summary>
 /// Base of the game's dialogs. Show and Hide hand over to OnShow/OnHide, which activate and tween
 /// the dialog. While the dialog is enabled and isImplementKeyBack is set, the back key runs the
-/// key-back handler (Hide unless SetKeyBack gave another).
+/// key-back handler (Hide unless SetKeyBack gave another). A dialog unloaded while shown is hidden
+/// first, so what its OnShow set (the back key's lock, the paused event queue) is undone.
 /// </summary>
 public abstract class IDialog : BaseMonoBehaviour
 {
 	private bool _isImplementKeyBack = true;
 	private Action _onKeyBack;
 	private bool _hasPush;
+	private bool _isShown;
 
 	public bool isImplementKeyBack {
 		get {
@@ -34,12 +36,20 @@ public abstract class IDialog : BaseMonoBehaviour
 
 	public void Show()
 	{
+		_isShown = true;
 		OnShow();
 	}
 
 	public void Hide()
 	{
+		_isShown = false;
 		OnHide();
+	}
+
+	protected virtual void OnDestroy()
+	{
+		if (_isShown)
+			Hide();
 	}
 
 	protected abstract void OnShow();

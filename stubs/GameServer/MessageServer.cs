@@ -4,7 +4,8 @@
 // a game request gets the response paired with it: the player's answer of that type (Player, see LoadPlayer) or else
 // an empty instance, with empty lists, sets and maps, and the user id set where it has one (the cloud-file settings,
 // CloudFile, name the CloudStore); the player's custom properties are kept (ReqCustomProperty: a PUT stores the value
-// under the user and key, and both answer the stored value);
+// under the user and key, and both answer the stored value, else the player file's, which holds the tutorial hints the
+// player has seen);
 // any other payload (the message engine demo's) is handed back, a demo AppRequest with the token as its data.
 using System;
 using System.Collections.Generic;
@@ -250,7 +251,7 @@ namespace GameServer
 				lock (properties)
 				{
 					if (property.Action == CustomAction.PUT) properties[(uid, property.Key)] = property.Value;
-					((RspCustomProperty)rsp).Value = properties.GetValueOrDefault((uid, property.Key));
+					((RspCustomProperty)rsp).Value = properties.GetValueOrDefault((uid, property.Key)) ?? Seed(property.Key);
 				}
 			}
 			ResponseInit init = rsp as ResponseInit;
@@ -262,6 +263,12 @@ namespace GameServer
 			}
 			Log("request " + req + " -> " + rsp);
 			return new AppData { DataType = game.getIndex(rsp), Data = game.serialize(rsp) };
+		}
+
+		// A custom property the player file holds (CustomProperties: values by key, base64), until the player stores another.
+		private byte[] Seed(string key)
+		{
+			return Player != null && !NewPlayer && Player.TryGetValue("CustomProperties", out JsonElement seeds) && seeds.TryGetProperty(key, out JsonElement value) ? value.GetBytesFromBase64() : null;
 		}
 
 		private static string Replace(string name, string pattern, string by)
