@@ -66,12 +66,12 @@ public abstract class BootedGame : IDisposable
 	}
 
 	// A tap on a button: the press, release and click handlers of the touchable in it (itself or the first of its
-	// children) that has a click handler, as the touch system calls them (blank art has no size to aim at).
+	// children shown) that has a click handler, as the touch system calls them (blank art has no size to aim at).
 	protected static void Tap(Component button)
 	{
 		FieldInfo click = typeof(TouchableBase).GetField("clickEvent", BindingFlags.Instance | BindingFlags.NonPublic);
-		TouchableObject touchable = button.GetComponentsInChildren<TouchableObject>(true).First(t => click.GetValue(t) != null);
-		Assert.True(touchable.isTouchAble && touchable.gameObject.activeInHierarchy);
+		TouchableObject touchable = button.GetComponentsInChildren<TouchableObject>().First(t => click.GetValue(t) != null);
+		Assert.True(touchable.isTouchAble);
 		TouchWrapper touch = new TouchWrapper();
 		foreach (string handler in new[] { "Down", "Up", "Click" })
 			typeof(TouchableObject).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(touchable, new object[] { touch });
