@@ -138,11 +138,11 @@ namespace UnityEngine
 			return byName.TryGetValue(name, out var type) ? type : null;
 		}
 
-		// Serialized fields left empty: strings become empty; arrays and lists of engine objects, kit assets and components hold
-		// BlankCount blank elements (enough for the tier, level, slot and icon indexes the screens use), other arrays and lists are
-		// empty; a font is a blank font, a ScriptableObject asset (a kit font, an image region) a blank instance of its type (a
-		// blank font lays out no glyphs, a blank region has no material); a component of a placeholder gets blank child objects
-		// for its GameObject and component fields.
+		// Serialized fields left empty: strings become empty; arrays and lists of engine objects, kit assets, components and
+		// serializable classes hold BlankCount blank elements (enough for the tier, level, slot and icon indexes the screens
+		// use), other arrays and lists are empty; a font is the one blank font, a material a blank material, a ScriptableObject
+		// asset (a kit font, an image region) a blank instance of its type (a blank font lays out no glyphs), a serializable class
+		// a blank instance; a component of a placeholder gets blank child objects for its GameObject and component fields.
 		internal const int BlankCount = 16;
 		[ThreadStatic] static int fillDepth;
 		internal static void FillBlank(object o)
@@ -158,13 +158,13 @@ namespace UnityEngine
 						var et = ft.IsArray ? ft.GetElementType() : ft.IsGenericType ? ft.GetGenericArguments()[0] : null;
 						var had = f.GetValue(o);
 						// An array or list that a field initializer made, empty or of nulls, is the prefab's as well.
-						if (had != null && !(et != null && typeof(Object).IsAssignableFrom(et) && ((IList)had).Cast<object>().All(x => x == null))) continue;
+						if (had != null && !(et != null && ((IList)had).Cast<object>().All(x => x == null))) continue;
 						object v = null;
 						if (ft == typeof(string)) v = "";
 						else if (et != null)
 						{
 							var items = new ArrayList();
-							for (object x; typeof(Object).IsAssignableFrom(et) && items.Count < BlankCount && (x = Blank(o, f.Name + items.Count, et)) != null; ) items.Add(x);
+							for (object x; items.Count < BlankCount && (x = Blank(o, f.Name + items.Count, et)) != null; ) items.Add(x);
 							if (had != null && items.Count == 0) continue;
 							if (ft.IsArray) v = items.ToArray(et);
 							else { var list = (IList)Activator.CreateInstance(ft); foreach (var x in items) list.Add(x); v = list; }
@@ -176,24 +176,31 @@ namespace UnityEngine
 			finally { fillDepth--; }
 		}
 
+		static readonly Font blankFont = new Font { name = "Blank" };
 		static object Blank(object owner, string name, Type ft)
 		{
-			if (ft == typeof(Font)) return new Font { name = name };
+			if (ft == typeof(Font)) return blankFont;
+			if (ft == typeof(Material)) return new Material(Shader.Find("Blank")) { name = name };
 			if (typeof(ScriptableObject).IsAssignableFrom(ft) && !ft.IsAbstract)
 			{
 				var so = (Object)Activator.CreateInstance(ft, true);
 				so.name = name;
-				FillBlank(so);
+				if (fillDepth <= 4) FillBlank(so);
 				return so;
 			}
-			// Blank child objects go four levels deep.
+			// Blank child objects, and the fields of blank assets and classes, go four levels deep.
 			if (owner is Component c && fillDepth <= 4 && (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract))
 			{
 				var g = new GameObject(name, c.go.scene) { placeholder = true };
 				g.transform.SetParent(c.transform, false);
 				return ft == typeof(GameObject) ? g : ft == typeof(Transform) ? g.transform : (object)g.GetComponent(ft);
 			}
-			if (!typeof(Object).IsAssignableFrom(ft) && !ft.IsValueType && ft.GetConstructor(Type.EmptyTypes) != null) return Activator.CreateInstance(ft);
+			if (!typeof(Object).IsAssignableFrom(ft) && !ft.IsValueType && ft != typeof(string) && ft.GetConstructor(Type.EmptyTypes) != null)
+			{
+				var made = Activator.CreateInstance(ft);
+				if (fillDepth <= 4 && Serializable(ft)) FillBlank(made);
+				return made;
+			}
 			return null;
 		}
 	}
