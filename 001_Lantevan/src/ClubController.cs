@@ -376,10 +376,7 @@ public class ClubController
 
 	public static void PublishTopicMessage(IMMessage im)
 	{
-		ChatMessage msg = new ChatMessage();
-		msg.seqNum = im.messageId;
-		msg.senderInfo = im.userInfo;
-		msg.text = im.Text;
+		ChatMessage msg = GlobalChatController.ToChatMessage(im);
 		_chatManager.AddLast(msg);
 		_unreadCount++;
 		if (delegateOnMessageReceived != null) delegateOnMessageReceived(msg);
