@@ -64,9 +64,6 @@ public class MenuUI : MonoBehaviour
 		case MenuDirector.PageType.Bag:
 			BagController.UnloadBagPanel();
 			break;
-		case MenuDirector.PageType.BlackShop:
-			BlackShopController.Unload();
-			break;
 		}
 		switch (to) {
 		case MenuDirector.PageType.Push:
@@ -79,9 +76,6 @@ public class MenuUI : MonoBehaviour
 			break;
 		case MenuDirector.PageType.Bag:
 			BagController.LoadBagPanel();
-			break;
-		case MenuDirector.PageType.BlackShop:
-			BlackShopController.Load();
 			break;
 		}
 	}
