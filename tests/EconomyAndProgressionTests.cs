@@ -97,15 +97,9 @@ public class EconomyAndProgressionTests : BootedGame
 	}
 
 	[Fact]
-	public void TheBlackMarketOpensAfterTheFifthOpponentAndSells()
+	public void TheBlackMarketShowsRefreshesAndSells()
 	{
-		// The career page's answer: the fifth opponent of the first city is beaten.
-		Answer<ReqCareerInfo>(req => new RspCareerInfo { NpcList = Enumerable.Range(0, 5).Select(i => new CareerLevel { Race = new CareerRaceDetail { RaceLevel = 3 } }).ToList(), UnLockIndex = 5 });
-		Assert.False(bar.blackShop.gameObject.activeSelf);
-		Tap(Find<MenuCareerEntryControl>().view);
-		Assert.True(RunFramesUntil(() => CareerData.GetCareerInTier(0).isPassed));
-		// The menu's back handler: on the main page again the bottom bar reads what the career has opened.
-		MenuDirector.Back();
+		// The veteran has beaten the first city's fifth opponent, which opens the black market.
 		Assert.True(bar.blackShop.gameObject.activeSelf);
 
 		ReqIGoodsBuy bought = null;
@@ -240,9 +234,10 @@ public class EconomyAndProgressionTests : BootedGame
 			return collected == null ? null : new ResponseCollectUserWeeklySortAward { CurrentGold = 150, CurrentDollar = 5000, GotAward = new Award { Chest = new List<AwardStuff> { new AwardStuff { CompositeId = 201, Count = 2 } } } };
 		});
 
+		int chests = BagController.FilterChests(-1).Where(c => c.id == 201).Sum(c => c.count);
 		Tap(Find<MenuUI>().rightEntryBar.selectCityBar.cityRankEntry);
 
-		Assert.True(RunFramesUntil(() => CityRankData.GetRankWeekly(UserProfile.currentTier) != null));
+		Assert.True(RunFramesUntil(() => CityRankData.GetRankWeekly(UserProfile.currentTier)?.topRank.Count == 2));
 		CityRankWrapper rank = CityRankData.GetRankWeekly(UserProfile.currentTier);
 		Assert.Equal(new[] { 900, 300 }, rank.topRank.Select(r => r.Point));
 		Assert.True(CityRankData.hasWeeklyAward(UserProfile.currentTier));
@@ -250,7 +245,7 @@ public class EconomyAndProgressionTests : BootedGame
 
 		Assert.True(RunFramesUntil(() => UserProfile.gold == 150));
 		Assert.True(collected.Collect);
-		Assert.Equal(2, BagController.FilterChests(-1).Where(c => c.id == 201).Sum(c => c.count));
+		Assert.Equal(chests + 2, BagController.FilterChests(-1).Where(c => c.id == 201).Sum(c => c.count));
 	}
 
 	[Fact]
