@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Root of the booth UI prefab (Booth/BoothUI); holds the tip bar that names what unlocks a locked car,
-/// puts the screens of the booth's Shop and Chat pages into the scene, and once the scene has loaded
+/// puts the buy buttons and the screens of the booth's Shop and Chat pages into the scene, and once the scene has loaded
 /// closes the loading screen.
 /// </summary>
 public class BoothUI : MonoBehaviour
@@ -17,6 +17,7 @@ public class BoothUI : MonoBehaviour
 		_instance = this;
 		ShopControl.Load(SceneController.Type.Booth);
 		ChatControl.Load(SceneController.Type.Booth);
+		BoothBuyButtonControl.Load();
 		SceneController.delegateOnCompleteSceneChange += OnCompleteSceneChanged;
 	}
 
