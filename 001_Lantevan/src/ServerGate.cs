@@ -25,9 +25,9 @@ public class ServerGate
 		for (int i = 0; i < serverStatus.serverInfosList.Count; i++) {
 			ServerInfoPojo serverInfo = serverStatus.serverInfosList [i];
 			ServerItem serverItem = new ServerItem (serverInfo);
-			if (serverItem.isDefault) {
-				// A server flagged as default overwrites the player's saved preference, so the
-				// last flagged one in the list wins.
+			if (serverItem.isDefault && defaultServerID == -1) {
+				// A server flagged as default is taken only while the player has chosen none, so
+				// the first flagged one in the list wins.
 				defaultServerID = serverItem.ID;
 			} 
 			//find the newest server

@@ -1,6 +1,7 @@
 // Stand-in for the game's version server and its cloud-file store, over HTTP on 127.0.0.1:
 //   GET /version   the version answer: the status of the settings (1: open; another, the server is down, with its
-//                  text), the message server as the only (default) server, no update needed, the resource version
+//                  text), the message server as the default server (id 1) and any more servers after it (ids 2, 3...),
+//                  no update needed, the resource version
 //   GET /assets    the asset bundles changed since ?version=: none
 //   PUT or POST    a cloud-file upload: 201 Created
 using System;
@@ -19,6 +20,9 @@ namespace GameServer
 
 		/// <summary>host:port of the message server that the version answer names.</summary>
 		public string GameServer;
+
+		/// <summary>host:port of more message servers the server list names after GameServer.</summary>
+		public List<string> MoreServers = new List<string>();
 
 		public int ResourceVersion = 1;
 
@@ -76,8 +80,9 @@ namespace GameServer
 			}
 			else if (req.Url.AbsolutePath == "/version")
 			{
-				var server = new { serverId = 1, name = "stand-in", openTime = "", serverUrl = GameServer, logoUrl = "", defaultServer = true };
-				var status = new { gameServerUrl = GameServer, statusCode = StatusCode, statusMsg = StatusCode == 1 ? "OK" : "down", serverInfosList = new[] { server } };
+				var servers = new List<object> { new { serverId = 1, name = "stand-in", openTime = "", serverUrl = GameServer, logoUrl = "", defaultServer = true } };
+				for (int i = 0; i < MoreServers.Count; i++) servers.Add(new { serverId = i + 2, name = "stand-in " + (i + 2), openTime = "", serverUrl = MoreServers[i], logoUrl = "", defaultServer = false });
+				var status = new { gameServerUrl = GameServer, statusCode = StatusCode, statusMsg = StatusCode == 1 ? "OK" : "down", serverInfosList = servers };
 				body = new { serverStatus = status, serverInfo = ServerInfo, needUpdate = false, notes = "", url = "", resourceVersion = ResourceVersion };
 			}
 			else if (req.Url.AbsolutePath == "/assets")
