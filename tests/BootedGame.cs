@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -31,12 +32,18 @@ public abstract class BootedGame : IDisposable
 		server.Player = MessageServer.LoadPlayer(AppContext.BaseDirectory + "player.json");
 		server.Start(0);
 		version.GameServer = "127.0.0.1:" + server.Port;
+		ListServers(version.MoreServers);
 		version.Start(0);
 		Environment.SetEnvironmentVariable("VERSION_SERVER_URL", "http://127.0.0.1:" + version.Port);
 
 		new GameObject("FirstLoading").AddComponent<FirstLoading>();
 		int start = levels;
 		Assert.True(RunFramesUntil(() => EngineHost.levelsLoaded.IndexOf("menu", start) >= 0 && SceneController.current == SceneController.Type.Menu && MenuDirector.currentPage == MenuDirector.PageType.Main && !DialogManager.IsDialogVisible<BootstrapLoading>(), 30));
+	}
+
+	// Adds the servers (host:port) that the version server lists after the game server (none by default).
+	protected virtual void ListServers(List<string> more)
+	{
 	}
 
 	public virtual void Dispose()
@@ -83,15 +90,14 @@ public abstract class BootedGame : IDisposable
 		return (T)UnityEngine.Object.FindObjectOfType(typeof(T));
 	}
 
-	// The server answers requests of type TRequest with what answer makes of them, and no other request.
+	// The server answers requests of type TRequest with what answer makes of them (null: nothing), and no other request.
 	protected void Answer<TRequest>(Func<TRequest, TBase> answer) where TRequest : TBase
 	{
 		server.Answer = data =>
 		{
 			TBase req = game.create(data.DataType, data.Data);
-			if (!(req is TRequest)) return null;
-			TBase rsp = answer((TRequest)req);
-			return new AppData { DataType = game.getIndex(rsp), Data = game.serialize(rsp) };
+			TBase rsp = req is TRequest ? answer((TRequest)req) : null;
+			return rsp == null ? null : new AppData { DataType = game.getIndex(rsp), Data = game.serialize(rsp) };
 		};
 	}
 }
