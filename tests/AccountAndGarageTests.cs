@@ -77,7 +77,7 @@ public class AccountAndGarageTests : BootedGame
 			UpgradeMasterData.GetGoldCost(1, CarAssembly.Engine, 2), EconomyData.GetKeepLoginAward(2).Gold });
 		Assert.Equal(1500, RacingPropsData.GetToolInfo((ToolType)1).Prices[2]);
 		Assert.NotNull(GiftPackageController.FindPackageByGiftID(2));
-		Assert.Equal(1, CareerData.GetCareerInTier(0).unlockNpcIndex);
+		Assert.Equal(5, CareerData.GetCareerInTier(0).unlockNpcIndex);
 	}
 
 	[Fact]

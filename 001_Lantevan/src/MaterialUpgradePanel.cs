@@ -74,6 +74,9 @@ public class MaterialUpgradePanel : MonoBehaviour
 	{
 		CarProfile car = GarageController.displayCar;
 		MaterialDataCollection.AssemblyMaterialInfo info = GameConfig.Instance.MaterialCollection.FindAssemblyMaterialInfo((int)assembly);
+		// A part the tables give no material tree has no slots to fill.
+		if (info == null)
+			return;
 		int level = car.GetQualityLevel(assembly);
 		_mainPanel.carAssembly = assembly;
 		_mainPanel.SetAssemblyStars(CarProfile.MaxLevel, level);

@@ -180,8 +180,9 @@ namespace UnityEngine
 				void Walk(GameObject x) { all.Add(x); foreach (var c in x.transform.children) Walk(c.go); }
 				Walk(g);
 				foreach (var x in all) foreach (var b in x.comps.OfType<MonoBehaviour>().ToArray()) SetEnabledState(b, false);
-				foreach (var x in all) foreach (var c in x.comps.ToArray()) Kill(c);
-				foreach (var x in all) x.destroyed = true;
+				// As in the engine, the object's components are all still there during each OnDestroy.
+				foreach (var x in all) foreach (var c in x.comps.ToArray()) Kill(c, false);
+				foreach (var x in all) { foreach (var c in x.comps) c.destroyed = true; x.destroyed = true; }
 				g.transform.parentT?.children.Remove(g.transform);
 			}
 			else if (o is Transform) Debug.LogError("Destroying the transform component is not allowed.");
@@ -194,7 +195,7 @@ namespace UnityEngine
 			else o.destroyed = true;
 		}
 
-		static void Kill(Component c)
+		static void Kill(Component c, bool mark = true)
 		{
 			if (c is MonoBehaviour b)
 			{
@@ -202,7 +203,7 @@ namespace UnityEngine
 				invokes.RemoveAll(i => i.target == b);
 				if (b.awoken) Call(b, "OnDestroy");
 			}
-			c.destroyed = true;
+			if (mark) c.destroyed = true;
 		}
 	}
 
