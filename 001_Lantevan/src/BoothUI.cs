@@ -17,6 +17,7 @@ public class BoothUI : MonoBehaviour
 		_instance = this;
 		ShopControl.Load(SceneController.Type.Booth);
 		ChatControl.Load(SceneController.Type.Booth);
+		BoothBuyButtonControl.Load();
 		SceneController.delegateOnCompleteSceneChange += OnCompleteSceneChanged;
 	}
 

@@ -74,6 +74,7 @@ public class MaterialUpgradePanel : MonoBehaviour
 	{
 		CarProfile car = GarageController.displayCar;
 		MaterialDataCollection.AssemblyMaterialInfo info = GameConfig.Instance.MaterialCollection.FindAssemblyMaterialInfo((int)assembly);
+		if (info == null) return;
 		int level = car.GetQualityLevel(assembly);
 		_mainPanel.carAssembly = assembly;
 		_mainPanel.SetAssemblyStars(CarProfile.MaxLevel, level);
