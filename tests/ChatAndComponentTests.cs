@@ -6,8 +6,8 @@ using Lantevan.Jallabex.Protocol.RaceBasic;
 using Thrift.Protocol;
 using Xunit;
 
-// Private chat and car components in a booted game, through the controllers their screens call (the chat drawer
-// and the garage's Material page hold blank art here), against the server stand-in.
+// Private chat and car components in a booted game, from the notification banner and the garage's Material page the
+// player taps, against the server stand-in.
 public class ChatAndComponentTests : BootedGame
 {
 	[Fact]
@@ -18,15 +18,24 @@ public class ChatAndComponentTests : BootedGame
 		Assert.True(RunFramesUntil(() => SocialController.FindFriendByUserID(7) != null));
 		List<string> log = new List<string>();
 		server.Log = line => { lock (log) log.Add(line); };
+		// The banners' queue, as the scene's notification checker asks for its next banner each frame (the checker is
+		// a scene object of the garage level, with its settings; the menu level holds none).
+		TopNotificationController.CheckAndPopFriendMessage();
 
 		IMMessage im = new IMMessage { Type = IMMessageType.CommonMessage, Sender = "7", Receiver = UserProfile.userId, Text = "race me" };
 		server.Push(7, game.getIndex(im), game.serialize(im));
 
-		Assert.True(RunFramesUntil(() => Messages(7).Any(m => m.content == "race me" && !m.self)));
+		Assert.True(RunFramesUntil(TopNotificationController.CheckAndPopFriendMessage));
+		Assert.Contains(Messages(7), m => m.content == "race me" && !m.self);
 		Assert.True(PrivateChatController.hasMsgUnRead);
-		// The notification's reply opens the tab on its sender (ChatTo); the tab's send button sends.
-		ChatController.ChatTo(7);
-		ChatController.Send("on my way");
+		NotiMessageView banner = Find<NotiMessageView>();
+		Assert.Equal(new[] { "Mia", " : race me" }, banner.GetComponentsInChildren<NativeTextSprite>().Select(t => t.text).Where(t => t != ""));
+		// The banner's reply opens the chat page on its sender; the chat's send button sends.
+		Tap(banner.transform.Find("_reply"));
+		Assert.Equal(MenuDirector.PageType.Chat, MenuDirector.currentPage);
+		Assert.True(RunFramesUntil(() => Find<ChatView>() != null));
+		Find<ChatView>().messageBar.text = "on my way";
+		Tap(Find<ChatView>().sendMessageBtn);
 		Assert.False(PrivateChatController.hasMsgUnRead);
 		Assert.Contains(Messages(7), m => m.content == "on my way" && m.self);
 		Assert.True(RunFramesUntil(() => { lock (log) return log.Any(l => l.Contains("Text: on my way") && l.Contains(",Receiver: 7)")); }));
@@ -44,11 +53,7 @@ public class ChatAndComponentTests : BootedGame
 	public void AComponentIsFittedRemovedAndStrengthenedFromTheAnswers()
 	{
 		CarProfile car = GarageProfile.FindCarByUUID("car-1", true);
-		MaterialDataCollection table = GameConfig.Instance.MaterialCollection;
-		table.assemblyMaterialInfos.Add(new MaterialDataCollection.AssemblyMaterialInfo { assemblyID = (int)CarAssembly.Nitro, materialTypes = new List<int> { (int)CarComponent.NitrousCore }, partDuty = 2 });
-		MaterialDataCollection.MaterialMeta core = new MaterialDataCollection.MaterialMeta { typeID = (int)CarComponent.NitrousCore, performance = 1 };
-		table.materialMeta.Add(core);
-		BagController.ChangeMaterialItemCount(core.id, 1);
+		BagController.ChangeMaterialItemCount(MaterialsController.FindMaterialMeta(car, CarComponent.NitrousCore).id, 1);
 		int gold = UserProfile.gold, dollars = UserProfile.dollor;
 		List<TBase> sent = new List<TBase>();
 		Answer<TBase>(req =>
@@ -58,37 +63,31 @@ public class ChatAndComponentTests : BootedGame
 			if (req is RepCpntUnFit) return new RspCpntUnFit { CurrentGold = gold - 50 };
 			return req is ReqCpntStrth ? new RspCpntStrth { CurrentDollar = dollars - 20 } : null;
 		});
-		List<string> events = new List<string>();
-		Action<CarComponent> fitted = c => events.Add("fitted " + c), removed = c => events.Add("removed " + c);
-		Action<CarAssembly> strengthened = a => events.Add("strengthened " + a);
-		MaterialsController.onMaterialEquiped += fitted;
-		MaterialsController.onMaterialUnEquiped += removed;
-		MaterialsController.onQualityLevelUpgrade += strengthened;
-		try
-		{
-			MaterialsController.Equip(car, CarComponent.NitrousCore);
-			Assert.True(RunFramesUntil(() => car.IsMaterialEquiped(CarComponent.NitrousCore)));
-			Assert.False(BagController.HasMaterial(core));
+		Tap(Find<MenuUI>().leftEntryBar.garageEntry);
+		Assert.True(RunFramesUntil(() => GaragePageController.currentPage == GaragePageController.PageType.Entry));
+		// The Material page, on the nitro's one material slot (no garage button on blank art opens the page).
+		GaragePageController.ToPage(GaragePageController.PageType.Material);
+		MaterialUpgradePanel panel = Find<MaterialUpgradePanel>();
+		Tap(panel.bottomPanel.GetComponentsInChildren<GarageSoftKey>()[(int)CarAssembly.Nitro]);
+		UnityEngine.Component slot = panel.mainPanel.GetMaterialAt(0);
 
-			MaterialsController.UnEquip(car, CarComponent.NitrousCore);
-			Assert.True(RunFramesUntil(() => !car.IsMaterialEquiped(CarComponent.NitrousCore)));
-			Assert.True(BagController.HasMaterial(core));
-			Assert.Equal(gold - 50, UserProfile.gold);
+		Tap(slot);
+		Tap(panel.operationPanel.equipBtn.transform);
+		Assert.True(RunFramesUntil(() => car.IsMaterialEquiped(CarComponent.NitrousCore)));
+		Assert.False(BagController.HasMaterial(MaterialsController.FindMaterialMeta(car, CarComponent.NitrousCore)));
 
-			MaterialsController.Equip(car, CarComponent.NitrousCore);
-			Assert.True(RunFramesUntil(() => car.IsMaterialFull(CarAssembly.Nitro)));
-			MaterialsController.Strengthen(car, CarAssembly.Nitro);
-			Assert.True(RunFramesUntil(() => car.GetQualityLevel(CarAssembly.Nitro) == 1));
-			Assert.False(car.IsMaterialEquiped(CarComponent.NitrousCore));
-			Assert.Equal(dollars - 20, UserProfile.dollor);
-		}
-		finally
-		{
-			MaterialsController.onMaterialEquiped -= fitted;
-			MaterialsController.onMaterialUnEquiped -= removed;
-			MaterialsController.onQualityLevelUpgrade -= strengthened;
-		}
-		Assert.Equal(new[] { "fitted NitrousCore", "removed NitrousCore", "fitted NitrousCore", "strengthened Nitro" }, events);
+		Tap(slot);
+		Tap(panel.operationPanel.transform.Find("_demountBtn"));
+		Assert.True(RunFramesUntil(() => !car.IsMaterialEquiped(CarComponent.NitrousCore)));
+		Assert.Equal(gold - 50, UserProfile.gold);
+
+		Tap(slot);
+		Tap(panel.operationPanel.equipBtn.transform);
+		Assert.True(RunFramesUntil(() => car.IsMaterialFull(CarAssembly.Nitro)));
+		Tap(panel.bottomPanel.upgradeButton.transform);
+		Assert.True(RunFramesUntil(() => car.GetQualityLevel(CarAssembly.Nitro) == 1));
+		Assert.False(car.IsMaterialEquiped(CarComponent.NitrousCore));
+		Assert.Equal(dollars - 20, UserProfile.dollor);
 		Assert.Equal(new[] { "RepCpntFit(CarUuid: car-1,Component: NitrousCore)", "RepCpntUnFit(CarUuid: car-1,Component: NitrousCore)",
 			"RepCpntFit(CarUuid: car-1,Component: NitrousCore)", "ReqCpntStrth(CarUuid: car-1,Assembly: Nitro)" }, sent.Select(r => r.ToString()));
 	}

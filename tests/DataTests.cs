@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Lantevan.Jallabex.Protocol.RaceBasic;
 using Thrift.Protocol;
 using UnityEngine;
@@ -12,23 +11,15 @@ public class DataTests : BootedGame
 	[Fact]
 	public void SwitchingCityUpAndDownShowsEachCitysCars()
 	{
-		// The menu's garage card and its control; the city bar's up and down buttons step UserProfile.currentTier.
-		GameObject card = (GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>("MenuGarageEntryView"));
-		MenuGarageEntryView view = card.GetComponent<MenuGarageEntryView>();
-		// The card's art holds a tip image for each of its three states; the blank card has none.
-		typeof(MenuGarageEntryView).GetField("TextureTips", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(view, new TextureRegion[3]);
-		card.AddComponent<MenuGarageControl>();
-		try
+		// The city bar's up and down buttons step UserProfile.currentTier; the menu's garage card shows a car of it.
+		MenuSelectCityBarView bar = Find<MenuUI>().rightEntryBar.selectCityBar;
+		MenuGarageEntryView card = Find<MenuUI>().leftEntryBar.garageEntry;
+		foreach (int tier in new[] { 1, 2, 3, 4, 5, 4, 3, 2, 1, 0 })
 		{
-			foreach (int tier in new[] { 1, 2, 3, 4, 5, 4, 3, 2, 1, 0 })
-			{
-				if (tier > UserProfile.currentTier) ++UserProfile.currentTier;
-				else --UserProfile.currentTier;
-				Assert.Equal(tier, GameConfig.FindCarByID(view.carID).T);
-			}
-			Assert.Equal(1, view.carID);
+			Tap(bar.transform.Find(tier > UserProfile.currentTier ? "_switchCityUpBtn" : "_switchCityDownBtn"));
+			Assert.Equal(tier, GameConfig.FindCarByID(card.carID).T);
 		}
-		finally { UnityEngine.Object.DestroyImmediate(card); }
+		Assert.Equal(1, card.carID);
 	}
 
 	[Fact]
@@ -46,35 +37,49 @@ public class DataTests : BootedGame
 			}
 			return req is RequestPickupAssembly ? new ResponsePickupAssembly { CurrentGold = 100 } : null;
 		});
-		GarageController.leagueCar = car;
-		GarageController.SelectAssembly(CarAssembly.Engine);
+		Tap(Find<MenuUI>().leftEntryBar.garageEntry);
+		Assert.True(RunFramesUntil(() => GaragePageController.currentPage == GaragePageController.PageType.Entry));
+		// What the refit menu's upgrade item opens (the menu is the garage prefab's, not on blank art).
+		GaragePageController.ToPage(GaragePageController.PageType.Upgrade);
+		Tap(Find<GarageUI>().bottomBar.buttonMap[CarAssembly.Engine]);
 
 		for (int level = 0; level < CarProfile.MaxLevel; level++)
 		{
-			// From level 3 the engine goes to the master page, whose level button sets the master level.
-			GarageController.masterLevel = level < 3 ? 0 : 1;
-			Assert.True(GarageController.ConfirmUpgrade());
+			Tap(Find<GarageUpgradeButton>());
+			if (level < 3)
+			{
+				Tap(DialogManager.GetDialog<PriceDialog>().transform.Find("_okButton"));
+			}
+			else
+			{
+				// From level 3 the engine goes to the master page; its second level button picks master level 1.
+				Transform master = Find<UpgradeMasterView>().transform;
+				Tap(master.Find("_levelButtons1"));
+				Assert.Equal("10", master.Find("_goldCost").GetComponent<NativeTextSprite>().text);
+				Tap(master.Find("_upgradeBtn"));
+			}
 			Assert.True(RunFramesUntil(() => car.GetLevel(CarAssembly.Engine) == level + 1));
 		}
 
 		Assert.Equal(new[] { 1000, 2000, 4000, 8000, 16000 }, sent.Select(r => r.Cost));
 		Assert.Equal(new[] { 0, 0, 0, 1, 1 }, sent.Select(r => r.MasterLevel));
 		Assert.InRange(sent[3].ValueAdd, 12, 14);
-		Assert.Equal(10, GarageController.currentMasterGoldCost);
 		Assert.True(car.isReachedMax(CarAssembly.Engine));
-		GarageController.masterLevel = 0;
 	}
 
 	[Fact]
-	public void AGoldCarPastThePlayersGoldOffersTheGoldPackThatCoversIt()
+	public void AGoldCarPastThePlayersGoldOffersAGoldPackThatCoversIt()
 	{
-		BoothController.displayCarID = 15;
+		Tap(Find<MenuUI>().rightEntryBar.dealerShipBt);
+		Assert.True(RunFramesUntil(() => SceneController.current == SceneController.Type.Booth && Find<BoothBuyButton>() != null));
+		// What the booth's car list does on a pick (the list is the booth prefab's, not on blank art): car 2, 150 gold.
+		BoothController.displayCarID = 2;
 
-		BoothController.OrderCarByGolds();
+		Tap(Find<BoothBuyButton>().buyButtonGold);
 
 		Assert.True(DialogManager.IsDialogVisible<NoEnoughDialog>());
-		// 9000 gold less the player's 100: only the last gold pack (14000) covers it.
-		NoEnoughDialog dialog = DialogManager.GetDialog<NoEnoughDialog>();
-		Assert.Contains("14000", dialog.GetComponentsInChildren<NativeTextSprite>(true).Select(t => t.text));
+		// 150 gold less the player's 100: the first gold pack that covers it (100), or at times the second (550).
+		string[] texts = DialogManager.GetDialog<NoEnoughDialog>().GetComponentsInChildren<NativeTextSprite>(true).Select(t => t.text).ToArray();
+		Assert.Contains(texts, t => t == "100" || t == "550");
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.Json;
 using Lantevan.JallaBex.Protocol.Common;
 using Lantevan.Jallabex.Protocol.RaceBasic;
 using Lantevan.Jallabex.Protocol.RaceCareer;
@@ -8,8 +9,8 @@ using Thrift.Protocol;
 using UnityEngine;
 using Xunit;
 
-// The player's jobs in a booted game, each through the controller the game's screens call, against the server
-// stand-in with a filled answer.
+// The player's jobs in a booted game, each from the button the player taps where its screen opens on blank art, else
+// through the controller that button calls, against the server stand-in with a filled answer.
 public class JobTests : BootedGame
 {
 	[Fact]
@@ -26,13 +27,17 @@ public class JobTests : BootedGame
 			}
 		});
 
+		// What the boot asks for the bag; the top bar's bag item opens it.
 		BagController.RequestBag();
-
 		Assert.True(RunFramesUntil(() => BagController.totalCount == 8));
-		List<BagController.BagChestItem> chests = BagController.FilterChests(-1);
-		Assert.Equal(new long[] { 201, 101 }, chests.Select(c => c.id));
-		Assert.Equal(new[] { 1, 3 }, chests.Select(c => c.count));
-		Assert.Equal(4, BagController.FilterPartPacks(3).Single().count);
+
+		Tap(TopBarController.topBarNew.topBar.bagItem);
+
+		Assert.True(RunFramesUntil(() => Find<BagPanelView>() != null && Find<BagPanelView>().GetComponentsInChildren<BagPackageItemView>().Length == 1));
+		string[] texts = Texts(Find<BagPanelView>());
+		Assert.Contains("8/30", texts);
+		// The chests (201 before 101, whose two entries add up), then the parts pack.
+		Assert.Equal(new[] { "x1", "x3", "x4" }, texts.Where(t => t.StartsWith("x")));
 		Assert.False(BagController.CheckCapacity(false, null));
 	}
 
@@ -51,11 +56,13 @@ public class JobTests : BootedGame
 			}
 			return req is RequestPickupAssembly ? new ResponsePickupAssembly { CurrentGold = UserProfile.gold } : null;
 		});
-		// What the garage's page controller does on a garage load (the stand-in's levels hold no scene objects).
-		GarageController.leagueCar = car;
-		GarageController.SelectAssembly(CarAssembly.Engine);
-
-		Assert.True(GarageController.ConfirmUpgrade());
+		Tap(Find<MenuUI>().leftEntryBar.garageEntry);
+		Assert.True(RunFramesUntil(() => GaragePageController.currentPage == GaragePageController.PageType.Entry));
+		// What the refit menu's upgrade item opens (the menu is the garage prefab's, not on blank art).
+		GaragePageController.ToPage(GaragePageController.PageType.Upgrade);
+		Tap(Find<GarageUI>().bottomBar.buttonMap[CarAssembly.Engine]);
+		Tap(Find<GarageUpgradeButton>());
+		Tap(DialogManager.GetDialog<PriceDialog>().transform.Find("_okButton"));
 
 		Assert.True(RunFramesUntil(() => UpgradeController.FindDeliver("car-1", CarAssembly.Engine) != null));
 		Assert.Equal(1000, sent.Cost);
@@ -80,6 +87,8 @@ public class JobTests : BootedGame
 				PendingRequests = new List<FriendInfo>()
 			}
 		});
+		// The club page's ranking panel holds the join button; its control comes with the panel's art, so the join
+		// starts from the controller its button calls.
 		ResponseGuildInfo joined = null;
 		Action<ResponseGuildInfo> onJoined = info => joined = info;
 		ClubController.delegateOnJoinClubSuccessed += onJoined;
@@ -131,52 +140,50 @@ public class JobTests : BootedGame
 	[Fact]
 	public void TheDailyTaskListAndACompletedTasksAward()
 	{
-		Answer<ReqQueryTask>(req => new RspQueryTask
+		int gold = UserProfile.gold, dollars = UserProfile.dollor, exp = UserProfile.exp;
+		Answer<TBase>(req => req is ReqQueryTask ? new RspQueryTask
 		{
 			CurrentTaskDetailMap = new Dictionary<int, Dictionary<int, TaskDetail>>
 			{
 				{ 2, new Dictionary<int, TaskDetail> { { 21, Task(2, 21, true) } } },
 				{ 3, new Dictionary<int, TaskDetail> { { 31, Task(3, 31, false) } } }
 			}
-		});
-		bool listed = false;
-		TaskData.ReqDailyTask(() => listed = true);
-		Assert.True(RunFramesUntil(() => listed));
-		Assert.Equal(2, TaskData.taskCount);
+		} : req is ReqCollectTaskAward ? new RspCollectTaskAward { Gold = 5, Dollar = 300, Exp = 10, NextTaskDetail = Task(((ReqCollectTaskAward)req).TaskCategoryId, 22, false) } : null);
+
+		Tap(Find<MenuBottomPanelView>().icons[MenuBottomPanelItemView.IconType.DailyTaskIcon]);
+		Assert.True(RunFramesUntil(() => Find<TaskPanelView>() != null && Find<TaskPanelView>().GetComponentsInChildren<TaskItemView>().Length == 2));
 		Assert.True(TaskData.hasCompleted);
+		TaskItemView done = Find<TaskPanelView>().GetComponentsInChildren<TaskItemView>().Single(t => Texts(t).Contains("Task 21"));
+		Tap(done.transform.Find("_receiveBtn"));
 
-		TaskDetail done = TaskData.GetItem(0).raw.TaskId == 21 ? TaskData.GetItem(0).raw : TaskData.GetItem(1).raw;
-		int gold = UserProfile.gold, dollars = UserProfile.dollor, exp = UserProfile.exp;
-		Answer<ReqCollectTaskAward>(req => new RspCollectTaskAward { Gold = 5, Dollar = 300, Exp = 10, NextTaskDetail = Task(req.TaskCategoryId, 22, false) });
-		bool collected = false;
-		TaskController.CompleteTask(done, () => collected = true);
-
-		Assert.True(RunFramesUntil(() => collected));
+		// The claimed row slides out for the task that follows it.
+		Assert.True(RunFramesUntil(() => Texts(Find<TaskPanelView>()).Contains("Task 22") && !Texts(Find<TaskPanelView>()).Contains("Task 21")));
 		Assert.Equal(gold + 5, UserProfile.gold);
 		Assert.Equal(dollars + 300, UserProfile.dollor);
 		Assert.Equal(exp + 10, UserProfile.exp);
-		Assert.True(done.AwardEnd);
-		Assert.Contains(Enumerable.Range(0, TaskData.taskCount), i => TaskData.GetItem(i).raw.TaskId == 22);
 		Assert.False(TaskData.hasCompleted);
+	}
+
+	private static string[] Texts(Component screen)
+	{
+		return screen.GetComponentsInChildren<NativeTextSprite>().Select(t => t.text).ToArray();
 	}
 
 	[Fact]
 	public void ACareerInfoResponseThatUnlocksPastTheLastNpcPassesTheTier()
 	{
-		UserProfile.currentTier = 0;
-		CareerTierWrapper tier = CareerData.GetCareerInTier(0);
-		Assert.False(tier.isPassed);
-		Answer<ReqCareerInfo>(req => new RspCareerInfo
+		Assert.False(CareerData.GetCareerInTier(0).isPassed);
+		// The stand-in answers the career page's other requests (random and taste races) itself.
+		server.Player["RspCareerInfo"] = JsonSerializer.SerializeToElement(new RspCareerInfo
 		{
 			NpcList = Enumerable.Range(0, 5).Select(i => new CareerLevel { Race = new CareerRaceDetail { RaceLevel = 3 } }).ToList(),
 			UnLockIndex = 5, CareerOil = 2
 		});
-		bool done = false;
 
-		CareerData.ReqInfos(() => done = true);
+		Tap(Find<MenuCareerEntryControl>());
 
-		Assert.True(RunFramesUntil(() => done));
-		tier = CareerData.GetCareerInTier(0);
+		Assert.True(RunFramesUntil(() => MenuDirector.currentPage == MenuDirector.PageType.Career && !DialogManager.IsDialogVisible<NetworkingDialog>()));
+		CareerTierWrapper tier = CareerData.GetCareerInTier(0);
 		Assert.True(tier.isPassed);
 		Assert.Equal(5, tier.unlockNpcIndex);
 		Assert.Equal(4, tier.selectIndex);

@@ -1,12 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
-using System.Reflection;
 using Lantevan.Jallabex.Protocol.GuildHelp;
 using Lantevan.Jallabex.Protocol.RaceApproach;
 using Lantevan.Jallabex.Protocol.RaceBasic;
 using Lantevan.Jallabex.Protocol.RaceRank;
 using Thrift.Protocol;
+using UnityEngine;
 using Xunit;
 
 // The server's pushes in a booted game: the server stand-in pushes to a servlet id, and the handler's result shows.
@@ -17,24 +16,28 @@ public class PushTests : BootedGame
 		server.Push(servlet, game.getIndex(msg), game.serialize(msg));
 	}
 
-	// A banner queue of the top notifications (the bar itself shows on art the stand-in leaves blank).
-	private static List<TopNotificationController.Common> Queue(string name)
+	// The top banner the game shows next, as the scene's notification checker asks for it each frame (the checker is
+	// a scene object of the garage level, with its settings; the menu level holds none): its icon, by the blank art's
+	// name of the icon it picked.
+	private NotiClaimView Banner(Func<bool> pop, int icon)
 	{
-		return (List<TopNotificationController.Common>)typeof(TopNotificationController).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+		Assert.True(RunFramesUntil(pop));
+		NotiClaimView banner = Find<NotiClaimView>();
+		Assert.Equal("_icons" + icon, banner.transform.Find("_icon").GetComponent<Sprite>().ImageRegionKey);
+		return banner;
 	}
 
 	[Fact]
 	public void TaskDonePushesQueueTheTaskBanners()
 	{
-		List<TopNotificationController.Common> tasks = Queue("_taskList"), actTasks = Queue("_actTaskList");
-		int before = tasks.Count, actBefore = actTasks.Count;
-
 		Push(1146, new PublishFinishTask());
 		Push(1006, new PublishFinishActTask());
 
-		Assert.True(RunFramesUntil(() => tasks.Count == before + 1 && actTasks.Count == actBefore + 1));
-		Assert.Equal(3, tasks.Last().iconIndex);
-		Assert.Equal(3, actTasks.Last().iconIndex);
+		// A tap on each opens its page.
+		Tap(Banner(TopNotificationController.CheckAndPopTask, 3).transform.Find("_claimButton"));
+		Assert.Equal(MenuDirector.PageType.DailyTask, MenuDirector.currentPage);
+		Tap(Banner(TopNotificationController.CheckAndPopActTask, 3).transform.Find("_claimButton"));
+		Assert.Equal(MenuDirector.PageType.Activity, MenuDirector.currentPage);
 	}
 
 	[Fact]
@@ -52,7 +55,7 @@ public class PushTests : BootedGame
 	{
 		Push(1900, new PublishRankDown { RacingUuid = "race-down", LatterPos = 9 });
 
-		Assert.True(RunFramesUntil(() => Queue("_leagueNotificationsList").Any(c => c.uuid == "race-down" && c.iconIndex == 1)));
+		Banner(TopNotificationController.CheckAndPopLeagueNotifications, 1);
 	}
 
 	[Fact]

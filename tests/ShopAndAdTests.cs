@@ -1,37 +1,24 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
-using System.Text.Json;
-using System.Text.Json.Nodes;
+using System.Linq;
 using Lantevan.JallaBex.Protocol.Common;
 using Lantevan.Jallabex.Protocol.RaceBasic;
 using Thrift.Protocol;
 using UnityEngine;
 using Xunit;
 
-// Ads, gift packages, the shop's packs and the photo avatar in a booted game, from the screens' handlers (a tap runs
-// the click handler the screen gave its button) against the server stand-in.
+// Ads, gift packages, the shop's packs and the photo avatar in a booted game, from the buttons the player taps (a tap
+// runs the click handler the screen gave its button) against the server stand-in.
 public class ShopAndAdTests : BootedGame
 {
-	private static T Field<T>(object screen, string name)
-	{
-		return (T)screen.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(screen);
-	}
-
-	private static void Tap(TouchableObject touch)
-	{
-		Assert.True(touch.isTouchAble);
-		Field<Action<TouchWrapper>>(touch, "clickEvent")(null);
-	}
-
 	[Fact]
 	public void AWatchedVideosFuelIsTheUpdatePowerAnswers()
 	{
 		Answer<RequestUpdatePower>(req => new ResponseUpdatePower { CurrentPower = 23 });
 
-		DialogManager.LoadGasDialog();
-		Tap(Field<CommonButton>(DialogManager.GetDialog<NoEnoughFuelDialog>(), "_watchButton").touchableObject);
+		Tap(TopBarController.topBarNew.topBar.oilItem);
+		Tap(DialogManager.GetDialog<NoEnoughFuelDialog>().transform.Find("_watchButton"));
 
 		Assert.True(RunFramesUntil(() => UserProfile.fuel == 23));
 	}
@@ -39,37 +26,34 @@ public class ShopAndAdTests : BootedGame
 	[Fact]
 	public void AGiftPackageBoughtFromTheShopsPackageTab()
 	{
-		// A new player's init data with a package for car 1.
-		JsonObject init = JsonNode.Parse(server.Player["ResponseInit"].GetRawText()).AsObject();
-		init["GiftPackages"] = JsonNode.Parse("{\"Packages\":[{\"PackageId\":5,\"CarID\":1,\"GoldPrice\":40,\"RemainSeconds\":600}]}");
-		server.Player["ResponseInit"] = JsonSerializer.SerializeToElement(init);
-		server.NewPlayer = true;
-		LogonController.RequestServerData(data => LogonController.SetupGameData(data));
-		Assert.True(RunFramesUntil(() => GiftPackageController.FindPackageByGiftID(5) != null));
+		// The player's init data offers package 1 (car 12) for 300 gold; the player has that gold.
+		UserProfile.gold = 300;
 		RequestBuyGiftPackage sent = null;
 		Answer<RequestBuyGiftPackage>(req =>
 		{
 			sent = req;
-			return new ResponseBuyGiftPackage { CurrentGold = 60, CurrentCash = 700, CarInfo = new CarInfo { Uuid = "car-9", Type = 1, Level = new List<byte> { 0, 0, 0, 0, 0, 0, 0 } } };
+			return new ResponseBuyGiftPackage { CurrentGold = 0, CurrentCash = 700, CarInfo = new CarInfo { Uuid = "car-9", Type = 12, Level = new List<byte> { 0, 0, 0, 0, 0, 0, 0 } } };
 		});
-		// The menu's shop screen, opened on the package tab as the booth's gift offer opens it.
-		ShopControl.Load(SceneController.Type.Menu);
+		// The shop opened on its package tab, as the booth's gift offer opens it.
 		ShopController.Load(3);
 
-		Tap(((ShopPackageItemView)UnityEngine.Object.FindObjectOfType(typeof(ShopPackageItemView))).touchableObject);
-		Tap(Field<CommonButton>(DialogManager.GetDialog<PriceDialog>(), "_okButton").touchableObject);
+		Tap(Find<ShopControl>().GetComponentsInChildren<ShopPackageItemView>().First());
+		Tap(DialogManager.GetDialog<PriceDialog>().transform.Find("_okButton"));
 
 		Assert.True(RunFramesUntil(() => GarageProfile.FindCarByUUID("car-9") != null));
-		Assert.Equal(40, sent.GoldPrice);
-		Assert.Equal(60, UserProfile.gold);
+		Assert.Equal(1, sent.PackageId);
+		Assert.Equal(300, sent.GoldPrice);
+		Assert.Equal(0, UserProfile.gold);
 		Assert.Equal(700, UserProfile.dollor);
-		Assert.Null(GiftPackageController.FindPackageByGiftID(5));
-		Assert.Null(UnityEngine.Object.FindObjectOfType(typeof(ShopPackageItemView)));
+		Assert.Null(GiftPackageController.FindPackageByGiftID(1));
+		Assert.Single(Find<ShopControl>().GetComponentsInChildren<ShopPackageItemView>());
 	}
 
 	[Fact]
 	public void AShopPacksBuyReachesTheBillingAndEndsUnpaid()
 	{
+		// The player file's packs name no currency, so the shop's gold grid is empty: a gold pack from the answer, in
+		// the shop screen the garage puts in after it.
 		Answer<RefreshIAPItems>(req => new RspRefreshIAPItems
 		{
 			Items = new List<IAPItem> { new IAPItem { OrderId = "gold.pack.1", Type = IAPType.Gold, Currency = IAPType.Gold, OriginalGet = 100 } },
@@ -78,13 +62,15 @@ public class ShopAndAdTests : BootedGame
 		bool listed = false;
 		ShopController.QueryIAPItems(() => listed = true);
 		Assert.True(RunFramesUntil(() => listed));
+		Tap(Find<MenuUI>().leftEntryBar.garageEntry);
+		Assert.True(RunFramesUntil(() => GaragePageController.currentPage == GaragePageController.PageType.Entry));
 		int gold = UserProfile.gold;
 		AndroidIab.available = true;
 		DRIAPHelper.Setup();
 		try
 		{
-			// What a gold pack's tap in the shop's list calls (the list's pack art is blank: the list throws).
-			ShopController.Pay("gold.pack.1");
+			Tap(TopBarController.topBarNew.topBar.shopItem);
+			Tap(Find<ShopControl>().GetComponentsInChildren<ShopItemView>().Single());
 		}
 		finally
 		{
@@ -93,7 +79,7 @@ public class ShopAndAdTests : BootedGame
 		}
 
 		Assert.True(RunFramesUntil(() => DialogManager.IsDialogVisible<WarningDialog>()));
-		Assert.Contains("User canceled", Field<NativeTextSprite>(DialogManager.GetDialog<WarningDialog>(), "_warning").text);
+		Assert.Contains("User canceled", DialogManager.GetDialog<WarningDialog>().transform.Find("_warning").GetComponent<NativeTextSprite>().text);
 		Assert.Equal(gold, UserProfile.gold);
 	}
 
@@ -120,11 +106,14 @@ public class ShopAndAdTests : BootedGame
 		Environment.SetEnvironmentVariable("IMAGE_PICKER_PICTURE", picture);
 		try
 		{
-			// What the profile's avatar tap runs once the price is confirmed (the profile dialog throws on blank art).
-			typeof(ProfileViewController).GetMethod("UploadAvatar", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { 30 });
+			// The top bar's player item opens the profile; a player below VIP 1 confirms the avatar's price.
+			Tap(TopBarController.topBarNew.topBar.playerInfoItem);
+			Assert.True(RunFramesUntil(DialogManager.IsDialogVisible<PlayerProfileDialog>));
+			Tap(DialogManager.GetDialog<PlayerProfileDialog>().transform.Find("_avatarFrameTouch"));
+			Tap(DialogManager.GetDialog<PriceDialog>().transform.Find("_okButton"));
 
 			Assert.True(RunFramesUntil(() => UserProfile.avatarId == -1));
-			Assert.Equal(30, uploaded.Cost);
+			Assert.Equal(EconomyData.customAvatarCost, uploaded.Cost);
 		}
 		finally { Environment.SetEnvironmentVariable("IMAGE_PICKER_PICTURE", null); }
 		Assert.StartsWith(server.CloudStore + "/avatars/" + UserProfile.userId + "_", uploaded.AvatarUrl);
