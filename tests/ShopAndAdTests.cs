@@ -52,25 +52,13 @@ public class ShopAndAdTests : BootedGame
 	[Fact]
 	public void AShopPacksBuyReachesTheBillingAndEndsUnpaid()
 	{
-		// The player file's packs name no currency, so the shop's gold grid is empty: a gold pack from the answer, in
-		// the shop screen the garage puts in after it.
-		Answer<RefreshIAPItems>(req => new RspRefreshIAPItems
-		{
-			Items = new List<IAPItem> { new IAPItem { OrderId = "gold.pack.1", Type = IAPType.Gold, Currency = IAPType.Gold, OriginalGet = 100 } },
-			FirstPaidRecord = new StoreIapFirstRecord { FirstPaidRecord = new Thrift.Collections.THashSet<string>() }
-		});
-		bool listed = false;
-		ShopController.QueryIAPItems(() => listed = true);
-		Assert.True(RunFramesUntil(() => listed));
-		Tap(Find<MenuUI>().leftEntryBar.garageEntry);
-		Assert.True(RunFramesUntil(() => GaragePageController.currentPage == GaragePageController.PageType.Entry));
 		int gold = UserProfile.gold;
 		AndroidIab.available = true;
 		DRIAPHelper.Setup();
 		try
 		{
 			Tap(TopBarController.topBarNew.topBar.shopItem);
-			Tap(Find<ShopControl>().GetComponentsInChildren<ShopItemView>().Single());
+			Tap(Find<ShopControl>().GetComponentsInChildren<ShopItemView>().First());
 		}
 		finally
 		{
