@@ -1,4 +1,9 @@
 // Stand-in for the engine's prefab instantiation and for missing assets: Instantiate copies, blank placeholders.
+// A blank prefab holds what any prefab holds, blank: a component of the type its name names; text fields a blank font (the
+// one blank font, or a blank kit font), image fields a blank region with a blank material; arrays and lists of engine
+// objects, assets, components and serializable classes 16 blank elements each (BlankCount: enough for the tier, level,
+// slot and icon indexes the screens use); a blank child object, with the component asked for, for each object field and
+// for each child asked for by name (Transform.Find).
 using System;
 using System.Collections;
 using System.Collections.Generic;
