@@ -144,6 +144,7 @@ public class CarAssemblyControl : MonoBehaviour
 			case CarAssembly.Body:
 				if (_body != null) Destroy(_body);
 				_body = LoadPart("Body_" + level);
+				_body.name = "MainBody";
 				SetBodyColor(_profile.color);
 				SetPlateText(_profile.licenseText);
 				break;
