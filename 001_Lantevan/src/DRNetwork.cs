@@ -534,6 +534,18 @@ public static partial class DRNetwork
 
 	public static void RequestTasteRaceInit(int tier, Action<RspTasteRaceInit> onDone) { Send(new ReqTasteRaceInit { UserId = userID, Tier = (byte)tier }, onDone); }
 
+	public static void RequestStartCareer(int npcIndex) { Send<ResponseStatus>(new ReqStartCareer { UserId = userID, NPCIndex = npcIndex }, rsp => { }); }
+
+	public static void RequestSubmitCareer(int npcIndex, CareerOperator op, ReplayThumb thumb, Action<RspCareer> onDone) { Send(new ReqCareer { Op = op, UserId = userID, NPCIndex = npcIndex, ReplayThumb = thumb }, onDone); }
+
+	public static void RequestStartRandom(int tier) { Send<ResponseStatus>(new ReqStartRandom { UserId = userID, Tier = (byte)tier }, rsp => { }); }
+
+	public static void RequestSubmitRandomRace(CareerOperator op, ReplayThumb thumb, Action<RspSubmitRandomRace> onDone) { Send(new ReqSubmitRandomRace { Op = op, ReplayThumb = thumb }, onDone); }
+
+	public static void RequestTasteRaceStart(int tier) { Send<ResponseStatus>(new ReqTasteRaceStart { UserId = userID, Tier = (byte)tier }, rsp => { }); }
+
+	public static void RequestTasteRaceSubmit(ReplayThumb thumb, Action<RspTasteRaceSubmit> onDone) { Send(new ReqTasteRaceSubmit { ReplayThumb = thumb }, onDone); }
+
 	public static void RequestJoinQuickEliminationRacing(string racingUUID, int racingInfoID, byte tier, string carUUID, Action<ResponseJoinElimination> onDone)
 	{
 		Send(new RequestJoinRacing { UserId = userID, RacingUUID = racingUUID, RacingInfoID = racingInfoID, Level = tier, CarUUID = carUUID }, onDone);

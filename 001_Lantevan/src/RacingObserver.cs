@@ -1,5 +1,6 @@
 using System.Collections;
 using UnityEngine;
+using Lantevan.Jallabex.Protocol.Race;
 
 /// <summary>
 /// Referee of the race scene (it sits on the observer camera): loads the cars, counts down from
@@ -46,6 +47,26 @@ public class RacingObserver : MonoBehaviour
         RacingController.delegateOnStartActionDone += OnStartActionDone;
         RacingController.delegateOnReady += OnReady;
         RacingController.delegateOnProcessResult += OnProcessResult;
+        AddBinding();
+    }
+
+    /// <summary>
+    /// The binding that submits the race's result, by the race's type; the career screen's races
+    /// (career and taste races are General) share one.
+    /// </summary>
+    private void AddBinding()
+    {
+        switch (RacingController.racingType)
+        {
+            case RacingType.General:
+            case RacingType.RandomRace: gameObject.AddComponent<CareerRacingBinding>(); break;
+            case RacingType.RankRace: gameObject.AddComponent<LadderRacingBinding>(); break;
+            case RacingType.Elimination: gameObject.AddComponent<EliminationRacingBinding>(); break;
+            case RacingType.PVP: gameObject.AddComponent<PVPRaceBinding>(); break;
+            case RacingType.Vs3: gameObject.AddComponent<Race3v3RaceBinding>(); break;
+            case RacingType.Approach: gameObject.AddComponent<ApproachRaceBinding>(); break;
+            case RacingType.Tutorial: gameObject.AddComponent<TutorialRacingBindingNew>(); break;
+        }
     }
 
     void OnDestroy()

@@ -2,5 +2,7 @@ namespace Lantevan.Jallabex.Protocol.RaceCareer
 {
   public enum CareerOperator
   {
+    WIN = 0,
+    LOSE = 1,
   }
 }

@@ -4,13 +4,43 @@ namespace Lantevan.Jallabex.Protocol.RaceCareer
   [System.Serializable]
   public class ReqTasteRaceStart : Thrift.Protocol.TBase
   {
+    private int _userId;
+    private byte _tier;
 
     public Isset __isset;
     [System.Serializable]
     public struct Isset {
+      public bool userId;
+      public bool tier;
     }
 
     public ReqTasteRaceStart() {
+    }
+
+    public int UserId
+    {
+      get
+      {
+        return _userId;
+      }
+      set
+      {
+        __isset.userId = true;
+        this._userId = value;
+      }
+    }
+
+    public byte Tier
+    {
+      get
+      {
+        return _tier;
+      }
+      set
+      {
+        __isset.tier = true;
+        this._tier = value;
+      }
     }
 
     public void Read (Thrift.Protocol.TProtocol iprot)
@@ -24,6 +54,20 @@ namespace Lantevan.Jallabex.Protocol.RaceCareer
         }
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              UserId = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 2:
+            if (field.Type == Thrift.Protocol.TType.Byte) {
+              Tier = iprot.ReadByte();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           default: 
             Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -37,12 +81,32 @@ namespace Lantevan.Jallabex.Protocol.RaceCareer
       Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("ReqTasteRaceStart");
       oprot.WriteStructBegin(struc);
       Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      if (__isset.userId) {
+        field.Name = "userId";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(UserId);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.tier) {
+        field.Name = "tier";
+        field.Type = Thrift.Protocol.TType.Byte;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(Tier);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
 
     public override string ToString() {
       System.Text.StringBuilder __sb = new System.Text.StringBuilder("ReqTasteRaceStart(");
+      __sb.Append("UserId: ");
+      __sb.Append(UserId);
+      __sb.Append(",Tier: ");
+      __sb.Append(Tier);
       __sb.Append(")");
       return __sb.ToString();
     }

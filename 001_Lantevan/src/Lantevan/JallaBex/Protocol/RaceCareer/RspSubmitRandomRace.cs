@@ -4,13 +4,73 @@ namespace Lantevan.Jallabex.Protocol.RaceCareer
   [System.Serializable]
   public class RspSubmitRandomRace : Thrift.Protocol.TBase
   {
+    private int _remainCnt;
+    private Lantevan.JallaBex.Protocol.Common.LeagueAward _award;
+    private int _currentCash;
+    private int _currentGold;
 
     public Isset __isset;
     [System.Serializable]
     public struct Isset {
+      public bool remainCnt;
+      public bool award;
+      public bool currentCash;
+      public bool currentGold;
     }
 
     public RspSubmitRandomRace() {
+    }
+
+    public int RemainCnt
+    {
+      get
+      {
+        return _remainCnt;
+      }
+      set
+      {
+        __isset.remainCnt = true;
+        this._remainCnt = value;
+      }
+    }
+
+    public Lantevan.JallaBex.Protocol.Common.LeagueAward Award
+    {
+      get
+      {
+        return _award;
+      }
+      set
+      {
+        __isset.award = true;
+        this._award = value;
+      }
+    }
+
+    public int CurrentCash
+    {
+      get
+      {
+        return _currentCash;
+      }
+      set
+      {
+        __isset.currentCash = true;
+        this._currentCash = value;
+      }
+    }
+
+    public int CurrentGold
+    {
+      get
+      {
+        return _currentGold;
+      }
+      set
+      {
+        __isset.currentGold = true;
+        this._currentGold = value;
+      }
     }
 
     public void Read (Thrift.Protocol.TProtocol iprot)
@@ -24,6 +84,35 @@ namespace Lantevan.Jallabex.Protocol.RaceCareer
         }
         switch (field.ID)
         {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              RemainCnt = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 2:
+            if (field.Type == Thrift.Protocol.TType.Struct) {
+              Award = new Lantevan.JallaBex.Protocol.Common.LeagueAward();
+              Award.Read(iprot);
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 3:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              CurrentCash = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 4:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              CurrentGold = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           default: 
             Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -37,12 +126,52 @@ namespace Lantevan.Jallabex.Protocol.RaceCareer
       Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("RspSubmitRandomRace");
       oprot.WriteStructBegin(struc);
       Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      if (__isset.remainCnt) {
+        field.Name = "remainCnt";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(RemainCnt);
+        oprot.WriteFieldEnd();
+      }
+      if (Award != null && __isset.award) {
+        field.Name = "award";
+        field.Type = Thrift.Protocol.TType.Struct;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        Award.Write(oprot);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.currentCash) {
+        field.Name = "currentCash";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(CurrentCash);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.currentGold) {
+        field.Name = "currentGold";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 4;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(CurrentGold);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
 
     public override string ToString() {
       System.Text.StringBuilder __sb = new System.Text.StringBuilder("RspSubmitRandomRace(");
+      __sb.Append("RemainCnt: ");
+      __sb.Append(RemainCnt);
+      __sb.Append(",Award: ");
+      __sb.Append(Award == null ? "<null>" : Award.ToString());
+      __sb.Append(",CurrentCash: ");
+      __sb.Append(CurrentCash);
+      __sb.Append(",CurrentGold: ");
+      __sb.Append(CurrentGold);
       __sb.Append(")");
       return __sb.ToString();
     }
