@@ -162,9 +162,9 @@ public class ActivityPanelControl : MonoBehaviour
     void GoApproachRace()
     {
         AudioController.PlayClick0();
-        // Fuel and the equipped car are checked first. Each check pops its own dialog and stops
-        // the race start on failure.
-        if (!UserProfile.CheckIsFuelEnoughOrPopDialog(ActivityData.approachDetail.Oil))
+        // Fuel and the equipped car are checked first (the fuel check is true when the player is
+        // short). Each check pops its own dialog and stops the race start on failure.
+        if (UserProfile.CheckIsFuelEnoughOrPopDialog(ActivityData.approachDetail.Oil))
         {
             return;
         }
