@@ -748,8 +748,12 @@ public static class EliminationMatchController
 	private static Progress _currentProgress = Progress.Top8;
 
 
+	/// <summary>
+	/// Races the round's match while it is undecided; a match already won, lost or submitted is
+	/// not raced again.
+	/// </summary>
 	public static void ToRacing(){
-		if( myStatus != MathResult.WIN ){
+		if( myStatus != MathResult.UNKNOWN ){
 			return;
 		}
 		var matcher = EliminationMatchController.myMatcher;
