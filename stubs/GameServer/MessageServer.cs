@@ -3,9 +3,9 @@
 // The game's logon (its LogonRequest, code 703) gets the game's LogonResponse with the user id of that device guid, and
 // a game request gets the response paired with it: the player's answer of that type (Player, see LoadPlayer) or else
 // an empty instance, with empty lists, sets and maps, and the user id set where it has one (the cloud-file settings,
-// CloudFile, name the CloudStore); the player's custom properties are kept (ReqCustomProperty: a PUT stores the value
-// under the user and key, and both answer the stored value, else the player file's, which holds the tutorial hints the
-// player has seen);
+// CloudFile, name the CloudStore); ReqOneRacingInfo gets that league of the player's RspRacingInfo; the player's custom
+// properties are kept (ReqCustomProperty: a PUT stores the value under the user and key, and both answer the stored
+// value, else the player file's, which holds the tutorial hints the player has seen);
 // any other payload (the message engine demo's) is handed back, a demo AppRequest with the token as its data.
 using System;
 using System.Collections.Generic;
@@ -20,6 +20,7 @@ using com.ft.protocol.transport;
 using Thrift.Protocol;
 using Lantevan.JallaBex.Protocol.Common;
 using Lantevan.Jallabex.Protocol.RaceBasic;
+using Lantevan.Jallabex.Protocol.Race;
 
 namespace GameServer
 {
@@ -210,7 +211,7 @@ namespace GameServer
 			catch (Exception) { return null; }
 		}
 
-		private AppData GameAnswer(AppData data, int uid)
+		public AppData GameAnswer(AppData data, int uid)
 		{
 			TBase req = data == null ? null : Decode(data);
 			if (req == null) return null;
@@ -253,6 +254,13 @@ namespace GameServer
 					if (property.Action == CustomAction.PUT) properties[(uid, property.Key)] = property.Value;
 					((RspCustomProperty)rsp).Value = properties.GetValueOrDefault((uid, property.Key)) ?? Seed(property.Key);
 				}
+			}
+			ReqOneRacingInfo league = req as ReqOneRacingInfo;
+			if (league != null && Player != null && Player.TryGetValue("RspRacingInfo", out JsonElement leagues))
+			{
+				RspRacingInfo all = leagues.Deserialize<RspRacingInfo>(json);
+				rsp = (all.RacingTierMap ?? new Dictionary<byte, RacingTier>()).Values.Select(t => t.RacingInfoMap.GetValueOrDefault(league.RacingInfoID)).Append(all.Vs3Info)
+					.FirstOrDefault(i => i != null && i.ConfigHeader.RacingInfoID == league.RacingInfoID) ?? rsp;
 			}
 			ResponseInit init = rsp as ResponseInit;
 			if (init != null && init.User != null) init.User.UserId = uid;
