@@ -52,13 +52,13 @@ public abstract class BootedGame : IDisposable
 		EngineHost.dataPath = dataPath;
 	}
 
-	protected bool RunFramesUntil(Func<bool> done, int seconds = 10)
+	protected bool RunFramesUntil(Func<bool> done, int seconds = 10, float deltaTime = 1f / 60)
 	{
 		DateTime end = DateTime.UtcNow.AddSeconds(seconds);
 		while (!done())
 		{
 			if (DateTime.UtcNow > end) return false;
-			EngineHost.RunFrame();
+			EngineHost.RunFrame(deltaTime);
 			for (; levels < EngineHost.levelsLoaded.Count; levels++) Levels.Load(EngineHost.levelsLoaded[levels]);
 			Thread.Sleep(5);
 		}
