@@ -78,6 +78,7 @@ public class RaceModeTests : BootedGame
 	private void Race(Func<bool> done)
 	{
 		Assert.True(RunFramesUntil(() => RacingObserver.INSTANCE != null && RacingObserver.INSTANCE.status >= RacingProgress.BeforeReady, 20));
+		Assert.False(DialogManager.IsDialogVisible<SceneLoadingDialog>());
 		RacingUIView screen = Find<RacingUIView>();
 		TouchableObject pedal = screen.bootStrapView.touchableObject, shift = screen.gearUpView.touchableObject;
 		NitroView nitro = Field<NitroView>(screen, "_nitroView");

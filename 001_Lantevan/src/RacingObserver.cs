@@ -82,6 +82,7 @@ public class RacingObserver : MonoBehaviour
     IEnumerator Start()
     {
         yield return RacingLoader.LoadResources();
+        SceneController.UnloadLoadingDialog();
         RacingController.LoadDone();
     }
 
