@@ -32,7 +32,12 @@ public static class Levels
 		camera.SetActive(true);
 		foreach (string script in scripts)
 		{
-			Object.Instantiate(Resources.Load(level + "/" + script));
+			GameObject made = (GameObject)Object.Instantiate(Resources.Load(level + "/" + script));
+			// The race's observer camera is the level's main camera.
+			if (script == "ObserverCamera")
+			{
+				made.tag = "MainCamera";
+			}
 		}
 	}
 }

@@ -33,20 +33,6 @@ public class RaceModeTests : BootedGame
 			TBase rsp = answers.TryGetValue(req.GetType(), out Func<TBase, TBase> answer) ? answer(req) : null;
 			return rsp != null ? new AppData { DataType = game.getIndex(rsp), Data = game.serialize(rsp) } : server.GameAnswer(data, UserProfile.userId);
 		};
-		// Blank art: a placeholder has every child asked for, so NitroController.BindTo's probe of the body's D_Pipe_1,
-		// D_Pipe_2, ... would never end. The cars' bodies are plain objects here, with the Body the race camera follows.
-		FieldInfo placeholder = typeof(GameObject).GetField("placeholder", BindingFlags.NonPublic | BindingFlags.Instance);
-		foreach (int car in new[] { 1, 23, 24 })
-		{
-			AssetBundle bundle = AssetBundle.CreateFromMemory(new byte[0]).assetBundle;
-			bundle.name = "CarPkg_" + car;
-			for (int level = 0; level < 5; level++)
-			{
-				GameObject body = (GameObject)bundle.Load("Body_" + level, typeof(GameObject));
-				body.transform.Find("Body");
-				placeholder.SetValue(body, false);
-			}
-		}
 	}
 
 	public override void Dispose()

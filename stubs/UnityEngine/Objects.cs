@@ -59,6 +59,7 @@ namespace UnityEngine
 		public Transform transform { get; }
 		public GameObject gameObject => this;
 		public int layer { get; set; }
+		public string tag { get; set; } = "Untagged";
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
@@ -90,6 +91,7 @@ namespace UnityEngine
 			c.go = this;
 			comps.Add(c);
 			if (placeholder) Cloner.FillBlank(c);
+			if (placeholder && c is Renderer blank) blank.sharedMaterial = new Material(Shader.Find("Blank")) { name = "Blank" };
 			if (scene && c is MonoBehaviour b) { EngineHost.behaviours.Add(b); if (activeInHierarchy) EngineHost.Wake(b); }
 			return c;
 		}
@@ -278,8 +280,10 @@ namespace UnityEngine
 			{
 				var parent = t;
 				t = t.children.FirstOrDefault(c => c.go.name == part);
-				// A placeholder (blank prefab) has every child asked for: a blank one of that name.
-				if (t == null && parent.go.placeholder)
+				// A placeholder (blank prefab) has every child asked for: a blank one of that name; of numbered children
+				// ("D_Pipe_1", "Body_0" ...) it has the first BlankCount.
+				var number = System.Text.RegularExpressions.Regex.Match(part, "[0-9]+$");
+				if (t == null && parent.go.placeholder && (!number.Success || number.Value.Length < 6 && int.Parse(number.Value) < Cloner.BlankCount))
 				{
 					t = new GameObject(part, parent.go.scene) { placeholder = true }.transform;
 					t.SetParent(parent, false);

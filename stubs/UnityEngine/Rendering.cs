@@ -219,7 +219,15 @@ namespace UnityEngine
 	public sealed class Camera : Behaviour
 	{
 		float? _aspect;
-		public static Camera main => EngineHost.objects.Where(g => g && g.activeInHierarchy).Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c && c.enabled);
+		// The enabled camera tagged MainCamera; on a level whose 3-D camera is art that isn't there, the first enabled camera.
+		public static Camera main
+		{
+			get
+			{
+				var cameras = EngineHost.objects.Where(g => g && g.activeInHierarchy).SelectMany(g => g.comps.OfType<Camera>()).Where(c => c && c.enabled).ToList();
+				return cameras.FirstOrDefault(c => c.go.tag == "MainCamera") ?? cameras.FirstOrDefault();
+			}
+		}
 		public float orthographicSize { get; set; } = 5;
 		public bool isOrthoGraphic { get; set; }
 		public float fieldOfView { get; set; } = 60;
