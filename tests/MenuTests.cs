@@ -25,7 +25,8 @@ public class MenuTests : BootedGame
 		Assert.True(RunFramesUntil(DialogManager.IsDialogVisible<SettingPanelView>));
 	}
 
-	// Each page a menu button opens shows its screen, and the back key returns to the main page.
+	// Each page a menu button opens shows its screen, and the back key returns to the main page (the race pages open
+	// from their cards in RaceModeTests).
 	[Fact]
 	public void EachMenuPageAButtonOpensShowsItsScreen()
 	{
@@ -39,12 +40,15 @@ public class MenuTests : BootedGame
 			(() => top.shopItem, MenuDirector.PageType.Shop, () => Find<ShopControl>() != null),
 			(() => Find<MenuUI>().rightEntryBar.selectCityBar.cityRankEntry, MenuDirector.PageType.PersonalRank, () => Find<PersonalRankTotalPanelView>() != null),
 			(() => Find<MenuPVPEntryControl>(), MenuDirector.PageType.PVP, () => Find<PVPUI>() != null),
+			(() => Find<MenuUI>().leftEntryBar.clubEntry, MenuDirector.PageType.Club, () => Find<ClubPanelView>() != null),
+			(() => bottom.blackShop, MenuDirector.PageType.BlackShop, () => Find<BlackShopPanelView>() != null),
+			(() => bottom.icons[MenuBottomPanelItemView.IconType.ActivityIcon], MenuDirector.PageType.Activity, () => Find<ActivityPanelView>() != null),
 		};
 		foreach (var (button, page, shown) in pages)
 		{
 			Tap(button());
-			Assert.Equal(page, MenuDirector.currentPage);
-			Assert.True(RunFramesUntil(() => shown() && !DialogManager.IsDialogVisible<NetworkingDialog>()), page + " shows no screen");
+			Assert.True(RunFramesUntil(() => MenuDirector.currentPage == page), page + " not opened");
+			Assert.True(RunFramesUntil(() => shown() && Find<NetworkingDialog>() == null), page + " shows no screen");
 
 			BackController.Excute();
 			Assert.True(RunFramesUntil(() => MenuDirector.currentPage == MenuDirector.PageType.Main), page + " stays");

@@ -109,16 +109,16 @@ public class RaceModeTests : BootedGame
 		answers[typeof(ReqCareer)] = req => new RspCareer
 		{
 			Race = new CareerRaceDetail { RaceLevel = 2, NpcCar = new NPCCar { CarID = 1, Level = new List<byte> { 0, 0, 0, 0, 0, 0, 0 } } },
-			UnLockIndex = 1, RemainCnt = 4, LvUpResult = new LvUpResult { CurrentDollar = 5500, CurrentGold = 90 }
+			UnLockIndex = 5, RemainCnt = 4, LvUpResult = new LvUpResult { CurrentDollar = 5500, CurrentGold = 90 }
 		};
 		OpenCareer();
 
 		Tap(Field<Component>(Find<CareerInfoPanelView>(), "_raceButton"));
 
 		Race(() => UserProfile.dollor == 5500);
-		Assert.Equal(1, Sent<ReqStartCareer>().NPCIndex);
+		Assert.Equal(4, Sent<ReqStartCareer>().NPCIndex);
 		ReqCareer submit = Sent<ReqCareer>();
-		Assert.Equal(1, submit.NPCIndex);
+		Assert.Equal(4, submit.NPCIndex);
 		Assert.Equal((int)(RacingLoader.myCar.performance.costTime * 1000), submit.ReplayThumb.WholeTime);
 		CareerLevelWrapper npc = CareerData.GetCareerInTier(UserProfile.currentTier).selectedLevel;
 		Assert.Equal(2, npc.raceLevel);

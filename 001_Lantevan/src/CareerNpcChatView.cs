@@ -33,12 +33,11 @@ public class CareerNpcChatView : MonoBehaviour
 	private void ShowNext()
 	{
 		List<CareerNpcChatUnit> units = _setting.chatStrArray;
-		TutorialChatView chat = TutorialChatView.Load();
 		if (units == null || _index >= units.Count)
 		{
 			if (units != null && units.Count > 0)
 			{
-				chat.Hide();
+				TutorialChatView.Load().Hide();
 			}
 			gameObject.SetActive(false);
 			if (_setting.eventOnEnd != null)
@@ -48,6 +47,7 @@ public class CareerNpcChatView : MonoBehaviour
 			return;
 		}
 		CareerNpcChatUnit unit = units[_index++];
+		TutorialChatView chat = TutorialChatView.Load();
 		chat.gameObject.SetActive(true);
 		chat.needParticle = false;
 		chat.avatarID = unit.avatarId;
