@@ -80,7 +80,7 @@ public class BoothAndRaceSetupTests : BootedGame
 		Answer<TBase>(req =>
 		{
 			if (req is ReqRacingInfo) return new RspRacingInfo { Vs3Info = new RacingInfo { ConfigHeader = new RacingInfoHeader { Type = RacingType.Vs3 }, StoreInfo = new StoreRacingInfo { RaceStatus = RacingStatus.ToAward, SecondRemain = 3600 } } };
-			if (req is ReqVs3Join) return new RspVs3Join { CarList = new List<CarInfo>(), OppUserList = new List<VsUserBean> { new VsUserBean { UserID = 7 } }, Rank1Award = new List<LeagueAward>(), ToolList = new Dictionary<Vs3ToolType, List<Vs3ToolInfo>>(), UserTools = new Dictionary<Vs3ToolType, UserTool>() };
+			if (req is ReqVs3Join) return new RspVs3Join { CarList = new List<CarInfo>(), OppUserList = new List<VsUserBean> { new VsUserBean { UserID = 7, Name = "Rival" } }, Rank1Award = new List<LeagueAward>(), ToolList = new Dictionary<Vs3ToolType, List<Vs3ToolInfo>>(), UserTools = new Dictionary<Vs3ToolType, UserTool>() };
 			if (req is ReqGetUserVs3Rank) return new RspGetUserVs3Rank { Detail = new TierSortDetail
 			{
 				TopRank = new List<UserRankBean> { new UserRankBean { FriendInfo = me, Rank = 2, Point = 40 }, new UserRankBean { FriendInfo = new FriendInfo { UserId = 7 }, Rank = 1, Point = 90 } },

@@ -176,7 +176,7 @@ public class JobTests : BootedGame
 		// The stand-in answers the career page's other requests (random and taste races) itself.
 		server.Player["RspCareerInfo"] = JsonSerializer.SerializeToElement(new RspCareerInfo
 		{
-			NpcList = Enumerable.Range(0, 5).Select(i => new CareerLevel { Race = new CareerRaceDetail { RaceLevel = 3 } }).ToList(),
+			NpcList = Enumerable.Range(0, 5).Select(i => new CareerLevel { Npc = new CareerNPC { NPCName = "Npc" }, Race = new CareerRaceDetail { RaceLevel = 3 } }).ToList(),
 			UnLockIndex = 5, CareerOil = 2
 		});
 
