@@ -14,7 +14,7 @@ public static class Levels
 		{ "menu", new[] { "MenuSceneEntry" } },
 		{ "garage", new[] { "GarageSceneEntry", "GarageScene" } },
 		{ "carbooth", new[] { "BoothSceneEntry" } },
-		{ "race", new[] { "ObserverCamera", "CarActionBeforeRace", "CarInfoMaker", "RacingUIView", "RacingTipBarView", "PauseContinueCTRL", "TutriggerNitrousView" } },
+		{ "race", new[] { "ObserverCamera", "CarActionBeforeRace", "CarInfoMaker", "RacingUIView", "RacingTipBarView", "PauseContinueCTRL", "TutriggerNitrousView", "RacingEndPageControl" } },
 	};
 
 	// Called after the engine has loaded the level.

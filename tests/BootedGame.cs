@@ -30,6 +30,7 @@ public abstract class BootedGame : IDisposable
 		EngineHost.persistentDataPath = Path.Combine(Path.GetTempPath(), GetType().Name + "-" + Guid.NewGuid());
 		server.Log = version.Log = line => { };
 		server.Player = MessageServer.LoadPlayer(AppContext.BaseDirectory + "player.json");
+		server.NewPlayer = NewPlayer;
 		server.Start(0);
 		version.GameServer = "127.0.0.1:" + server.Port;
 		ListServers(version.MoreServers);
@@ -38,8 +39,11 @@ public abstract class BootedGame : IDisposable
 
 		new GameObject("FirstLoading").AddComponent<FirstLoading>();
 		int start = levels;
-		Assert.True(RunFramesUntil(() => EngineHost.levelsLoaded.IndexOf("menu", start) >= 0 && SceneController.current == SceneController.Type.Menu && MenuDirector.currentPage == MenuDirector.PageType.Main && !DialogManager.IsDialogVisible<BootstrapLoading>(), 30));
+		Assert.True(RunFramesUntil(() => NewPlayer ? Find<TutorialBoot>() != null : EngineHost.levelsLoaded.IndexOf("menu", start) >= 0 && SceneController.current == SceneController.Type.Menu && MenuDirector.currentPage == MenuDirector.PageType.Main && !DialogManager.IsDialogVisible<BootstrapLoading>(), 30));
 	}
+
+	// A new player (no cars) boots to the tutorial instead of the menu.
+	protected virtual bool NewPlayer => false;
 
 	// Adds the servers (host:port) that the version server lists after the game server (none by default).
 	protected virtual void ListServers(List<string> more)
@@ -53,6 +57,7 @@ public abstract class BootedGame : IDisposable
 		GaragePageController.Clear();
 		BoothDirector.Reset();
 		BackController.Clear();
+		if (Find<TutorialBoot>() != null) UnityEngine.Object.DestroyImmediate(Find<TutorialBoot>().gameObject);
 		DRNetwork.DisConnect(() => { });
 		version.Stop();
 		server.Stop();

@@ -227,6 +227,15 @@ public class RaceModeTests : BootedGame
 		Assert.Equal((int)(RacingLoader.myCar.performance.costTime * 1000), submit.Replay.WholeTime);
 		Assert.Equal(MathResult.SUBMITTED, EliminationMatchController.myMatcher.User1Status);
 		Assert.Equal(submit.Replay.WholeTime, EliminationMatchController.myMatcher.WholeTime1);
+
+		// The end page; the back key on the race level runs no handler left from the menu, and next goes back to the
+		// knockout's page.
+		PVPEndPageView end = Find<PVPEndPageView>();
+		Assert.True(end.gameObject.activeSelf);
+		BackController.Excute();
+		Tap(Field<Component>(end, "_nextBtn"));
+		Assert.True(RunFramesUntil(() => SceneController.current == SceneController.Type.Menu && Find<EliminationRaceControl>() != null && !DialogManager.IsDialogVisible<SceneLoadingDialog>()));
+		Assert.Equal(MenuDirector.PageType.Elimination, MenuDirector.currentPage);
 	}
 
 	[Fact]
@@ -342,20 +351,6 @@ public class RaceModeTests : BootedGame
 			RacingController.delegateOnEnd -= onEnd;
 		}
 		return end;
-	}
-
-	[Fact]
-	public void TheTutorialsRaceIsDrivenByItsScriptToTheFinish()
-	{
-		TutorialController.LoadToTutorialRacing();
-
-		RacingResult end = RunToTheEnd();
-		ReqCustomProperty saved = Sent<ReqCustomProperty>();
-		Assert.Equal("TutorialStep", saved.Key);
-		Assert.True(RacingLoader.myCar.isArrived);
-		Assert.True(RacingLoader.myCar.speedHelper.GetCurrentGear() >= 3);
-		Assert.Equal(0, RacingLoader.myCar.speedHelper.nitroCount);
-		Assert.Equal(RacingLoader.myCar.performance.costTime, end.myPerformance.costTime);
 	}
 
 	[Fact]

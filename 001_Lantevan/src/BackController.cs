@@ -102,10 +102,12 @@ public class BackController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// On a scene change: the key works again. Handlers stay, as their owners pop them.
+	/// On a scene change: the key works again, and the leaving level's page handlers go (a page
+	/// left open pops its handler only when the player leaves the page); dialogs pop their own.
 	/// </summary>
 	public static void Reset()
 	{
+		_events.RemoveAll(e => e.priority == 10);
 		_canSetEnable = true;
 		_isEnable = true;
 		PauseShow = false;

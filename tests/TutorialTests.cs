@@ -1,0 +1,62 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Lantevan.JallaBex.Protocol.Common;
+using Lantevan.Jallabex.Protocol.RaceBasic;
+using Thrift.Protocol;
+using UnityEngine;
+using Xunit;
+
+// The tutorial of a new player (the server stand-in's player with no cars), from the boot's story as the player
+// runs it.
+public class TutorialTests : BootedGame
+{
+	private readonly List<TBase> sent = new List<TBase>();
+
+	protected override bool NewPlayer => true;
+
+	public TutorialTests()
+	{
+		server.Answer = data =>
+		{
+			lock (sent) sent.Add(game.create(data.DataType, data.Data));
+			return server.GameAnswer(data, UserProfile.userId);
+		};
+	}
+
+	// The tutorial's step saves sent since the given count of requests.
+	private int StepSaves(int since)
+	{
+		lock (sent) return sent.Skip(since).OfType<ReqCustomProperty>().Count(r => r.Action == CustomAction.PUT && r.Key == "TutorialStep");
+	}
+
+	[Fact]
+	public void TheFirstRaceIsDrivenByItsScriptAndEndsOnTheStoryEndViewWhichLoadsTheBooth()
+	{
+		RacingResult shown = null;
+		Action<RacingResult> onShow = result => shown = result;
+		EndPageController.delegateOnShow += onShow;
+		try
+		{
+			Assert.True(RunFramesUntil(() => Find<BootStoryView>() != null));
+			Tap(Find<BootStoryView>());
+			Assert.True(RunFramesUntil(() => shown != null, 60, 0.05f));
+		}
+		finally
+		{
+			EndPageController.delegateOnShow -= onShow;
+		}
+		int sentAtTheEnd;
+		lock (sent) sentAtTheEnd = sent.Count;
+		Assert.True(RacingLoader.myCar.isArrived);
+		Assert.True(RacingLoader.myCar.speedHelper.GetCurrentGear() >= 3);
+		Assert.Equal(0, RacingLoader.myCar.speedHelper.nitroCount);
+		Assert.Equal(RacingLoader.myCar.performance.costTime, shown.myPerformance.costTime);
+		Assert.True(Find<StoryRaceEndView>().gameObject.activeSelf);
+		Assert.Null(Find<PVPEndPageView>());
+
+		Assert.True(RunFramesUntil(() => SceneController.current == SceneController.Type.Booth && Find<BoothSceneEntry>() != null));
+		Assert.Equal(TutorialForceStep.SelectCar, TutorialData.forceStep);
+		Assert.Equal(1, StepSaves(sentAtTheEnd));
+	}
+}
