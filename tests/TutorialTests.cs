@@ -59,4 +59,32 @@ public class TutorialTests : BootedGame
 		Assert.Equal(TutorialForceStep.SelectCar, TutorialData.forceStep);
 		Assert.Equal(1, StepSaves(sentAtTheEnd));
 	}
+
+	[Fact]
+	public void InTheBoothANewPlayerTakesTheDisplayedCarFreeAndTheMenuGuidesThemToTheCareer()
+	{
+		// The story and the first race are done: the tutorial's boot loads the booth.
+		TutorialData.NextStep();
+		TutorialData.NextStep();
+		TutorialController.LoadToTutorialBooth();
+		Assert.True(RunFramesUntil(() => Find<BoothBuyButton>() != null && !DialogManager.IsDialogVisible<SceneLoadingDialog>()));
+		int gold = UserProfile.gold, dollar = UserProfile.dollor;
+		// The car the booth's car list picks.
+		BoothController.displayCarID = 1;
+
+		Tap(Find<BoothBuyButton>().buyButtonDollar);
+
+		Assert.True(RunFramesUntil(() => Find<MenuSceneEntry>() != null && Find<TutorialCareerEntryView>() != null && Find<TutorialCareerEntryView>().gameObject.activeSelf && MenuDirector.currentPage == MenuDirector.PageType.Main));
+		ReqBuyFirstCar buy;
+		lock (sent) buy = sent.OfType<ReqBuyFirstCar>().Single();
+		Assert.Equal(1, buy.CarId);
+		Assert.Equal(buy.CarId, UserProfile.equipedCar.typeID);
+		Assert.Equal(gold, UserProfile.gold);
+		Assert.Equal(dollar, UserProfile.dollor);
+		Assert.Equal(TutorialForceStep.CareerEntry, TutorialData.forceStep);
+
+		Tap(Find<MenuCareerEntryControl>().view);
+		Assert.True(RunFramesUntil(() => Find<TutorialCareerView>() != null && Find<CareerControl>() != null));
+		Assert.Equal(TutorialForceStep.Career, TutorialData.forceStep);
+	}
 }

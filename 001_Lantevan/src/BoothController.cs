@@ -227,6 +227,10 @@ public static class BoothController
 
 	public static void OrderCarByGolds()
 	{
+		if (SelectAsFirstCarInTutorial())
+		{
+			return;
+		}
 	    bool hasGiftPack = false;
         // Gift packs are never offered during the buy-car tutorial step.
         if (TutorialController.step != TutorialController.TutorialStep.BoothBuyCar)
@@ -354,6 +358,24 @@ public static class BoothController
 	}
 
 	/// <summary>
+	/// At the tutorial's booth step the buy takes the displayed car as the first car; then the
+	/// tutorial moves on and the menu loads as the tutorial's boot loads it at the career entry.
+	/// </summary>
+	private static bool SelectAsFirstCarInTutorial()
+	{
+		if (!TutorialData.isBoothInTutorial)
+		{
+			return false;
+		}
+		SelectAsFirstCar(() =>
+		{
+			TutorialData.NextStep();
+			SceneController.ToScene(SceneController.Type.Menu, null, false, SceneLoadType.Boot);
+		});
+		return true;
+	}
+
+	/// <summary>
 	/// Select the displayed car as the first car
 	/// </summary>
 	public static void SelectAsFirstCar(Action onDone)
@@ -380,6 +402,10 @@ public static class BoothController
 
     public static void OrderCarByDollars()
     {
+        if (SelectAsFirstCarInTutorial())
+        {
+            return;
+        }
         bool hasGiftPack = false;
         if (TutorialController.step != TutorialController.TutorialStep.BoothBuyCar)
         {

@@ -11,6 +11,11 @@ public class MenuSceneEntry : MonoBehaviour
 		Instantiate(UIPrefabManager.Load("Menu/MenuUI", false, true));
 		gameObject.AddComponent<TaskInfoReceiver>();
 		gameObject.AddComponent<EventDetector>();
+		// The tutorial's menu steps (the career entry, the career page).
+		if (TutorialData.isMenuInTutorial)
+		{
+			gameObject.AddComponent<TutorialMenuControl>();
+		}
 		SceneController.delegateOnCompleteSceneChange += OnCompleteSceneChanged;
 	}
 

@@ -3,9 +3,10 @@
 // The game's logon (its LogonRequest, code 703) gets the game's LogonResponse with the user id of that device guid, and
 // a game request gets the response paired with it: the player's answer of that type (Player, see LoadPlayer) or else
 // an empty instance, with empty lists, sets and maps, and the user id set where it has one (the cloud-file settings,
-// CloudFile, name the CloudStore); ReqOneRacingInfo gets that league of the player's RspRacingInfo; the player's custom
-// properties are kept (ReqCustomProperty: a PUT stores the value under the user and key, and both answer the stored
-// value, else the player file's, which holds the tutorial hints the player has seen);
+// CloudFile, name the CloudStore); ReqOneRacingInfo gets that league of the player's RspRacingInfo; ReqBuyFirstCar gets
+// the car it names, new; the player's custom properties are kept (ReqCustomProperty: a PUT stores the value under the
+// user and key, and both answer the stored value, else the player file's, which holds the tutorial hints the player
+// has seen);
 // any other payload (the message engine demo's) is handed back, a demo AppRequest with the token as its data.
 using System;
 using System.Collections.Generic;
@@ -262,6 +263,9 @@ namespace GameServer
 				rsp = (all.RacingTierMap ?? new Dictionary<byte, RacingTier>()).Values.Select(t => t.RacingInfoMap.GetValueOrDefault(league.RacingInfoID)).Append(all.Vs3Info)
 					.FirstOrDefault(i => i != null && i.ConfigHeader.RacingInfoID == league.RacingInfoID) ?? rsp;
 			}
+			ReqBuyFirstCar first = req as ReqBuyFirstCar;
+			if (first != null)
+				((RspBuyFirstCar)rsp).CarInfo = new CarInfo { Uuid = first.Guid, Type = (short)first.CarId, Color = first.Color, DecalId = (short)first.DecalId, Level = new List<byte>(new byte[7]) };
 			ResponseInit init = rsp as ResponseInit;
 			if (init != null && init.User != null) init.User.UserId = uid;
 			if (init != null && NewPlayer && init.Garage != null)
