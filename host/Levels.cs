@@ -1,7 +1,8 @@
 // The engine's part at a level load: the scene objects each level holds (scenes are engine data and are not written).
 // Each level the game loads gets the 2-D UI camera (Camera2D at the game's design size, 854 x 480) and its scene
-// scripts, each made as the scene holds it: from a blank prefab, its serialized fields blank. The additive model
-// levels (garageModel, nightCityModel) hold only art, and get nothing.
+// scripts, each made as the scene holds it: from a blank prefab, its serialized fields blank but the scene's settings
+// of its notification checkers (every kind of banner on). The additive model levels (garageModel, nightCityModel)
+// hold only art, and get nothing.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -11,7 +12,7 @@ public static class Levels
 	public static readonly Dictionary<string, string[]> Scripts = new Dictionary<string, string[]>
 	{
 		{ "logon", new[] { "LogonBoot" } },
-		{ "menu", new[] { "MenuSceneEntry" } },
+		{ "menu", new[] { "MenuSceneEntry", "TopNotificationChecker" } },
 		{ "garage", new[] { "GarageSceneEntry", "GarageScene" } },
 		{ "carbooth", new[] { "BoothSceneEntry" } },
 		{ "race", new[] { "ObserverCamera", "CarActionBeforeRace", "CarInfoMaker", "RacingUIView", "RacingTipBarView", "PauseContinueCTRL", "TutriggerNitrousView", "RacingEndPageControl" } },
@@ -37,6 +38,11 @@ public static class Levels
 			if (script == "ObserverCamera")
 			{
 				made.tag = "MainCamera";
+			}
+			// The scenes' notification checkers (the menu's, the garage's) show every kind of banner.
+			foreach (TopNotificationChecker checker in made.GetComponentsInChildren<TopNotificationChecker>())
+			{
+				checker.checkFriendRequest = checker.checkChatMessage = checker.checkChallenge = checker.checkCommon = checker.checkToast = true;
 			}
 		}
 	}

@@ -18,14 +18,12 @@ public class ChatAndComponentTests : BootedGame
 		Assert.True(RunFramesUntil(() => SocialController.FindFriendByUserID(7) != null));
 		List<string> log = new List<string>();
 		server.Log = line => { lock (log) log.Add(line); };
-		// The banners' queue, as the scene's notification checker asks for its next banner each frame (the checker is
-		// a scene object of the garage level, with its settings; the menu level holds none).
-		TopNotificationController.CheckAndPopFriendMessage();
 
 		IMMessage im = new IMMessage { Type = IMMessageType.CommonMessage, Sender = "7", Receiver = UserProfile.userId, Text = "race me" };
 		server.Push(7, game.getIndex(im), game.serialize(im));
 
-		Assert.True(RunFramesUntil(TopNotificationController.CheckAndPopFriendMessage));
+		// The menu's notification checker shows the banner.
+		Assert.True(RunFramesUntil(() => Find<NotiMessageView>() != null && Find<NotiMessageView>().isVisible));
 		Assert.Contains(Messages(7), m => m.content == "race me" && !m.self);
 		Assert.True(PrivateChatController.hasMsgUnRead);
 		NotiMessageView banner = Find<NotiMessageView>();

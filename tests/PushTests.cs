@@ -16,28 +16,43 @@ public class PushTests : BootedGame
 		server.Push(servlet, game.getIndex(msg), game.serialize(msg));
 	}
 
-	// The top banner the game shows next, as the scene's notification checker asks for it each frame (the checker is
-	// a scene object of the garage level, with its settings; the menu level holds none): its icon, by the blank art's
-	// name of the icon it picked.
-	private NotiClaimView Banner(Func<bool> pop, int icon)
+	// The top banner of type T once the scene's notification checker shows it (the menu level holds one, which shows
+	// every kind), and a claim banner's icon, by the blank art's name of the icon it picked.
+	private T Banner<T>(int icon = -1) where T : BaseNotificationView
 	{
-		Assert.True(RunFramesUntil(pop));
-		NotiClaimView banner = Find<NotiClaimView>();
-		Assert.Equal("_icons" + icon, banner.transform.Find("_icon").GetComponent<Sprite>().ImageRegionKey);
+		Assert.True(RunFramesUntil(() => Find<T>() != null && Find<T>().isVisible));
+		T banner = Find<T>();
+		if (icon >= 0) Assert.Equal("_icons" + icon, banner.transform.Find("_icon").GetComponent<Sprite>().ImageRegionKey);
 		return banner;
 	}
 
 	[Fact]
 	public void TaskDonePushesQueueTheTaskBanners()
 	{
-		Push(1146, new PublishFinishTask());
 		Push(1006, new PublishFinishActTask());
 
 		// A tap on each opens its page.
-		Tap(Banner(TopNotificationController.CheckAndPopTask, 3).transform.Find("_claimButton"));
-		Assert.Equal(MenuDirector.PageType.DailyTask, MenuDirector.currentPage);
-		Tap(Banner(TopNotificationController.CheckAndPopActTask, 3).transform.Find("_claimButton"));
+		Tap(Banner<NotiClaimView>(3).transform.Find("_claimButton"));
 		Assert.Equal(MenuDirector.PageType.Activity, MenuDirector.currentPage);
+		// Nothing in the game pops the daily task's banner: the test does, once the first has slid out.
+		Push(1146, new PublishFinishTask());
+		Assert.True(RunFramesUntil(TopNotificationController.CheckAndPopTask));
+		Tap(Banner<NotiClaimView>(3).transform.Find("_claimButton"));
+		Assert.Equal(MenuDirector.PageType.DailyTask, MenuDirector.currentPage);
+	}
+
+	[Fact]
+	public void AFriendRequestPushShowsItsBannerWhoseAcceptSendsTheApproval()
+	{
+		RequestApproveFriend approval = null;
+		Answer<RequestApproveFriend>(req => { approval = req; return new ResponseApproveFriend { FriendInfo = new FriendInfo { UserId = 42, Name = "Mia" } }; });
+		Push(243, new RequestFriend { Operation = FriendOperation.AddFriend, FriendInfo = new FriendInfo { UserId = 42, Name = "Mia" } });
+
+		Tap(Banner<NotiFriendRequestView>().transform.Find("_accept"));
+
+		Assert.True(RunFramesUntil(() => SocialController.FindFriendByUserID(42) != null));
+		Assert.True(approval.Approve);
+		Assert.Equal(42, approval.UserId);
 	}
 
 	[Fact]
@@ -55,7 +70,7 @@ public class PushTests : BootedGame
 	{
 		Push(1900, new PublishRankDown { RacingUuid = "race-down", LatterPos = 9 });
 
-		Banner(TopNotificationController.CheckAndPopLeagueNotifications, 1);
+		Banner<NotiClaimView>(1);
 	}
 
 	[Fact]
