@@ -1,7 +1,8 @@
 // The engine's part at a level load: the scene objects each level holds (scenes are engine data and are not written).
 // Each level the game loads gets the 2-D UI camera (Camera2D at the game's design size, 854 x 480) and its scene
 // scripts, each made as the scene holds it: from a blank prefab, its serialized fields blank. The additive model
-// levels (garageModel, nightCityModel) hold only art, and get nothing.
+// levels (garageModel, nightCityModel) hold only art, and get nothing. The controls the game's prefabs hold are named
+// for the engine stand-in, which adds them to what it makes from them.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -17,9 +18,18 @@ public static class Levels
 		{ "race", new[] { "ObserverCamera", "CarActionBeforeRace", "CarInfoMaker", "RacingUIView", "RacingTipBarView", "PauseContinueCTRL", "TutriggerNitrousView" } },
 	};
 
+	// The control each prefab holds that no code adds, by the field the game makes the prefab's copies from (class.field).
+	public static readonly Dictionary<string, string> Controls = new Dictionary<string, string>
+	{
+		{ "ClubPanelView.PrefabClubSocialRankPanel", "ClubSocialRankPanelControl" },
+		{ "ClubPanelView.PrefabClubSocialFavorsPanel", "ClubSocialFavorsPanelControl" },
+		{ "ClubMainPanelView.PrefabClubMemberPanel", "ClubMemberController" },
+	};
+
 	// Called after the engine has loaded the level.
 	public static void Load(string level)
 	{
+		EngineHost.prefabControls = Controls;
 		if (!Scripts.TryGetValue(level, out string[] scripts))
 		{
 			return;

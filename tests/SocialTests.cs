@@ -11,8 +11,8 @@ using Thrift.Protocol;
 using UnityEngine;
 using Xunit;
 
-// The player's social jobs in a booted game: the profile's rename and the club (its page, chat, gifts and weekly
-// rank), from the handlers the screens give their buttons, against the server stand-in.
+// The player's social jobs in a booted game: the profile's rename and the club (its page, chat, gifts, weekly rank,
+// favors and leaving it), from the handlers the screens give their buttons, against the server stand-in.
 public class SocialTests : BootedGame
 {
 	private static T Field<T>(object screen, string name)
@@ -38,6 +38,16 @@ public class SocialTests : BootedGame
 		server.Player["ResponseInit"] = JsonSerializer.SerializeToElement(init);
 		LogonController.RequestServerData(data => LogonController.SetupGameData(data));
 		Assert.True(RunFramesUntil(() => ClubData.myClub.hasClub));
+	}
+
+	// The club page from the menu's club entry, on its tab 0 (the club), 1 (the rank) or 2 (the favors).
+	private ClubPanelView OpenClub(int tab)
+	{
+		Tap(Find<MenuUI>().leftEntryBar.clubEntry);
+		Assert.True(RunFramesUntil(() => MenuDirector.currentPage == MenuDirector.PageType.Club && ClubDirector.currentPage == ClubDirector.Page.Main));
+		ClubPanelView page = Find<ClubControl>().view;
+		Tap(Field<Sprite[]>(page, "_tabUnSelected")[tab]);
+		return page;
 	}
 
 	[Fact]
@@ -81,15 +91,14 @@ public class SocialTests : BootedGame
 	public void AClubCreatedForGoldEditedAndDisbanded()
 	{
 		Answer<RequestCreateGuild>(req => Club(55, req.GuildName));
-		Tap(Find<MenuUI>().leftEntryBar.clubEntry);
-		Assert.True(RunFramesUntil(() => MenuDirector.currentPage == MenuDirector.PageType.Club && ClubDirector.currentPage == ClubDirector.Page.Main));
-		// The rank tab's create button (its control is the panel prefab's; blank art has none) offers the price.
-		DialogManager.LoadCreateClubByGold();
+		// The rank tab's create button offers the price (below VIP 2).
+		Action create = () => Tap(Field<CommonButtonWithMask>(OpenClub(1).clubSocialRankPanel.createClubPanel, "_createBtn"));
+		create();
 		Tap(Field<CommonButton>(DialogManager.GetDialog<PriceDialog>(), "_okButton"));
 		Assert.True(RunFramesUntil(() => Find<ClubCreateView>() != null));
-		ClubCreateView create = Find<ClubCreateView>();
-		Field<UITextInput>(create, "_inputBox").text = "Night Owls";
-		Tap(Field<Sprite>(create, "_createButton"));
+		ClubCreateView form = Find<ClubCreateView>();
+		Field<UITextInput>(form, "_inputBox").text = "Night Owls";
+		Tap(Field<Sprite>(form, "_createButton"));
 
 		Assert.True(RunFramesUntil(() => ClubData.myClub.hasClub && ClubDirector.currentPage == ClubDirector.Page.Main));
 		Assert.Equal("Night Owls", ClubData.myClub.clubName);
@@ -119,10 +128,10 @@ public class SocialTests : BootedGame
 		Assert.True(deleted);
 
 		// A new club costs 100 gold, and the player has none left.
-		DialogManager.LoadCreateClubByGold();
+		create();
 		Tap(Field<CommonButton>(DialogManager.GetDialog<PriceDialog>(), "_okButton"));
 		Assert.True(DialogManager.IsDialogVisible<NoEnoughDialog>());
-		Assert.False(create.gameObject.activeSelf);
+		Assert.False(form.gameObject.activeSelf);
 	}
 
 	[Fact]
@@ -208,11 +217,11 @@ public class SocialTests : BootedGame
 				TopAwards = new List<LeagueAward> { new LeagueAward { Type = AwardType.Gold, Amount = 12 }, new LeagueAward { Type = AwardType.Gold, Amount = 8 } }
 			}
 		});
-		// What the club page's rank tab asks on show (its control is the panel prefab's; blank art has none).
-		ClubWeeklyRankWrapper rank = null;
-		ClubData.ReqWeeklyRank(r => rank = r);
+		// The rank tab asks on show; the ended season's award can be collected once the answer is in.
+		CommonButtonWithMask collect = Field<CommonButtonWithMask>(OpenClub(1).clubSocialRankPanel.rankAwardPanel, "_getBtn");
 
-		Assert.True(RunFramesUntil(() => rank != null));
+		Assert.True(RunFramesUntil(() => collect.touchableObject.isTouchAble));
+		ClubWeeklyRankWrapper rank = ClubData.weeklyRank;
 		Assert.Equal(new[] { 9, 55 }, rank.topClubs.Select(c => c.GuildID));
 		Assert.Equal(2, rank.myClubRank);
 		Assert.Equal(new[] { 1, 2 }, rank.clubAwardRange);
@@ -221,9 +230,45 @@ public class SocialTests : BootedGame
 
 		int gold = UserProfile.gold;
 		Answer<RequestCollectGuildAward>(req => new ResponseCollectGuildAward { CurrentGold = gold + 8, CurrentDollar = UserProfile.dollor });
-		bool collected = false;
-		ClubController.CollectClubAward(() => collected = true);
-		Assert.True(RunFramesUntil(() => collected));
-		Assert.Equal(gold + 8, UserProfile.gold);
+		Tap(collect);
+		Assert.True(RunFramesUntil(() => UserProfile.gold == gold + 8));
+	}
+
+	[Fact]
+	public void TheFavorsTabListsTheHelpAndItsButtonGivesIt()
+	{
+		LogOnInClub();
+		StoreGuildHelpBean mine = new StoreGuildHelpBean { CarType = 2, FinishCnt = 1, TotalCnt = 3, SimpleBean = new StoreGuildHelpSimpleBean { Assembly = CarAssembly.Engine, DestLevel = 3 } };
+		StoreGuildHelpBean mate = new StoreGuildHelpBean { UserName = "Mate", CarType = 1, SimpleBean = new StoreGuildHelpSimpleBean { UserId = 7, Assembly = CarAssembly.Tires, DestLevel = 2 } };
+		int dollars = UserProfile.dollor;
+		Answer<TBase>(req =>
+		{
+			if (req is ReqGuildHelpList) return new RspGuildHelpList { MyNeeds = new List<StoreGuildHelpBean> { mine }, MatesNeeds = new List<StoreGuildHelpBean> { mate }, TotalAwardCash = 300, TotalMatesNeedCnt = 1 };
+			return req is ReqGiveGuildHelp ? new RspGiveGuildHelp { CurrentGold = UserProfile.gold, CurrentDollar = dollars + 300, MatesBeanList = new List<StoreGuildHelpBean>() } : null;
+		});
+		ClubSocialFavorsPanelView favors = OpenClub(2).clubSocialFavorsPanel;
+		Component slot = favors.GetClubmateNeedsItemAtIndex(0);
+
+		Assert.True(RunFramesUntil(() => favors.GetComponentsInChildren<MyNeedsItemView>().Length == 1));
+		Assert.Equal("Hatch", Field<NativeTextSprite>(favors.GetComponentsInChildren<MyNeedsItemView>()[0], "_carName").text);
+		Assert.Equal("Mate", Field<NativeTextSprite>(slot, "_playerName").text);
+		Assert.False(favors.GetClubmateNeedsItemAtIndex(1).gameObject.activeSelf);
+
+		Tap(Field<CommonButtonWithMask>(favors, "_helpBtn"));
+		Assert.True(RunFramesUntil(() => UserProfile.dollor == dollars + 300));
+		Assert.False(slot.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void AMemberLeavesTheClubFromItsMemberList()
+	{
+		LogOnInClub();
+		bool quit = false;
+		Answer<RequestQuitGuild>(req => { quit = true; return new ResponseStatus(); });
+		OpenClub(0);
+		Tap(Field<Sprite>(Find<ClubMemberController>(), "leaveBtn"));
+		Tap(Field<CommonButton>(DialogManager.GetDialog<WarningDialog>(), "_okButton"));
+
+		Assert.True(RunFramesUntil(() => quit && !ClubData.myClub.hasClub));
 	}
 }

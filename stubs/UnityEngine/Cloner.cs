@@ -3,7 +3,8 @@
 // one blank font, or a blank kit font), image fields a blank region with a blank material; arrays and lists of engine
 // objects, assets, components and serializable classes 16 blank elements each (BlankCount: enough for the tier, level,
 // slot and icon indexes the screens use); a blank child object, with the component asked for, for each object field and
-// for each child asked for by name (Transform.Find).
+// for each child asked for by name (Transform.Find). An object made from a blank field's object gets the control the host
+// names for that field (EngineHost.prefabControls).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -56,6 +57,8 @@ namespace UnityEngine
 				EngineHost.behaviours.AddRange(g.comps.OfType<MonoBehaviour>());
 			}
 			EngineHost.Refresh(root);
+			// An object made from a blank prefab field gets the control the host's table names for that field.
+			if (src.prefab != null && EngineHost.prefabControls.TryGetValue(src.prefab, out var control)) root.AddComponent(ComponentNamed(control));
 			return want == null ? root : (Object)map[want];
 		}
 
@@ -196,7 +199,7 @@ namespace UnityEngine
 			// Blank child objects, and the fields of blank assets and classes, go four levels deep.
 			if (owner is Component c && fillDepth <= 4 && (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract))
 			{
-				var g = new GameObject(name, c.go.scene) { placeholder = true };
+				var g = new GameObject(name, c.go.scene) { placeholder = true, prefab = c.GetType().Name + "." + name };
 				g.transform.SetParent(c.transform, false);
 				return ft == typeof(GameObject) ? g : ft == typeof(Transform) ? g.transform : (object)g.GetComponent(ft);
 			}

@@ -21,6 +21,9 @@ namespace UnityEngine
 		// Levels loaded so far, in order (scenes themselves are not written: a load only clears the objects not kept).
 		public static readonly List<string> levelsLoaded = new List<string>();
 		public static bool quitRequested;
+		// The controls the game's prefabs hold, which the host names: by the field a blank prefab is made for (its owner's type
+		// and the field, "ClubPanelView.PrefabClubSocialRankPanel"), the component each object made from it gets.
+		public static Dictionary<string, string> prefabControls = new Dictionary<string, string>();
 
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();

@@ -56,6 +56,8 @@ namespace UnityEngine
 	{
 		internal readonly List<Component> comps = new List<Component>();
 		internal bool activeSelfF = true, activeH, scene, placeholder, keep;
+		// A blank prefab made for a field: its owner's type and the field ("ClubPanelView.PrefabClubMainPanel").
+		internal string prefab;
 		public Transform transform { get; }
 		public GameObject gameObject => this;
 		public int layer { get; set; }
