@@ -14,7 +14,7 @@ public static class Levels
 		{ "logon", new[] { "LogonBoot" } },
 		{ "menu", new[] { "MenuSceneEntry" } },
 		{ "garage", new[] { "GarageSceneEntry", "GarageScene" } },
-		{ "carbooth", new[] { "BoothSceneEntry" } },
+		{ "carbooth", new[] { "BoothSceneEntry", "BoothBottomList" } },
 		{ "race", new[] { "ObserverCamera", "CarActionBeforeRace", "CarInfoMaker", "RacingUIView", "RacingTipBarView", "PauseContinueCTRL", "TutriggerNitrousView" } },
 	};
 
@@ -24,6 +24,7 @@ public static class Levels
 		{ "ClubPanelView.PrefabClubSocialRankPanel", "ClubSocialRankPanelControl" },
 		{ "ClubPanelView.PrefabClubSocialFavorsPanel", "ClubSocialFavorsPanelControl" },
 		{ "ClubMainPanelView.PrefabClubMemberPanel", "ClubMemberController" },
+		{ "BoothListTab.PrefabItem", "BoothListItemView" },
 	};
 
 	// Called after the engine has loaded the level.

@@ -46,10 +46,12 @@ public class BoothAndRaceSetupTests : BootedGame
 		Tap(Find<MenuUI>().rightEntryBar.dealerShipBt);
 		Assert.True(RunFramesUntil(() => SceneController.current == SceneController.Type.Booth && Find<BoothBuyButton>() != null));
 		BoothBuyButton buttons = Find<BoothBuyButton>();
+		// The booth's car list on the first city's cars: Coupe, Hatch (car 2), Roadster (car 23), Sedan (car 24).
+		UIContainer cars = Field<UILandscapeListDefalutController>(Find<BoothBottomList>().GetTab(0), "_list").container;
 
-		// The car the booth's car list picks (blank art has no list): car 2 costs 150 gold, 90 with the discount; the
-		// player has 100. Its delivery has no time left, so it is picked up at once.
-		BoothController.displayCarID = 2;
+		// Car 2 costs 150 gold, 90 with the discount; the player has 100. Its delivery has no time left, so it is
+		// picked up at once.
+		Tap(cars[1]);
 		Tap(buttons.buyButtonGold);
 		Tap(Field<CommonButton>(DialogManager.GetDialog<PriceDialog>(), "_okButton"));
 		Assert.True(RunFramesUntil(() => GarageProfile.FindCar(2) != null));
@@ -59,11 +61,11 @@ public class BoothAndRaceSetupTests : BootedGame
 		Assert.False(DeliverController.hasDeliver);
 
 		// Car 24 costs 12000 cash, 7200 with the discount; the player has 5000.
-		BoothController.displayCarID = 24;
+		Tap(cars[3]);
 		Tap(buttons.buyButtonDollar);
 		Assert.True(DialogManager.IsDialogVisible<NoEnoughDialog>());
 		Assert.Single(sent);
-		BoothController.displayCarID = 23;
+		Tap(cars[2]);
 		Tap(buttons.buyButtonDollar);
 		Tap(Field<CommonButton>(DialogManager.GetDialog<PriceDialog>(), "_okButton"));
 		Assert.True(RunFramesUntil(() => GarageProfile.FindCar(23) != null));
