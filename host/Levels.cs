@@ -1,8 +1,8 @@
 // The engine's part at a level load: the scene objects each level holds (scenes are engine data and are not written).
 // Each level the game loads gets the 2-D UI camera (Camera2D at the game's design size, 854 x 480) and its scene
-// scripts, each made as the scene holds it: from a blank prefab, its serialized fields blank. The additive model
-// levels (garageModel, nightCityModel) hold only art, and get nothing. The controls the game's prefabs hold are named
-// for the engine stand-in, which adds them to what it makes from them.
+// scripts, each made as the scene holds it: from a blank prefab, its serialized fields blank; the level's 3-D camera is
+// tagged MainCamera. The additive model levels (garageModel, nightCityModel) hold only art, and get nothing. The
+// controls the game's prefabs hold are named for the engine stand-in, which adds them to what it makes from them.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -13,9 +13,16 @@ public static class Levels
 	{
 		{ "logon", new[] { "LogonBoot" } },
 		{ "menu", new[] { "MenuSceneEntry" } },
-		{ "garage", new[] { "GarageSceneEntry", "GarageScene" } },
+		{ "garage", new[] { "GarageSceneEntry", "GarageScene", "GarageTouch", "GarageLicenseDesign" } },
 		{ "carbooth", new[] { "BoothSceneEntry", "BoothBottomList" } },
 		{ "race", new[] { "ObserverCamera", "CarActionBeforeRace", "CarInfoMaker", "RacingUIView", "RacingTipBarView", "PauseContinueCTRL", "TutriggerNitrousView" } },
+	};
+
+	// The script on each level's 3-D camera (the garage's: the looker GarageTouch turns, made blank with it).
+	public static readonly Dictionary<string, System.Type> MainCamera = new Dictionary<string, System.Type>
+	{
+		{ "garage", typeof(GarageLooker) },
+		{ "race", typeof(ObserverCamera) },
 	};
 
 	// The control each prefab holds that no code adds, by the field the game makes the prefab's copies from (class.field).
@@ -43,12 +50,11 @@ public static class Levels
 		camera.SetActive(true);
 		foreach (string script in scripts)
 		{
-			GameObject made = (GameObject)Object.Instantiate(Resources.Load(level + "/" + script));
-			// The race's observer camera is the level's main camera.
-			if (script == "ObserverCamera")
-			{
-				made.tag = "MainCamera";
-			}
+			Object.Instantiate(Resources.Load(level + "/" + script));
+		}
+		if (MainCamera.TryGetValue(level, out System.Type main))
+		{
+			((Component)Object.FindObjectOfType(main)).gameObject.tag = "MainCamera";
 		}
 	}
 }

@@ -12,9 +12,9 @@ using Thrift.Protocol;
 using UnityEngine;
 using Xunit;
 
-// The account (init data, server choice, Google+ binding, transfer code) and the garage (tuning, paint, plate, a
-// visit) in a booted game, from the buttons the player taps where the screens open on blank art, against the server
-// stand-in.
+// The account (init data, server choice, Google+ binding, transfer code) and the garage (tuning, paint, plate, photo
+// mode, a visit) in a booted game, from the buttons the player taps where the screens open on blank art, against the
+// server stand-in.
 public class AccountAndGarageTests : BootedGame
 {
 	// A second game server, the other entry of the settings' server list; its player is named apart.
@@ -238,17 +238,31 @@ public class AccountAndGarageTests : BootedGame
 			sent = req;
 			return new ResponseModifyPlate { CurrentGold = UserProfile.gold - req.Cost, CurrentDollar = UserProfile.dollor };
 		});
+		// The plate page (its garage buttons, GarageDesignBtns, hide themselves and no code shows them).
 		GaragePageController.ToPage(GaragePageController.PageType.DesignLicense);
-		// What the plate page's save button does with the text typed (the blank garage art has no plate page).
-		CustomizeOrderRecoder.licenseCost = EconomyData.designPlateCost;
-		CustomizeOrderRecoder.newLicenseText = "RACER 1";
-		GarageController.SavePlate();
+		GarageLicenseDesign editor = Find<GarageLicenseDesign>();
+		Field<UITextInput>(editor, "_input").text = "RACER 1";
+		Tap(Field<CommonButton>(editor, "_saveButton"));
 		Tap(Field<CommonButton>(DialogManager.GetDialog<PriceDialog>(), "_okButton"));
 
 		Assert.True(RunFramesUntil(() => GaragePageController.currentPage == GaragePageController.PageType.Entry));
 		Assert.Equal(new object[] { PurchaseType.Gold, 20, "car-1", "RACER 1" }, new object[] { sent.PurchaseType, sent.Cost, sent.CarUuid, sent.Text });
 		Assert.Equal(80, UserProfile.gold);
 		Assert.Equal("RACER 1", GarageController.displayCar.licenseText);
+	}
+
+	[Fact]
+	public void ATapOnTheCarOpensPhotoModeAndAnotherClosesIt()
+	{
+		OpenGarage();
+		GarageTouch car = Find<GarageTouch>();
+
+		Tap(car);
+		Assert.Equal(GaragePageController.PageType.TakePhoto, GaragePageController.currentPage);
+		Assert.NotNull(Find<TakePhotoView>());
+		Tap(car);
+		Assert.Equal(GaragePageController.PageType.Entry, GaragePageController.currentPage);
+		Assert.Null(Find<TakePhotoView>());
 	}
 
 	[Fact]

@@ -73,11 +73,13 @@ public abstract class BootedGame : IDisposable
 	}
 
 	// A tap on a button: the press, release and click handlers of the touchable in it (itself or the first of its
-	// children shown) that has a click handler, as the touch system calls them (blank art has no size to aim at).
+	// children shown) that has a click handler, or else a release handler (a surface that acts on the release), as the
+	// touch system calls them (blank art has no size to aim at).
 	protected static void Tap(Component button)
 	{
-		FieldInfo click = typeof(TouchableBase).GetField("clickEvent", BindingFlags.Instance | BindingFlags.NonPublic);
-		TouchableObject touchable = button.GetComponentsInChildren<TouchableObject>().First(t => click.GetValue(t) != null);
+		Func<TouchableObject, string, object> handlerOf = (t, name) => typeof(TouchableBase).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(t);
+		TouchableObject[] touchables = button.GetComponentsInChildren<TouchableObject>();
+		TouchableObject touchable = touchables.FirstOrDefault(t => handlerOf(t, "clickEvent") != null) ?? touchables.First(t => handlerOf(t, "upEvent") != null);
 		Assert.True(touchable.isTouchAble);
 		TouchWrapper touch = new TouchWrapper();
 		foreach (string handler in new[] { "Down", "Up", "Click" })

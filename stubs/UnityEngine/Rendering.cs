@@ -219,15 +219,8 @@ namespace UnityEngine
 	public sealed class Camera : Behaviour
 	{
 		float? _aspect;
-		// The enabled camera tagged MainCamera; on a level whose 3-D camera is art that isn't there, the first enabled camera.
-		public static Camera main
-		{
-			get
-			{
-				var cameras = EngineHost.objects.Where(g => g && g.activeInHierarchy).SelectMany(g => g.comps.OfType<Camera>()).Where(c => c && c.enabled).ToList();
-				return cameras.FirstOrDefault(c => c.go.tag == "MainCamera") ?? cameras.FirstOrDefault();
-			}
-		}
+		// The enabled camera tagged MainCamera.
+		public static Camera main => EngineHost.objects.Where(g => g && g.activeInHierarchy && g.tag == "MainCamera").SelectMany(g => g.comps.OfType<Camera>()).FirstOrDefault(c => c && c.enabled);
 		public float orthographicSize { get; set; } = 5;
 		public bool isOrthoGraphic { get; set; }
 		public float fieldOfView { get; set; } = 60;
