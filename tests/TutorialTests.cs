@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using Lantevan.JallaBex.Protocol.Common;
 using Lantevan.Jallabex.Protocol.RaceBasic;
 using Thrift.Protocol;
@@ -69,15 +70,15 @@ public class TutorialTests : BootedGame
 		TutorialController.LoadToTutorialBooth();
 		Assert.True(RunFramesUntil(() => Find<BoothBuyButton>() != null && !DialogManager.IsDialogVisible<SceneLoadingDialog>()));
 		int gold = UserProfile.gold, dollar = UserProfile.dollor;
-		// The car the booth's car list picks.
-		BoothController.displayCarID = 1;
+		// The first car of the booth's car list.
+		Tap(((UILandscapeListDefalutController)typeof(BoothListTab).GetField("_list", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Find<BoothBottomList>().GetTab(0))).container[0]);
 
 		Tap(Find<BoothBuyButton>().buyButtonDollar);
 
 		Assert.True(RunFramesUntil(() => Find<MenuSceneEntry>() != null && Find<TutorialCareerEntryView>() != null && Find<TutorialCareerEntryView>().gameObject.activeSelf && MenuDirector.currentPage == MenuDirector.PageType.Main));
 		ReqBuyFirstCar buy;
 		lock (sent) buy = sent.OfType<ReqBuyFirstCar>().Single();
-		Assert.Equal(1, buy.CarId);
+		Assert.Equal(BoothController.displayCarID, buy.CarId);
 		Assert.Equal(buy.CarId, UserProfile.equipedCar.typeID);
 		Assert.Equal(gold, UserProfile.gold);
 		Assert.Equal(dollar, UserProfile.dollor);
