@@ -97,6 +97,13 @@ public abstract class BootedGame : IDisposable
 		return (T)UnityEngine.Object.FindObjectOfType(typeof(T));
 	}
 
+	// The menu's race card of type T, once the menu has its leagues.
+	protected T Card<T>() where T : Component
+	{
+		Assert.True(RunFramesUntil(() => Find<T>() != null));
+		return Find<T>();
+	}
+
 	// The server answers requests of type TRequest with what answer makes of them (null: nothing), and no other request.
 	protected void Answer<TRequest>(Func<TRequest, TBase> answer) where TRequest : TBase
 	{

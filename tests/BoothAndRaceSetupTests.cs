@@ -98,9 +98,8 @@ public class BoothAndRaceSetupTests : BootedGame
 		LeagueData.Instance.ReqFromServer(() => leagues = true);
 		Assert.True(RunFramesUntil(() => leagues));
 		MenuControl.ChangeTier(UserProfile.currentTier);
-		Assert.True(RunFramesUntil(() => Find<MenuRace3v3EntryView>() != null));
 
-		Tap(Find<MenuRace3v3EntryView>());
+		Tap(Card<MenuRace3v3EntryView>());
 
 		Assert.True(RunFramesUntil(() => Race3v3Data.rankInfo != null));
 		Assert.Equal(Race3v3Director.PageType.Rank, Race3v3Director.currentPage);
@@ -130,7 +129,7 @@ public class BoothAndRaceSetupTests : BootedGame
 			OppReplayData = new CarReplayData { CarID = 1, Level = Levels() },
 			AwardPair = new GCAwardPair { ChallengeBean = new GCAwardBean() }
 		});
-		Tap(Find<MenuPVPEntryView>());
+		Tap(Card<MenuPVPEntryView>());
 		Assert.True(RunFramesUntil(() => PVPController.hasOpponent));
 		// What the search page does once its radar sweep reaches the rival's avatar (a 2-D trigger the engine stand-in
 		// doesn't raise).

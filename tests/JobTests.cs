@@ -180,7 +180,7 @@ public class JobTests : BootedGame
 			UnLockIndex = 5, CareerOil = 2
 		});
 
-		Tap(Find<MenuCareerEntryControl>());
+		Tap(Card<MenuCareerEntryControl>());
 
 		Assert.True(RunFramesUntil(() => MenuDirector.currentPage == MenuDirector.PageType.Career && !DialogManager.IsDialogVisible<NetworkingDialog>()));
 		CareerTierWrapper tier = CareerData.GetCareerInTier(0);

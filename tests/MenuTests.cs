@@ -39,7 +39,7 @@ public class MenuTests : BootedGame
 			(() => top.bagItem, MenuDirector.PageType.Bag, () => Find<BagPanelView>() != null),
 			(() => top.shopItem, MenuDirector.PageType.Shop, () => Find<ShopControl>() != null),
 			(() => Find<MenuUI>().rightEntryBar.selectCityBar.cityRankEntry, MenuDirector.PageType.PersonalRank, () => Find<PersonalRankTotalPanelView>() != null),
-			(() => Find<MenuPVPEntryControl>(), MenuDirector.PageType.PVP, () => Find<PVPUI>() != null),
+			(() => Card<MenuPVPEntryControl>(), MenuDirector.PageType.PVP, () => Find<PVPUI>() != null),
 			(() => Find<MenuUI>().leftEntryBar.clubEntry, MenuDirector.PageType.Club, () => Find<ClubPanelView>() != null),
 			(() => bottom.blackShop, MenuDirector.PageType.BlackShop, () => Find<BlackShopPanelView>() != null),
 			(() => bottom.icons[MenuBottomPanelItemView.IconType.ActivityIcon], MenuDirector.PageType.Activity, () => Find<ActivityPanelView>() != null),

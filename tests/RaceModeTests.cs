@@ -89,13 +89,6 @@ public class RaceModeTests : BootedGame
 		}, 60, 0.05f));
 	}
 
-	// The menu's race card of type T, once the menu has its leagues.
-	private T Card<T>() where T : Component
-	{
-		Assert.True(RunFramesUntil(() => Find<T>() != null));
-		return Find<T>();
-	}
-
 	// The menu's career card, to the career page of the current tier.
 	private void OpenCareer()
 	{

@@ -84,7 +84,7 @@ public class TutorialTests : BootedGame
 		Assert.Equal(dollar, UserProfile.dollor);
 		Assert.Equal(TutorialForceStep.CareerEntry, TutorialData.forceStep);
 
-		Tap(Find<MenuCareerEntryControl>().view);
+		Tap(Card<MenuCareerEntryControl>().view);
 		Assert.True(RunFramesUntil(() => Find<TutorialCareerView>() != null && Find<CareerControl>() != null));
 		Assert.Equal(TutorialForceStep.Career, TutorialData.forceStep);
 	}
