@@ -62,7 +62,7 @@ public class TutorialTests : BootedGame
 	}
 
 	[Fact]
-	public void InTheBoothANewPlayerTakesTheDisplayedCarFreeAndTheMenuGuidesThemToTheCareer()
+	public void InTheBoothANewPlayerTakesTheDisplayedCarFreeAndIsGuidedThroughTheCareerPageToTheFirstNpcsRace()
 	{
 		// The story and the first race are done: the tutorial's boot loads the booth.
 		TutorialData.NextStep();
@@ -87,5 +87,16 @@ public class TutorialTests : BootedGame
 		Tap(Card<MenuCareerEntryControl>().view);
 		Assert.True(RunFramesUntil(() => Find<TutorialCareerView>() != null && Find<CareerControl>() != null));
 		Assert.Equal(TutorialForceStep.Career, TutorialData.forceStep);
+
+		// The career page's guide: its chat, then a tap on the first NPC as its hint says gives the same one guide,
+		// now over the race button; race ends the forced tutorial.
+		TutorialChatView chat = Find<TutorialChatView>();
+		Assert.True(RunFramesUntil(() => { if (chat.gameObject.activeSelf) Tap(chat); return !chat.gameObject.activeSelf; }));
+		Tap(Find<CareerNPCAssemblyView>());
+		RunFramesUntil(() => false, 1);
+		Assert.False(chat.gameObject.activeSelf);
+		Tap(Find<CareerInfoPanelView>().raceButton);
+		Assert.Equal(TutorialForceStep.Over, TutorialData.forceStep);
+		Assert.True(RunFramesUntil(() => SceneController.current == SceneController.Type.RaceNight && !DialogManager.IsDialogVisible<SceneLoadingDialog>(), 20));
 	}
 }

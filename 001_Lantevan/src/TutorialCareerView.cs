@@ -3,13 +3,16 @@ using UnityEngine;
 /// <summary>
 /// The forced career step of the new player's tutorial: a chat, then a hint over the first NPC
 /// (the only one that takes touches), then a hint over the race button of its info panel. Pressing
-/// race ends the forced tutorial.
+/// race ends the forced tutorial. The career page has one such guide: a pick while it is up moves it on
+/// to the race button's hint, and doesn't start it over.
 /// </summary>
 public class TutorialCareerView : MonoBehaviour
 {
 	private CareerNPCAssemblyView _npcView;
 	private CareerInfoPanelAssemblyView _infoView;
 	private TutorialPersonDialogWithMask _dialog;
+	private bool _shown;
+	private static TutorialCareerView _current;
 
 	private TutorialPersonDialogWithMask dialog
 	{
@@ -46,6 +49,9 @@ public class TutorialCareerView : MonoBehaviour
 
 	public void Show()
 	{
+		if (_shown)
+			return;
+		_shown = true;
 		gameObject.SetActive(true);
 		TutorialChatView chat = TutorialChatView.Load();
 		chat.avatarID = 27;
@@ -102,6 +108,8 @@ public class TutorialCareerView : MonoBehaviour
 
 	public static TutorialCareerView Load()
 	{
-		return new GameObject("TutorialCareerView").AddComponent<TutorialCareerView>();
+		if (_current == null)
+			_current = new GameObject("TutorialCareerView").AddComponent<TutorialCareerView>();
+		return _current;
 	}
 }
