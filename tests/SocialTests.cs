@@ -11,8 +11,8 @@ using Thrift.Protocol;
 using UnityEngine;
 using Xunit;
 
-// The player's social jobs in a booted game: the profile's rename and the club (its page, chat, gifts, weekly rank,
-// favors and leaving it), from the handlers the screens give their buttons, against the server stand-in.
+// The player's social jobs in a booted game: the profile's rename and the club (its page, chat, gifts, weekly rank and
+// its search, favors and leaving it), from the handlers the screens give their buttons, against the server stand-in.
 public class SocialTests : BootedGame
 {
 	private static T Field<T>(object screen, string name)
@@ -232,6 +232,33 @@ public class SocialTests : BootedGame
 		Answer<RequestCollectGuildAward>(req => new ResponseCollectGuildAward { CurrentGold = gold + 8, CurrentDollar = UserProfile.dollor });
 		Tap(collect);
 		Assert.True(RunFramesUntil(() => UserProfile.gold == gold + 8));
+	}
+
+	[Fact]
+	public void TheRankTabsSearchShowsTheClubFoundAndItsJoinButtonJoinsIt()
+	{
+		Func<int, string, GuildInfo> club = (id, name) => new GuildInfo { GuildID = id, GuildName = name, Rank = id, Capacity = 20, Proclaim = "", BaseRepuLevel = new ReputationLevel() };
+		int joined = 0;
+		Answer<TBase>(req =>
+		{
+			if (req is ReqGetGuildWeeklyRank) return new RspGetGuildWeeklyRank { Season = 8, ExpireTime = 3600, AwardCapacity = 10, TopRank = new List<GuildInfo> { club(1, "Night Owls"), club(2, "Red Line") }, GuildAwardMap = new Dictionary<int, LeagueAward>() };
+			if (req is RequestQueryGuild query) return new ResponseGuildInfo { GuildInfo = club(query.GuildID, "Far Away") };
+			if (req is RequestJoinGuild join) joined = join.GuildID;
+			return null;
+		});
+		ClubSocialRankPanelView rank = OpenClub(1).clubSocialRankPanel;
+		Assert.True(RunFramesUntil(() => rank.rankPanel.GetComponentsInChildren<ClubRankItemView>().Any(r => r.clubID == 2)));
+		Tap(rank.rankPanel.GetComponentsInChildren<ClubRankItemView>().First(r => r.clubID == 2));
+		Assert.Equal("Red Line", Field<NativeTextSprite>(rank.clubInfoPanel, "_clubName").text);
+
+		// Club 30 is outside the top list.
+		Tap(Field<TouchableObject>(rank.rankPanel, "_searchButton"));
+		Field<UITextInput>(rank.searchClubPanel, "_inputBox").text = "30";
+		Tap(Field<CommonButtonWithMask>(rank.searchClubPanel, "_searchBtn"));
+		Assert.True(RunFramesUntil(() => Field<NativeTextSprite>(rank.clubInfoPanel, "_clubName").text == "Far Away"));
+		Tap(Field<CommonButtonWithMask>(rank.clubInfoPanel, "_joinBtn"));
+		Assert.True(RunFramesUntil(() => joined != 0));
+		Assert.Equal(30, joined);
 	}
 
 	[Fact]

@@ -427,6 +427,7 @@ public class ClubSocialRankPanelControl : MonoBehaviour
     /// </summary>
     void OnShowClubInfoComplete(GuildInfo info)
     {
+        ClubEvent.NotifySelectClubInRank(info);
         if (!view.cardRotateView.isRotatedToFront)
             view.cardRotateView.Rotate();
 
