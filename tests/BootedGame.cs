@@ -40,6 +40,9 @@ public abstract class BootedGame : IDisposable
 		new GameObject("FirstLoading").AddComponent<FirstLoading>();
 		int start = levels;
 		Assert.True(RunFramesUntil(() => NewPlayer ? Find<TutorialBoot>() != null : EngineHost.levelsLoaded.IndexOf("menu", start) >= 0 && SceneController.current == SceneController.Type.Menu && MenuDirector.currentPage == MenuDirector.PageType.Main && !DialogManager.IsDialogVisible<BootstrapLoading>(), 30));
+		// The boot's last requests are the menu's leagues: a test's answers start once they are answered, when the
+		// menu has its race cards.
+		if (!NewPlayer) Card<MenuCareerEntryControl>();
 	}
 
 	// A new player (no cars) boots to the tutorial instead of the menu.
