@@ -229,6 +229,21 @@ public class RaceModeTests : BootedGame
 		Tap(Field<Component>(end, "_nextBtn"));
 		Assert.True(RunFramesUntil(() => SceneController.current == SceneController.Type.Menu && Find<EliminationRaceControl>() != null && !DialogManager.IsDialogVisible<SceneLoadingDialog>()));
 		Assert.Equal(MenuDirector.PageType.Elimination, MenuDirector.currentPage);
+
+		// There the top bar shows back. The back key closes the knockout's waiting dialog, then asks to leave the
+		// knockout as the page's back does, and never quits the game; leaving it, Main shows settings again.
+		TopBarSettingBackItemView item = TopBarController.topBarNew.topBar.settingBackItem;
+		Assert.True(RunFramesUntil(() => DialogManager.IsDialogVisible<EliminationVSDialog>()));
+		RunFramesUntil(() => false, 1);
+		Assert.True(Field<Component>(item, "_backBtn").gameObject.activeSelf);
+		BackController.Excute();
+		Assert.True(RunFramesUntil(() => !DialogManager.IsDialogVisible<EliminationVSDialog>()));
+		BackController.Excute();
+		Assert.True(RunFramesUntil(() => DialogManager.IsDialogVisible<WarningDialog>()));
+		Assert.False(EngineHost.quitRequested);
+		Tap(Field<CommonButton>(DialogManager.GetDialog<WarningDialog>(), "_okButton"));
+		Assert.True(RunFramesUntil(() => MenuDirector.currentPage == MenuDirector.PageType.Main));
+		Assert.True(Field<Component>(item, "_settingBtn").gameObject.activeSelf);
 	}
 
 	[Fact]

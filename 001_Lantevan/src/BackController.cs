@@ -81,6 +81,18 @@ public class BackController : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// Removes this handler, as it was pushed, and no other; nothing when it is not there.
+	/// </summary>
+	public static void Pop(Action action)
+	{
+		int i = _events.FindLastIndex(e => e.action == action);
+		if (i >= 0)
+		{
+			_events.RemoveAt(i);
+		}
+	}
+
 	public static void Excute()
 	{
 		if (!_isEnable)

@@ -69,7 +69,7 @@ public abstract class IDialog : BaseMonoBehaviour
 		// Pops only what this dialog pushed, so each push gets exactly one pop.
 		if (_hasPush) {
 			_hasPush = false;
-			BackController.Pop();
+			BackController.Pop(OnKeyBack);
 		}
 	}
 

@@ -275,7 +275,7 @@ public class MenuControl : UnityEngine.MonoBehaviour
   private void OnPageChanged(MenuDirector.PageType from, MenuDirector.PageType to, object attached)
   {
     // The first switch undoes the page being left and the second sets up the target. The settings
-    // item is on only while Main is shown.
+    // item is on only while Main is shown, whatever page the change comes from.
     switch (from)
     {
       case MenuDirector.PageType.Activity:
@@ -285,9 +285,9 @@ public class MenuControl : UnityEngine.MonoBehaviour
       case MenuDirector.PageType.Main:
         this.menuUI.leftEntryBar.Hide();
         this.menuUI.rightEntryBar.Hide();
-        TopBarController.topBarNew.topBar.settingBackItem.isSettingOn = false;
         break;
     }
+    TopBarController.topBarNew.topBar.settingBackItem.isSettingOn = false;
     switch (to)
     {
       case MenuDirector.PageType.Activity:
