@@ -353,6 +353,7 @@ public class BagPanelView : MonoBehaviour
 		}
 		
 		_selectedColorTab = _colorTabs[index];
+		_selectedColorTab.isSelected = true;
 		// Wheel index 0 is the "all levels" tab, so the stored level is index minus one: index 0
 		// gives -1, index 3 gives level 2.
 		BagController.selectedLevel = index - 1;
