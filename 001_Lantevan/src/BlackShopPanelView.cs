@@ -329,6 +329,7 @@ public class BlackShopPanelView : MonoBehaviour
 
         if (time <= TimeSpan.Zero)
         {
+            StopAllCoroutines();
             timeRemain = TimeSpan.Zero;
             if (onDone != null)
             {
