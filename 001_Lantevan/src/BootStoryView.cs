@@ -84,6 +84,7 @@ public class BootStoryView : MonoBehaviour {
 			if(engineSpeed > 6500)
 			{
 				engineSpeed = 3000;
+				_player.SetVolume(0.7f);
 			}
 			if(engineSpeed>6000)
 			{
