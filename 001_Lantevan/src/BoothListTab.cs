@@ -52,9 +52,9 @@ public class BoothListTab : BaseMonoBehaviour
 
 			var isCarSale = DiscountController.HasCarSale((short)carData.id);
 			var isCarNew = (PushClaimController.GetNewCarProclaim(carData.id) != null);
-			// Passes the car's position in the whole collection, not realCount, so a skipped
-			// unbuyable car leaves a gap in the row before the later items.
-			CreateItem(carData, i, isCarSale, isCarNew);
+			// Passes realCount, the car's position among buyable cars, so a skipped
+			// unbuyable car leaves no gap in the row before the later items.
+			CreateItem(carData, realCount, isCarSale, isCarNew);
 			
 			// 하나라도 세일이면 탭에도 보이게 한다.
 			if(isCarSale == true) {
