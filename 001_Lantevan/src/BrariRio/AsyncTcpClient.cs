@@ -84,13 +84,8 @@ namespace BrariRio {
 					catch(Exception e)
 					{
 						UnityEngine.Debug.LogException(e);
-						// This failure path skips handleClose, so gameConnector is not notified
-						// and no null stop signal is queued.
-						this.connected=false;
-						if(discCallback!=null){
-							discCallback();
-						}
-						queue.clear();
+						// Close handling notifies gameConnector and queues the null stop signal.
+						handleClose(e);
 					}
             }else{
 					return;
