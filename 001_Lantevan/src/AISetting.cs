@@ -3,7 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// How a computer opponent drives (read by CarCPU). FullyRandom shifts 50 + 50 × AILevel rpm
 /// before the best point; FullyControl launches at tMaxPoint + bootDelta and shifts
-/// fixedGearSpeed[0] from it; HalfAuto launches at tMaxPoint + 15 × bootLevel and shifts 150 +
+/// fixedGearSpeed[gear] from it; HalfAuto launches at tMaxPoint + 15 × bootLevel and shifts 150 +
 /// 15 × (gearMinLevel..gearMaxLevel) early.
 /// </summary>
 public class AISetting

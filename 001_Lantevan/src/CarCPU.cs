@@ -57,11 +57,10 @@ public class CarCPU : MonoBehaviour
             }
             else if(mode == AIMode.FullyControl)
             {
-                // This uses _gearCount, which is still zero at Start, so every gear gets
-                // fixedGearSpeed[0].
-                if (aiSetting.fixedGearSpeed.Count > _gearCount)
+                // Each gear takes its own offset from fixedGearSpeed, indexed by gear.
+                if (aiSetting.fixedGearSpeed.Count > i)
                 {
-                    var fixedSpeed = aiSetting.fixedGearSpeed[_gearCount];
+                    var fixedSpeed = aiSetting.fixedGearSpeed[i];
                     point = _car.carProfile.GetBestShiftPointByGear(i) + fixedSpeed;
                 }
             }
