@@ -114,8 +114,12 @@ public class ChatView : MonoBehaviour
 		{
 			ChatController.ChatTo(firstID);
 		}
-		// Throws when the target is not a friend, because MoveItemToFront then returns null.
-		buddyPanel.MoveItemToFront(SocialController.FindFriendByUserID(ChatController.ChattingTarget)).Select();
+		// Nothing is selected when the target is not a friend, because MoveItemToFront then returns null.
+		var targetItem = buddyPanel.MoveItemToFront(SocialController.FindFriendByUserID(ChatController.ChattingTarget));
+		if (targetItem != null)
+		{
+			targetItem.Select();
+		}
 	}
 
 	public void Hide()
