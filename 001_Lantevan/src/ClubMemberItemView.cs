@@ -182,7 +182,7 @@ public class ClubMemberItemView : UIContainerItem
 		
 		// Stops any running open or close tween so only one end callback fires; the tween is on
 		// _detailUI while the callbacks target this object.
-		iTween.Stop(gameObject);
+		iTween.Stop(_detailUI);
 		iTween.ScaleTo(_detailUI, iTween.Hash("scale", new Vector3(1,1,1), "time", 0.3f, 
 		                                           "easetype", iTween.EaseType.linear, "onupdate", "OnScaleChange", "onupdatetarget", gameObject, 
 		                                              "oncomplete", "OnShowEnd", "oncompletetarget", gameObject));
@@ -193,7 +193,7 @@ public class ClubMemberItemView : UIContainerItem
 		// The detail stays active while it shrinks; OnHideEnd turns it off.
 		_isOpen = false;
 		
-		iTween.Stop(gameObject);
+		iTween.Stop(_detailUI);
 		iTween.ScaleTo(_detailUI, iTween.Hash("scale", new Vector3(1,0,1), "time", 0.3f, 
 		                                              "easetype", iTween.EaseType.linear, "onupdate", "OnScaleChange", "onupdatetarget", gameObject, 
 		                                              "oncomplete", "OnHideEnd", "oncompletetarget", gameObject));
