@@ -101,6 +101,7 @@ public class ClubRankAwardItemView : MonoBehaviour {
 	private bool _isSelf;
 	public bool isSelected{
 		set{
+			_isSelf = value;
 			_selectedBg.SetActive(value);
 			if(value){
 				_rewardAmount.textMesh.Color = _rewardTextClolor[2];
