@@ -361,6 +361,8 @@ public class DailyRankPanelView : MonoBehaviour
     {
         // Clears the tracking list together with the container, whose removal callback destroys
         // the row objects.
+        _highLight.transform.parent = transform;
+        _highLight.gameObject.SetActive(false);
         _dailyRankItems.Clear();
         dailyRankList.container.RemoveAll();
     }
