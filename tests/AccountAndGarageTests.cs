@@ -78,6 +78,15 @@ public class AccountAndGarageTests : BootedGame
 		Assert.Equal(1500, RacingPropsData.GetToolInfo((ToolType)1).Prices[2]);
 		Assert.NotNull(GiftPackageController.FindPackageByGiftID(2));
 		Assert.Equal(5, CareerData.GetCareerInTier(0).unlockNpcIndex);
+
+		// A logon whose discount info holds no car list (no car on sale) still sets up what comes after it.
+		JsonObject init = JsonNode.Parse(server.Player["ResponseInit"].GetRawText()).AsObject();
+		init["DiscountInfo"] = new JsonObject { ["Decals"] = new JsonObject() };
+		init["GiftPackages"]["Packages"][1]["PackageId"] = 3;
+		server.Player["ResponseInit"] = JsonSerializer.SerializeToElement(init);
+		LogonController.RequestServerData(data => LogonController.SetupGameData(data));
+		Assert.True(RunFramesUntil(() => GiftPackageController.FindPackageByGiftID(3) != null));
+		Assert.False(DiscountController.hasCarSale);
 	}
 
 	[Fact]

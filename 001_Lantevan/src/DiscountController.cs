@@ -18,7 +18,7 @@ public class DiscountController
 		_targetCarTime.Clear ();
 		
 		// Filtering runs before the end times are built, so cars the player already owns never get
-		// a sale timer. It reads carItems, so discountInfo must not be null here.
+		// a sale timer.
 		FilterCarItems ();
 		
 		if (decalItems != null) {
@@ -36,6 +36,9 @@ public class DiscountController
 
 	private static void FilterCarItems ()
 	{
+		if (carItems == null) {
+			return;
+		}
 		// Tiers 0 to 5 are checked.
 		for (int i = 0; i < 6; i++) {
 			List <CarProfile> cars = GarageProfile.GetCars (i);
@@ -81,12 +84,12 @@ public class DiscountController
 
 	public static bool HasCarSale (int carID)
 	{
-		return carItems.ContainsKey ((short)carID) && GarageProfile.FindCar (carID) == null;
+		return carItems != null && carItems.ContainsKey ((short)carID) && GarageProfile.FindCar (carID) == null;
 	}
 
 	public static bool hasDecalSale {
 		get {
-			return decalItems.Count > 0;
+			return decalItems != null && decalItems.Count > 0;
 		}
 	}
 
@@ -134,6 +137,10 @@ public class DiscountController
 
 	public static Dictionary <short, DiscountCarItem > carItems {
 		get {
+			if (_discountInfo == null) {
+				return null;
+			}
+
 			return _discountInfo.Cars;
 		}
 	}
@@ -153,7 +160,7 @@ public class DiscountController
 
 	public static bool hasCarSale {
 		get {
-			return carItems.Count != 0;
+			return carItems != null && carItems.Count != 0;
 		}
 	}
 
