@@ -52,6 +52,11 @@ public class EliminationRaceControl : MonoBehaviour
 
     private void UpdateRaceDetail(EliminationRacingDetail detail)
     {
+        // view is null until Setup has loaded it; Setup applies detailInfo once it loads.
+        if (view == null)
+        {
+            return;
+        }
         // The tree is built from detailInfo, not from the detail parameter, so both must refer to
         // the same data.
         view.treePanelView.SetupTree(EliminationMatchController.detailInfo);
