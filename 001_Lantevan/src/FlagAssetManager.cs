@@ -54,11 +54,17 @@ public class FlagAssetManager
 
 		name = name.ToLower ();
 
-		AssetBundleRequest req = _assetBundle.LoadAsync(name, typeof(TextureRegion));
+		if (_assetBundle == null)
+		{
+			onDone (LoadImage (name));
+			yield break;
+		}
+
+		AssetBundleRequest req = _assetBundle.LoadAsync("Flag_Regions/" + name, typeof(TextureRegion));
 		yield return req;
 		
 		// A missing flag is replaced by the "unknown" flag through the same async path.
-		if (req.asset == null)
+		if (req.asset == null && name != "unknown")
 		{
 			yield return LoadImageAsync ("unknown", onDone);
 		}
