@@ -29,9 +29,12 @@ public class GarageCarChanger : MonoBehaviour
             {
                 yield return null;
             }
-            // Same car type: exits early. The changing flag and callback are then never reached.
+            // Same car type: exits early, clearing the changing flag and calling back first.
             if (profile.typeID == displayCar.profile.typeID)
             {
+                _isCarOnChanging = false;
+                if (finishedCallBack != null)
+                    finishedCallBack.Invoke();
                 yield break;
             }
             displayCar.gameObject.AddComponent<GarageCarDrive>().DriveOut();
@@ -42,10 +45,15 @@ public class GarageCarChanger : MonoBehaviour
 
         DialogManager.ShowNetworking();
         displayCar = PrefabLoader.LoadCarAssemblyCtrl(profile.name);
-        // A failed load is only logged; the next line still uses displayCar.
+        // A failed load is logged and ends the change.
         if (displayCar == null)
         {
             Debug.LogError("Can't Load Setting of " + profile.name);
+            _isCarOnChanging = false;
+            if (finishedCallBack != null)
+                finishedCallBack.Invoke();
+            DialogManager.HideNetworking();
+            yield break;
         }
         displayCar.PrepareForLoad(profile);
         while (!displayCar.isLoadingPrepared)
@@ -96,6 +104,11 @@ public class GarageCarChanger : MonoBehaviour
         // A new request cancels a change already in progress, including one waiting on a drive or
         // a load.
         StopAllCoroutines();
+        if (_isCarOnChanging)
+        {
+            _isCarOnChanging = false;
+            DialogManager.HideNetworking();
+        }
 
         if (profile == null)
         {
