@@ -236,9 +236,9 @@ public class GarageLooker : MonoBehaviour
     public void TransformByScreenMove(Vector2 deltaMove)
     {
         // Turns a screen drag into an orbit angle using a chord of length dx*ratio on a circle of
-        // radius distanceToTarget. dx 100 at distance 4 gives 2*asin(0.125) ≈ 14.4 degrees. Asin
-        // returns NaN once the chord is longer than twice the distance.
-        float angleX = 2 * Mathf.Asin( deltaMove.x / 2  * ratio / _distanceToTarget) * 180 / Mathf.PI;
+        // radius distanceToTarget. dx 100 at distance 4 gives 2*asin(0.125) ≈ 14.4 degrees. A chord
+        // longer than twice the distance is treated as a half turn.
+        float angleX = 2 * Mathf.Asin(Mathf.Clamp(deltaMove.x / 2  * ratio / _distanceToTarget, -1f, 1f)) * 180 / Mathf.PI;
         float distanceY = -deltaMove.y * ratio;
         // Averages the old speed with the speed of this frame, so releasing the touch carries the
         // drag momentum into auto-spin.
