@@ -254,14 +254,15 @@ public static class GaragePageController
 	}
 	
 	/// <summary>
-	/// Replaces the top page with nothing. It pops without pushing and reports the change with the
-	/// arguments swapped compared with the names: (old top, page).
+	/// Replaces the top page with page. It pops the current page, pushes page and reports the change
+	/// with the arguments swapped compared with the names: (old top, page).
 	/// </summary>
 	public static void ToPageWithoutPushCurrent(PageType page)
 	{
 		var from = page;
 		var to = currentPage;
 		if(_pageStack.Count > 0) _pageStack.Pop();
+		_pageStack.Push(page);
 		delegateOnPageChange(to, from);
 	}
 	
