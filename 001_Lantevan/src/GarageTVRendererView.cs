@@ -56,7 +56,7 @@ public class GarageTVRendererView : MonoBehaviour {
 	public double salePercent {
 		set {
             // The value is cut, not rounded: 0.199 shows 19%.
-            _salePercent.text = ((int)(value * 100)) + "%";
+            _salePercent.text = ((int)((decimal)value * 100)) + "%";
             _salePercent.GetComponent<TextScaleFit>().Fit();
 		}
     }
