@@ -31,8 +31,8 @@ public class GarageTouch : BaseMonoBehaviour
             touchableObject.isTouchAble = false;
         }
 
-        // Runs after the check above, so going from Upgrade to Material turns touch back on.
-        if (from == GaragePageController.PageType.Upgrade
+        // Touch comes back on only when the new page is neither Upgrade nor Material.
+        else if (from == GaragePageController.PageType.Upgrade
             || from == GaragePageController.PageType.Material)
         {
             touchableObject.isTouchAble = true;
