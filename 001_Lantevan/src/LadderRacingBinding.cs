@@ -53,9 +53,12 @@ public class LadderRacingBinding : MonoBehaviour
 			ProcessAward(result, rsp.PvpAward, rsp.LvUpResult);
 			
 			RacingController.NotifyFinalEnd(result);
-			// This reads rsp.LvUpResult directly, while ProcessAward allows it to be null.
-			UserProfile.dollor = rsp.LvUpResult.CurrentDollar;
-			UserProfile.gold = rsp.LvUpResult.CurrentGold;
+			// Server totals are only applied when rsp.LvUpResult is present, as ProcessAward allows it to be null.
+			if(rsp.LvUpResult != null)
+			{
+				UserProfile.dollor = rsp.LvUpResult.CurrentDollar;
+				UserProfile.gold = rsp.LvUpResult.CurrentGold;
+			}
 			
 			// Exp and reputation are added on the client from the award. Dollars and gold are set
 			// from server totals.
