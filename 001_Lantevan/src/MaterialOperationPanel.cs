@@ -269,9 +269,9 @@ public class MaterialOperationPanel : MonoBehaviour
         int changedindex = 0;
         int lenth = _upgradeAttrs.Count;
         // The loop body runs once whenever count is above zero, because each positive change
-        // advances i and i reaches count in that pass. When no change is positive it does not run
-        // at all, so no row is shown or hidden here.
-        for (int i = 0, len = count; changedindex < lenth && i < len; changedindex++)
+        // advances i and i reaches count in that pass. When no change is positive it still runs
+        // once, so every row is hidden.
+        for (int i = 0, len = count; changedindex < lenth && (i < len || changedindex == 0); changedindex++)
         {
             // Rows are always laid out in this order: max speed, weight, gearbox, grip, power,
             // nitro. Indices 0 to 5 must match the attributeType each row got in InitUpgradeAttrs.
