@@ -270,7 +270,7 @@ public class MaterialUpgradeBottom : BaseMonoBehaviour {
 	{
 		// A step that would reach either bound is dropped entirely instead of clamped, so the row
 		// can stop just short of -38 or 448.
-		if (_firstItem.localPosition.x + dx >= -38 || _lastItem.localPosition.x + dx <= 448)
+		if ((dx > 0 && _firstItem.localPosition.x + dx >= -38) || (dx < 0 && _lastItem.localPosition.x + dx <= 448))
 			dx = 0;
 
 		foreach (GarageSoftKey each in _buttonMap.Values)
