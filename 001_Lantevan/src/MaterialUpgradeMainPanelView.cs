@@ -410,11 +410,12 @@ public class MaterialUpgradeMainPanelView : MonoBehaviour {
     }
 
     /// <summary>
-    /// Checks only slots 0-2, whatever the tree status.
+    /// Checks only the slots shown for the current tree status.
     /// </summary>
     public bool CheckAllMaterialAvailable()
     {
-        for (int i = 0; i < 3; i++)
+        int start = _currentTreeStatus == MaterialTreeStatus.Four ? 1 : 0;
+        for (int i = start; i < start + (int)_currentTreeStatus; i++)
         {
             if (_materials[i].status == MaterialUpgradeMaterialItemView.Status.CanNotBeEquiped)
             {
