@@ -172,6 +172,7 @@ public class MenuBottomPanelItemView : BaseMonoBehaviour
 			if(value){
 				spineFree.state.SetAnimation(1, "gold", true);
 			} else {
+				spineFree.state.ClearTrack(1);
 				spineFree.state.SetAnimation(0, "cash", true);
 			}
 		}

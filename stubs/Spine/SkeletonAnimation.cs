@@ -8,6 +8,7 @@ namespace Spine
 	{
 		internal readonly Dictionary<int, string> tracks = new Dictionary<int, string>();
 		public void SetAnimation(int trackIndex, string animationName, bool loop) => tracks[trackIndex] = animationName;
+		public void ClearTrack(int trackIndex) => tracks.Remove(trackIndex);
 	}
 }
 
