@@ -204,7 +204,7 @@ public class MenuControl : UnityEngine.MonoBehaviour
     if (tier > 0)
     {
       this.menuUI.rightEntryBar.lockDes = string.Format(StringConfig.GetString("CityUnlockCondition"), (object) StringConfig.GetString("CityName" + tier));
-      this.menuUI.rightEntryBar.buyCarTips = string.Format(StringConfig.GetString("BuyCarTipsTitleDes"), (object) ("CityName" + (tier + 1)));
+      this.menuUI.rightEntryBar.buyCarTips = string.Format(StringConfig.GetString("BuyCarTipsTitleDes"), (object) StringConfig.GetString("CityName" + (tier + 1)));
     }
     int      tier1 = CareerData.maxUnlockTier.tier;
     // Go is enabled only one tier above the highest unlocked tier. With maxUnlockTier 1, it is
