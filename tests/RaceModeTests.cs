@@ -283,8 +283,12 @@ public class RaceModeTests : BootedGame
 		};
 		answers[typeof(ReqVs3Start)] = req => new RspVs3Start { OppReplayData = new List<CarReplayData> { Recorded(), Recorded(), Recorded() } };
 		answers[typeof(ReqVs3Submit)] = req => new RspVs3Submit { PvpAward = new PVPAward { WinDollar = 400, Exp = 10 }, WinScore = 12, LadderUpResult = new LadderUpResult { CurrentDollar = 5400, CurrentGold = 100, CurrentIllegalCoin = 3 } };
+		// The card takes the player in while the 3v3 still takes entries (Joining), as while it races.
+		Race3v3Data.racingInfo.raceStatus = RacingStatus.Joining;
 		Tap(Card<MenuRace3v3EntryView>());
 		Assert.True(RunFramesUntil(() => Find<Race3v3FirstAwardPanelView>() != null));
+		Assert.NotNull(Sent<ReqVs3Join>());
+		Race3v3Data.racingInfo.raceStatus = RacingStatus.Racing;
 		Tap(Field<Component>(Find<Race3v3FirstAwardPanelView>(), "_raceButton"));
 		Assert.True(RunFramesUntil(() => Find<Race3v3RacePanelView>() != null));
 

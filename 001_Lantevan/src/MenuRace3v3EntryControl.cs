@@ -34,9 +34,9 @@ public class MenuRace3v3EntryControl : MonoBehaviour
 
 		view.SetCardClickEvent(()=>
 		{
-			// NotStart and Racing open the race page, and ToAward opens it at the rank page. Any
+			// Joining and Racing open the race page, and ToAward opens it at the rank page. Any
 			// other status does nothing.
-			if(Race3v3Data.racingInfo.raceStatus == RacingStatus.NotStart || Race3v3Data.racingInfo.raceStatus == RacingStatus.Racing)
+			if(Race3v3Data.racingInfo.raceStatus == RacingStatus.Joining || Race3v3Data.racingInfo.raceStatus == RacingStatus.Racing)
 			{		
 				Race3v3Util.Join(()=>{
 					MenuDirector.ToPage(MenuDirector.PageType.Race3v3);
