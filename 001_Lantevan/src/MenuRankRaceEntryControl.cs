@@ -207,7 +207,7 @@ public class MenuRankRaceEntryControl : MonoBehaviour
             AudioController.Play("slide");
         });
         // The car list is built only once. Later Setup calls keep the items, and their callbacks
-        // keep the wrapper captured on the first call.
+        // act on the wrapper from the latest Setup call.
         if (view.detailView.selectCarListView.itemCountInList <= 0)
         {
             var carList = GarageProfile.GetCars(UserProfile.currentTier);
@@ -217,7 +217,7 @@ public class MenuRankRaceEntryControl : MonoBehaviour
                 view.AddCarItem(profile, obj =>
                 {
                     // profile is declared inside the loop, so each callback equips its own car.
-                    wrapper.SetEquipedCar(profile.uuid);
+                    _raceInfo.SetEquipedCar(profile.uuid);
                     view.SelectCar(GarageProfile.FindCar(obj));
                 });
             }
