@@ -290,8 +290,8 @@ namespace  MessageEngine.application {
 
 			public void onLogonResponse(TBase logonResponse, Session session)
 			{
-				// isLogon is volatile and is never reset here. After the first successful logon,
-				// later reconnects never produce a timeout report.
+				// isLogon is volatile and is reset on each connect, so every logon attempt can
+				// produce its own timeout report.
 				isLogon = true;
 				LogUtils.getLogger().WriteDebugLog(this.GetType(), "onLogonResponse:{0}, class:{1}", logonResponse, logonResponse.GetType());
 				token = session.getToken();
@@ -395,6 +395,7 @@ namespace  MessageEngine.application {
 					
 					// The watchdog starts before the logon is sent. A response that arrives before
 					// the sleep ends sets isLogon and suppresses the timeout report.
+					isLogon = false;
 					Thread thread = new Thread(checkLogon);
 					thread.IsBackground = true;
 					thread.Start();
@@ -486,7 +487,7 @@ namespace  MessageEngine.application {
 						session.setChannel(channel);
 				     	session.start();
 						channel.connect( host, port );
-
+						bStart = true;
 					}
 				}
 			}
