@@ -30,7 +30,7 @@ public class MyClubWrapper{
 	/// -300.
 	/// </summary>
 	private int OnGuildMemberCompare(Lantevan.Jallabex.Protocol.RaceBasic.FriendInfo f1, Lantevan.Jallabex.Protocol.RaceBasic.FriendInfo f2){
-		if(f1.UserId == _raw.GuildInfo.GuildOwnerID) return -1;
+		if(f1.UserId == _raw.GuildInfo.GuildOwnerID) return f2.UserId == _raw.GuildInfo.GuildOwnerID ? 0 : -1;
 		if(f2.UserId == _raw.GuildInfo.GuildOwnerID) return 1;
 		if(f1.LastLogonSpanSecond==0 && f2.LastLogonSpanSecond==0){
 			if(f1.RepuLevel.Tier == f2.RepuLevel.Tier){
