@@ -251,9 +251,9 @@ public class ObserverCamera : SingletonMonoBehaviour<ObserverCamera>
         float accleration = _mine.speedHelper.accleration;
 
         // Solves toendline = speed*t + accleration*t*t/2 for t. Example: speed 10, accleration 2,
-        // toendline 24 gives (-10 + sqrt(100+96))/2 = 2 seconds. A zero accleration divides by
-        // zero here.
-        float time = (-speed + Mathf.Sqrt(speed*speed+2*accleration*toendline))/accleration;
+        // toendline 24 gives (-10 + sqrt(100+96))/2 = 2 seconds. With zero accleration, time is
+        // toendline divided by speed.
+        float time = accleration != 0 ? (-speed + Mathf.Sqrt(speed*speed+2*accleration*toendline))/accleration : toendline / speed;
         
         // The enabled check makes the hand-over to the ending camera run at most once; it turns
         // off the racing travel and the blur before that camera starts.
