@@ -81,7 +81,7 @@ public class OilStationView : BaseMonoBehaviour
 			// Excess units are removed from the end down to index capacity.
 			for (int i = _oilPoints.Count - 1; i > capacity - 1; i--) {
 				_oilPoints[i].transform.parent = null;
-				Destroy(_oilPoints[i]);
+				Destroy(_oilPoints[i].gameObject);
 				_oilPoints.RemoveAt(i);
 			}
 		}
@@ -256,6 +256,8 @@ public class OilStationView : BaseMonoBehaviour
         }
 
         _inAniOilPoint = false;
+        BackController.canSetEnable = true;
+        BackController.isEnable = true;
     }
 
     void ShowClickTip()
