@@ -7,6 +7,10 @@ public class PVPControl : UnityEngine.MonoBehaviour {
 
     private SceneController.Type _scene;
 
+    private bool _loading;
+
+    private bool _onPVPPage;
+
     public PVPUI pvpUI {
         get {
             return this._pvpUI;
@@ -148,6 +152,7 @@ public class PVPControl : UnityEngine.MonoBehaviour {
         else {
             // Leaving the PVP menu page closes every panel immediately, then pops the back handler
             // pushed in OnLoadComplete with the same value 10.
+            this._onPVPPage = false;
             if (this.pvpUI == null) {
                 return;
             }
@@ -161,6 +166,7 @@ public class PVPControl : UnityEngine.MonoBehaviour {
         pageType = to;
         if (pageType != MenuDirector.PageType.Main) {
             if (pageType == MenuDirector.PageType.PVP) {
+                this._onPVPPage = true;
                 this.Setup();
             }
         }
@@ -171,9 +177,19 @@ public class PVPControl : UnityEngine.MonoBehaviour {
     /// </summary>
     private void Setup() {
         if (this.pvpUI == null) {
+            if (this._loading) {
+                return;
+            }
+            this._loading = true;
             PVPUI.LoadAsync(delegate(PVPUI obj) {
+                this._loading = false;
                 this._pvpUI = obj;
-                this.OnLoadComplete();
+                if (this._onPVPPage) {
+                    this.OnLoadComplete();
+                }
+                else {
+                    obj.Hide();
+                }
             });
         }
         else {
