@@ -60,10 +60,10 @@ public class PVPRaceBinding : MonoBehaviour
             // totals.
             RacingController.NotifyFinalEnd(result);
 
-            // The difference between the result totals and the current profile is logged as gain
-            // or loss; zero counts as a loss of 0.
-            float dollar = result.totalDollor - UserProfile.dollor;
-            float gold = result.totalGold - UserProfile.gold;
+            // The race dollar earnings, and the difference between the server's gold and the current
+            // profile, are logged as gain or loss; zero counts as a loss of 0.
+            float dollar = result.totalDollor;
+            float gold = rsp.CurrentGold - UserProfile.gold;
 
             if (dollar > 0)
             {
