@@ -246,7 +246,7 @@ public class PVPSearchPanelView : MonoBehaviour {
         _avatarIndex = 0;
         // _finalAvatar is only set once Awake has run, so this needs the panel to have been active
         // at least once.
-        if (resetFinalAvatar) _finalAvatar.Reset();
+        if (resetFinalAvatar) _finalAvatar.Reset(true);
 
         StopAllCoroutines();
         iTween.Stop(_assembly);
