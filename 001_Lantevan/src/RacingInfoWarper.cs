@@ -405,6 +405,9 @@ public class RacingInfoWarper {
 			return award.Point;
 
 		case AwardType.Chest:
+			if(null == award.Chest || award.Chest.Count <= 0) {
+				return 0;
+			}
 			return award.Chest[0].Count;
 		case AwardType.IllegalCoin:
 			return award.IllegalCoin;
