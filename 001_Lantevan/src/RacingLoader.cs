@@ -110,18 +110,21 @@ public static class RacingLoader
 			if ( ctx.opponent != null )
 			{
 				// 初始化完成 截屏
-				ctx.mine.gameObject.SetActive( false );
+				if ( ctx.mine != null )
+					ctx.mine.gameObject.SetActive( false );
 				RenderTexture tex = ShotCar( ctx.opponent );
 				TextureRegion region = ScriptableObject.CreateInstance<TextureRegion>();
 				region.Init( tex );
 				ctx.images.Add( "oppCarShot", region );
-				ctx.mine.gameObject.SetActive( true );
+				if ( ctx.mine != null )
+					ctx.mine.gameObject.SetActive( true );
 			}
 		}
 		else
 		{
 			// With no opponent profile, the observer camera takes my own car as its opponent.
-			SingletonMonoBehaviour<ObserverCamera>.instance.BindOpponent( ctx.mine.transform );
+			if ( ctx.mine != null )
+				SingletonMonoBehaviour<ObserverCamera>.instance.BindOpponent( ctx.mine.transform );
 		}
 
 		delegateOnLoadFinished( ctx );
