@@ -60,13 +60,14 @@ namespace RackspaceClient
 				reqStream.Write (data, 0, data.Length);
 				reqStream.Close ();
 				
-				HttpWebResponse resp = (HttpWebResponse)req.GetResponse ();
-				// Only 201 Created counts as success; any other status returns null instead of
-				// throwing.
-				if (resp.StatusCode == HttpStatusCode.Created) {
-					return filename;
+				using (HttpWebResponse resp = (HttpWebResponse)req.GetResponse ()) {
+					// Only 201 Created counts as success; any other status returns null instead of
+					// throwing.
+					if (resp.StatusCode == HttpStatusCode.Created) {
+						return filename;
+					}
+					return null;
 				}
-				return null;
 			} catch (Exception e) {
 				Debug.LogException (e);
 				return null;
