@@ -6,10 +6,12 @@ public class ResourcesLoader
 {
 	public static void LoadAsync(string fileName, Action<UnityEngine.Object> onDone)
 	{
-		// Resources.Load runs on a pool thread, and onDone is invoked on that thread.
+		// Resources.Load and onDone run on the main thread, in MainThreadRunner's next Update.
 		ThreadPool.QueueUserWorkItem((object state) => {
-			UnityEngine.Object res = Resources.Load(fileName);
-			onDone(res);
+			MainThreadRunner.Run(() => {
+				UnityEngine.Object res = Resources.Load(fileName);
+				onDone(res);
+			});
 		});
 	}
 }
