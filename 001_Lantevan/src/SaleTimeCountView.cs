@@ -34,6 +34,10 @@ public class SaleTimeCountView : MonoBehaviour
         _onDone = onDone;
         if (time <= TimeSpan.Zero)
         {
+            if (gameObject.activeInHierarchy)
+            {
+                StopAllCoroutines();
+            }
             saleTimeRemain = TimeSpan.Zero;
             if (onDone != null)
             {
