@@ -26,7 +26,7 @@ public class ShaderAssetManager
 	/// </summary>
 	public static Shader Find(string name)
 	{
-		if (_shaderDic.ContainsKey (name))
+		if (_shaderDic != null && _shaderDic.ContainsKey (name))
 		{
 			Debug.LogError("Find shader in assets:" + name);
 			return _shaderDic[name];
