@@ -82,6 +82,7 @@ public class ShopVIPPanelView : MonoBehaviour
 		// The countdown restarts on each update, but only while the player has VIP.
 		if (UserProfile.HasBought)
 		{
+			shortTimeCountView.gameObject.SetActive(true);
 			shortTimeCountView.StartTimeCount(time, delegate()
 			{
 			});
