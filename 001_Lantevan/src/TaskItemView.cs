@@ -280,14 +280,16 @@ public class TaskItemView : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Called by name through BroadcastMessage when the list starts scrolling; only the receive
-	/// button is told of the release.
+	/// Called by name through BroadcastMessage when the list starts scrolling; the receive, go and
+	/// refresh buttons are told of the release.
 	/// </summary>
 	void NotifyTouchUp(TouchWrapper w)
 	{
 		if(_isDown)
 		{
 			_receiveBtn.touchableObject.NotifyUp(w);
+			_goButton.touchableObject.NotifyUp(w);
+			_refreshButton.touchableObject.NotifyUp(w);
 		}
 	}
 	
