@@ -84,8 +84,13 @@ public class TaskPanelView : MonoBehaviour {
 		// Dictionary.Add throws if a task with the same key is already listed.
 		_taskItems.Add(newTask.TaskCategoryId + ":" + newTask.TaskId, newItem);
 		
-		// oldItem stays null when the old task was not listed, and ReplaceTaskItem reads its
-		// transform.
+		// oldItem stays null when the old task was not listed; the new row is then simply added.
+		if(oldItem == null)
+		{
+			LayoutItemForAdd(newItem);
+			return;
+		}
+		
 		ReplaceTaskItem(newItem, oldItem);
 	}
 	
