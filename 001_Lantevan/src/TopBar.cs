@@ -221,8 +221,8 @@ public class TopBar : MonoBehaviour
     {
         set
         {
-            _cSettingButton.gameObject.SetActive(value);
-            _cMyCarButton.gameObject.SetActive(!value);
+            _cSettingButton.gameObject.SetActive(!value);
+            _cMyCarButton.gameObject.SetActive(value);
         }
     }
 

@@ -74,7 +74,7 @@ public class WorldMap : MonoBehaviour {
         _offerWallEventPrefab = UIPrefabManager.Load("WorldUI/OfferWallEvent");
         
         _topBar = TopBarController.Instance;
-        // true hides the my-car (back) button and shows the setting button.
+        // true shows the my-car (back) button and hides the setting button.
         _topBar.showMyCarButton = true;
         // Subscriptions to static delegates must be undone in OnDestroy, or the next map instance
         // gets handlers on a destroyed object.
