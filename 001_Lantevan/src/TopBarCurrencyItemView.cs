@@ -16,7 +16,7 @@ using Lantevan.JallaBex.Protocol.Common;
         [SerializeField] private ParticleSystem _blackCoinEffect;
 
         /// <summary>
-        /// _hasSetTargetValue is true only while a target waits for the object to become active.
+        /// _hasSetTargetValue is true only while a target waits to be applied.
         /// </summary>
         private int _targetValue;
         private bool _hasSetTargetValue;
@@ -70,13 +70,17 @@ using Lantevan.JallaBex.Protocol.Common;
             if (gameObject.activeInHierarchy)
             {
                 StartCoroutine(RoutineChangeCurrencyValue(target, delay));
-                _hasSetTargetValue = false;
             }
         }
 
         IEnumerator RoutineChangeCurrencyValue(int targetValue, float delay = 0f)
         {
             yield return new WaitForSeconds(delay);
+            if (targetValue != _targetValue)
+            {
+                yield break;
+            }
+            _hasSetTargetValue = false;
             // The label must hold a plain integer at this point; it is the roll's starting value.
             int currentValue = int.Parse(_currency.textValue.text);
             // If the item was deactivated during the wait, it jumps straight to the target with no
