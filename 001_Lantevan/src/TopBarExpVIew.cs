@@ -113,6 +113,8 @@ public class TopBarExpVIew : MonoBehaviour
 				if(LevelAndGloryData.isLevelMax(level,(int)_currentValue))
 					break;
 				level++;
+				if(_onLevelUp != null)
+					_onLevelUp();
 				
 				_full.Play();
 				
