@@ -43,6 +43,7 @@ public class TutorialBoot : MonoBehaviour
         {
 			Destroy(_instance.gameObject);
 		}
-		return new GameObject("TutorialBoot").AddComponent<TutorialBoot>();
+		_instance = new GameObject("TutorialBoot").AddComponent<TutorialBoot>();
+		return _instance;
 	}
 }
