@@ -31,8 +31,8 @@ public class TutorialWorldMapBinding : MonoBehaviour
 
 	private void OnLoadDone()
 	{
-		// Buttons are re-enabled on every load because ShowIntroduceDialog disables them for the
-		// career step.
+		// Buttons are re-enabled on every load because ShowIntroduceDialog disables the other race
+		// buttons for the career step.
 		WorldMapController.CanClickCareerRaceButton = true;
 		WorldMapController.CanClickOtherRaceButton = true;
 		// Order is priority: the career entry step wins, then rank, friend, world, elimination and
@@ -91,7 +91,7 @@ public class TutorialWorldMapBinding : MonoBehaviour
 	{
 		// Other buttons stay locked so the player can only press career racing, which moves the
 		// step on.
-		WorldMapController.CanClickCareerRaceButton = false;
+		WorldMapController.CanClickCareerRaceButton = true;
 		WorldMapController.CanClickOtherRaceButton = false;
 		TutorialGuideDialog tutorialGuideDialog = TutorialController.LoadGuideDialog();
 		TutorialGuideDialogSetting tutorialGuideDialogSetting = new TutorialGuideDialogSetting();
