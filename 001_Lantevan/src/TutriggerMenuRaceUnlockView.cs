@@ -43,6 +43,7 @@ public class TutriggerMenuRaceUnlockView : MonoBehaviour {
     public void Show(Vector2 pos, string raceName="") {        
         // Only shown on Main, since leaving Main destroys it.
         if (MenuDirector.currentPage != MenuDirector.PageType.Main) {
+            DestroySelf();
             return;
         }
         if (_dialog == null) {
