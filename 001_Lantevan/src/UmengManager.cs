@@ -11,10 +11,14 @@ public class UmengManager : MonoBehaviour
         Analytics.onResume(Analytics.appkey, Analytics.channelId);
     }
 
-    void OnApplicationPause()
+    void OnApplicationPause(bool pauseStatus)
     {
-        // Alternates pause and resume on each callback, starting with pause because Awake already
-        // reported a resume.
+        // Reports pause and resume only when the engine's pause state changes; the first report
+        // is a pause because Awake already reported a resume.
+        if (pauseStatus != isPausing)
+        {
+            return;
+        }
         if (isPausing)
         {
             Analytics.onPause();
