@@ -14,10 +14,10 @@ public class VIPPackageController
 	public static void Setup(ServerGameData serverGameData)
 	{
 		// When the data holds no list, the existing list is kept cleared; otherwise the server
-		// list itself is held, not a copy.
+		// entries are copied into it.
 		allVIPTools.Clear();
 		if(serverGameData.VipToolsInfos != null)
-			allVIPTools = serverGameData.VipToolsInfos;
+			allVIPTools.AddRange(serverGameData.VipToolsInfos);
 	}
 
 	public static int PackagesCount
