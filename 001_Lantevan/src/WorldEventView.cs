@@ -180,7 +180,7 @@ public class WorldEventView : BaseMonoBehaviour
                 raceIcon.SetImageRegion(tileNo3);
                 break;
             case RacingType.SuperLadder:
-                raceIcon.SetImageRegion(tileNo1);
+                raceIcon.SetImageRegion(tileNo2);
                 break;
             default:
                 raceIcon.SetImageRegionToNull();
