@@ -315,8 +315,8 @@ public class WorldMap : MonoBehaviour {
             _challengeEventFriendDefenser = _challengeEvent;
             challengePanel.Show(true);
         });
-        // Locked is the inverse of the flag. A true lockedFriend means the event is open.
-        _challengeEvent.locked = !lockedFriend;
+        // Locked is the inverse of the flag. A true locked means the event is open.
+        _challengeEvent.locked = !locked;
         _challengeEvent.lockTitle = WorldEventUnlockCondition.level;
         // It stays hidden until Setup decides whether to show it.
         _challengeEvent.gameObject.SetActive(false);
