@@ -934,7 +934,7 @@ namespace com.ft.application
 			
 			if (session.getApplication() != null)
 			{
-				TBase abstractMsg = session.getMessageFactory().create(appData.DataType, appData.Data);
+				TBase abstractMsg = session.getAppMessageFactory().create(appData.DataType, appData.Data);
 				session.getApplication().onLogout(abstractMsg, session);
 			}
 			else 
@@ -955,7 +955,7 @@ namespace com.ft.application
 			
 			if (session.getApplication() != null)
 			{
-				TBase abstractMsg = session.getMessageFactory().create(appData.DataType, appData.Data);
+				TBase abstractMsg = session.getAppMessageFactory().create(appData.DataType, appData.Data);
 				session.getApplication().onLogoutResponse(abstractMsg, session);
 			}
 			else 
