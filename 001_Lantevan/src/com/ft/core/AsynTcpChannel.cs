@@ -63,6 +63,8 @@ internal class AsynTcpChannel : Channel
             {
                 LogUtils.getLogger().WriteInfoLog(GetType(), "Exception while close TcpClient", e);
             }
+            queue.clear();
+            queue.Enqueue(null);
         }
     }
 
@@ -230,7 +232,14 @@ internal class AsynTcpChannel : Channel
                                     tcpClient.Close();
                                     // connect timeout
                                     handleClose(new TimeoutException());
-                                    tcpClient.EndConnect(result);
+                                    try
+                                    {
+                                        tcpClient.EndConnect(result);
+                                    }
+                                    catch (Exception endEx)
+                                    {
+                                        LogUtils.getLogger().WriteInfoLog(GetType(), "EndConnect after timeout: {0}", endEx);
+                                    }
                                 }
                             }
                             finally
@@ -243,6 +252,13 @@ internal class AsynTcpChannel : Channel
                     catch (Exception ex)
                     {
                         LogUtils.getLogger().WriteErrorLog(GetType(), "connect exception {0}", ex);
+                        addIdx++;
+                        // A connect that has already completed, and so closed its wait handle,
+                        // keeps its connection.
+                        if (!isConnect())
+                        {
+                            handleClose(ex);
+                        }
                     }                    
                 };
                 base.connect(host, port);
