@@ -102,7 +102,12 @@ namespace com.ft.core
                         LogUtils.getLogger().WriteDebugLog(this.GetType(), "call blocking read");
                         // Receive may return fewer bytes than requested, so start tracks how much
                         // has arrived and the next read fills only the remaining tail.
-                        start += to_read.Receive(buffer, 0 + start, buffer.Length - start, SocketFlags.None);
+                        int read = to_read.Receive(buffer, 0 + start, buffer.Length - start, SocketFlags.None);
+                        if (read == 0 && buffer.Length > 0)
+                        {
+                            throw new SocketException((int)SocketError.ConnectionReset);
+                        }
+                        start += read;
                         LogUtils.getLogger().WriteDebugLog(this.GetType(),"read data:{0}",System.Text.Encoding.UTF8.GetString(buffer, 0, start));
                     }
                     catch (SocketException ex2)
