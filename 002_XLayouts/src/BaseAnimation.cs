@@ -49,10 +49,11 @@ public class BaseAnimation
 	{
 		_isPlaying = false;
 		_firstExcute = true;
-		// The callback fires once and is then cleared, so a second Stop does not call it again.
+		// The callback is cleared and then fired once, so a second Stop does not call it again.
 		if (delegateAnimEnd != null) {
-			delegateAnimEnd ();
+			DelegateAnimEnd callback = delegateAnimEnd;
 			delegateAnimEnd = null;
+			callback ();
 		}
 	}
 
