@@ -210,6 +210,10 @@ public class XLayoutsTests : IDisposable
 		Screen.width = 2000;
 		camera.DoFit();
 		Assert.Equal(240f, camera.camera.orthographicSize);
+		// The design's top-left corner is fitted to the wider screen's edge, its height kept.
+		Vector3 corner = camera.FitPosition(new Vector3(-427, 240, 0));
+		Assert.Equal(-240f * 2000 / 768, corner.x, 2);
+		Assert.Equal(240f, corner.y);
 	}
 
 	[Fact]

@@ -35,7 +35,7 @@ public class Camera2D : SingletonMonoBehaviour<Camera2D>
 		if (ratio > 1) {
 			point.y *= ratio;
 		} else {
-			point.y *= ratio;
+			point.x /= ratio;
 		}
 
 		return point;
