@@ -105,10 +105,11 @@ public class NativeRichText : MonoBehaviour
        var formatedSignWrods = FormatString(signWords, width);
        StringBuilder stb = new StringBuilder();
        int matchIdx = 0;
+       int setOffset = indexSet.Count - matchColleciotn.Count - 1;
        for (int k = 0; k < formatedSignWrods.Count; k++)
        {
            stb.Append(formatedSignWrods[k]);
-           if (matchIdx < matchColleciotn.Count && indexSet.Contains(k))
+           while (matchIdx < matchColleciotn.Count && indexSet[matchIdx + setOffset] == k)
            {
                stb.Append(matchColleciotn[matchIdx].Value);
                matchIdx++;
