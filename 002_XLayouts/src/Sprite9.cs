@@ -59,7 +59,7 @@ public class Sprite9 : BaseMonoBehaviour{
 	
     public string ImageRegionKey {
         get { 
-            return _imageRegion.name; 
+            return _imageRegion == null ? null : _imageRegion.name; 
         }
     }
     
