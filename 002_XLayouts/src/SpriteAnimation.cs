@@ -225,14 +225,19 @@ public class SpriteAnimation :BaseMonoBehaviour{
         if(_isPlaying){
             _timeCount += Time.deltaTime;
             if(_timeCount > frameDuration){
-                // currentSequenceName is read after CheckQueueAndPlay. If a queued sequence just
-                // started, the delegate receives the new sequence's name.
+                // currentSequenceName is read before CheckQueueAndPlay, so the delegate receives
+                // the name of the sequence that ended.
                 if(isLastFrame){
+                    string endedSequenceName = currentSequenceName;
+                    bool startsQueued = _queueList.Count != 0;
 					//if we are now playing the last frame of the current sequence, check the queue
                     CheckQueueAndPlay();
                     //when the sequence ends, call delegateSequenceEnd.
                     if(delegateSequenceEnd != null){
-                        delegateSequenceEnd(currentSequenceName);
+                        delegateSequenceEnd(endedSequenceName);
+                    }
+                    if(startsQueued){
+                        return;
                     }
                 }
                 //change frame
