@@ -21,7 +21,10 @@ public class TextSprite : BaseMonoBehaviour {
     private void Awake()
     {
         // Self-assignment runs the setter, rebuilding the mesh from the serialized text on load.
-        this.text = this.text;
+        if (_font != null)
+        {
+            this.text = this.text;
+        }
     }
     #endregion
 
@@ -66,6 +69,7 @@ public class TextSprite : BaseMonoBehaviour {
             // Setting a font always switches to its first material, dropping any shader chosen
             // earlier.
             ChangeShaderTo(0);
+            this.text = _text;
         }
     }
 
