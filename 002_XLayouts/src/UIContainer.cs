@@ -83,11 +83,12 @@ public class UIContainer : BaseMonoBehaviour{
 		RemoveAndDestroy(_items[idx]);
 	}
 	public void ReplaceItem(UIContainerItem item , int index){
-		// Only the list slot and the events change here. Clip bounds are neither set on the new
-		// item nor cleared on the old one.
+		// The list slot changes, the old item loses its clip bounds and the new item receives them.
 		UIContainerItem lastItem = _items[index];
 		
 		_items[index] = item;
+		lastItem.DisableClip();
+		item.EnableClip(rectangle.LossyBounds);
 		
         if (delegateOnChildRemoved != null)
         {
