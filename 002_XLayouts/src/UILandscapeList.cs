@@ -97,7 +97,7 @@ public class UILandscapeList : BaseMonoBehaviour {
 	/// <value>The assembly local position.</value>
 	public Vector3 assemblyLocalPosition {
 		get {
-			return _assembly.transform.localPosition;
+			return assembly.transform.localPosition;
 		}
 	}
 
