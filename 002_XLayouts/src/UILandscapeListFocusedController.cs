@@ -85,6 +85,10 @@ public class UILandscapeListFocusedController:BaseMonoBehaviour {
 		touchableObject.SetUpEvent (()=>{
 			// Scales the averaged per-event delta to a per-second speed.
 			_movingV*=30;
+			if (container.Count == 0) {
+				_status = Status.Focused;
+				return;
+			}
 			// Past the first or last item the list snaps back at ten times the overshoot per
 			// second.
 			if (distanceOfFirstItemToFocusedPosition > 0) {
