@@ -225,7 +225,7 @@ public class UITextInput : BaseMonoBehaviour {
 			if(isKeyboardInited && !isKeyboardActive) {
 				OnHideKeyboard();
 			}
-		} else if(isKeyboardInited && isKeyboardActive) {
+		} else if(focusedTextInputInstance == null && isKeyboardInited && (hideInput || _keyboard != null) && isKeyboardActive) {
 			active = true;
 		}
 	}
