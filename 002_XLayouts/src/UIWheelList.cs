@@ -59,7 +59,7 @@ public class UIWheelList : BaseMonoBehaviour {
 					Layout();
 				};
 				_container.delegateOnChildRemoved += obj => {
-					obj.transform.parent = assembly.transform;
+					obj.transform.parent = null;
 					Layout();
 				};
 			}
@@ -204,7 +204,7 @@ public class UIWheelList : BaseMonoBehaviour {
 			}
 			
 			MoveChildren(wrapper.deltaPosition.y);
-			_movingV = (_movingV + wrapper.deltaPosition.x) / 2;
+			_movingV = (_movingV + wrapper.deltaPosition.y) / 2;
 		});
 	}
 
@@ -255,6 +255,10 @@ public class UIWheelList : BaseMonoBehaviour {
 
 	private void Focused() {
 		int index = ClosestItemIndexToYInLocal(focusedPosition.y);
+		if(index < 0) {
+			_status = Status.Focused;
+			return;
+		}
 		UIContainerItem item = container[index];
 
 		// Offset from the item's current position in the wheel to the focus point, in the wheel's
