@@ -166,7 +166,7 @@ namespace XLayouts
 
             // A sign flip of the velocity during free scroll means damping overshot zero, so the
             // scroll stops there rather than reversing.
-            if (_status == Status.Scroll && _lastV * _v < 0)
+            if (_status == Status.Scroll && (_lastV * _v < 0 || _v == 0))
             {
                 this.Stop();
             }
@@ -187,7 +187,7 @@ namespace XLayouts
                 _lastV = _v;
             }
 
-            if (_status == Status.Scroll)
+            if (_status == Status.Scroll && _v != 0)
             {
                 // Constant deceleration of damp per second. The sign check above catches the
                 // overshoot.
