@@ -334,6 +334,7 @@ public class ClubRankListView:MonoBehaviour {
 		// A zero or negative span shows 0 and calls onDone at once.
 		if(time <= System.TimeSpan.Zero)
 		{
+			StopAllCoroutines();
 			timeRemain = System.TimeSpan.Zero;
 			if(onDone != null)
 			{

@@ -151,6 +151,7 @@ public class ClubRankView : MonoBehaviour
 		// when remain time <= 0, set remain time to zero and return;
 		if (time <= TimeSpan.Zero)
 		{
+			StopAllCoroutines();
 			RemainTime = TimeSpan.Zero;
 
 			if (end != null)

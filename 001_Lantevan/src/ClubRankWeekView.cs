@@ -421,6 +421,7 @@ public class ClubRankWeekView : MonoBehaviour
 	{
 		if(start <= TimeSpan.Zero)
 		{
+			StopAllCoroutines();
 			LeftTime = TimeSpan.Zero;
 			if(finish != null)
 			{

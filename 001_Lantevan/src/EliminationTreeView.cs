@@ -809,6 +809,7 @@ public class EliminationTreeView : MonoBehaviour
         // StartTimeCount before this call returns.
         if (time <= TimeSpan.Zero)
         {
+            StopAllCoroutines();
             timeRemain = TimeSpan.Zero;
 
             if (onDone != null)

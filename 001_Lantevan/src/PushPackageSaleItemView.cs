@@ -77,6 +77,7 @@ public class PushPackageSaleItemView : UIContainerItem {
 		_targetTime = DateTime.Now.Add(time);
 		_onDone = onDone;
 		if(time <= TimeSpan.Zero){
+			StopAllCoroutines();
 			saleTimeRemain = TimeSpan.Zero;
 			if(onDone != null)
 				onDone();

@@ -253,12 +253,13 @@ public class WorldMapDesPanel : BaseMonoBehaviour
     }
 
     /// <summary>
-    /// A span of zero or less fires endEvent at once and leaves any running countdown going.
+    /// A span of zero or less stops any running countdown and fires endEvent at once.
     /// </summary>
     public void StartTimeCount(TimeSpan timeSpan, Action endEvent)
     {
         if (timeSpan <= TimeSpan.Zero)
         {
+            StopAllCoroutines();
             this.time = TimeSpan.Zero;
             if (endEvent != null)
             {
