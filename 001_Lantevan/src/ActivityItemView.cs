@@ -116,14 +116,14 @@ public class ActivityItemView : MonoBehaviour
 
     /// <summary>
     /// Reached by a BroadcastMessage from the panel when the list starts scrolling. It releases the
-    /// receive button so a drag does not leave it stuck in the pressed state; only the receive
-    /// button is notified.
+    /// receive and go buttons so a drag does not leave them stuck in the pressed state.
     /// </summary>
     void NotifyTouchUp(TouchWrapper w)
     {
         if (_isDown)
         {
             _receiveBtn.touchableObject.NotifyUp(w);
+            _goButton.touchableObject.NotifyUp(w);
         }
     }
 
