@@ -240,7 +240,7 @@ public class ActivityPanelControl : MonoBehaviour
                 }
                 break;
             case ActTaskCategory.ChargeAll:
-                if (award.Chest != null)
+                if (award.Chest != null && award.Chest.Count > 0)
                 {
                     var chest = award.Chest[0];
                     var chestType = BagUtil.GetChestType(chest.CompositeId);
@@ -293,7 +293,7 @@ public class ActivityPanelControl : MonoBehaviour
                         UserProfile.dollor += award.Dollor;
                         break;
                     case ActTaskCategory.ChargeAll:
-                        if (award.Chest != null)
+                        if (award.Chest != null && award.Chest.Count > 0)
                         {
                             var chest = award.Chest[0];
                             BagController.ChangeChestItemCount(chest.CompositeId, chest.Count);
