@@ -93,7 +93,7 @@ public class PushCarDialog : IDialog
 		{
 			// value is the fraction used for the text. The cast truncates, e.g. 0.155 shows "15%".
 			// The sale label gets the complement, e.g. 0.2 gives percent 0.8.
-			_discount.SetTextWithLimitWidth(string.Format("A new car is available.Buy it now and receive a {0}% discount.Interested?", (int)(value*100)), 420);
+			_discount.SetTextWithLimitWidth(string.Format("A new car is available.Buy it now and receive a {0}% discount.Interested?", (int)((decimal)value*100)), 420);
 			_saleLabel.percent = 1-value;
 		}
 	}

@@ -72,33 +72,33 @@ public class VIPLevelUpDialog : IDialog
         {
             case 1 :
                 des0 = string.Format(StringConfig.GetString("DialogVIPDes1"), (int)(vipFavour.Gas));
-                des1 = string.Format(StringConfig.GetString("DialogVIPDes2"), (int)((1.0 - vipFavour.CarPurchaseDiscount) * 100));
+                des1 = string.Format(StringConfig.GetString("DialogVIPDes2"), (int)((decimal)(1.0 - vipFavour.CarPurchaseDiscount) * 100));
                 des2 = StringConfig.GetString("DialogVIPDes3");
                 break;
             case 2:
-                des0 = string.Format(StringConfig.GetString("DialogVIPDes4"), (int)((1.0 - vipFavour.GasRecoverDiscount) * 100));
-                des1 = string.Format(StringConfig.GetString("DialogVIPDes5"), (int)((1.0 - vipFavour.CarDeliverDiscount) * 100));
+                des0 = string.Format(StringConfig.GetString("DialogVIPDes4"), (int)((decimal)(1.0 - vipFavour.GasRecoverDiscount) * 100));
+                des1 = string.Format(StringConfig.GetString("DialogVIPDes5"), (int)((decimal)(1.0 - vipFavour.CarDeliverDiscount) * 100));
                 des2 = StringConfig.GetString("DialogVIPDes6");
                 break;
             case 3:
-                des0 = string.Format(StringConfig.GetString("DialogVIPDes7"), (int)((1.0 - vipFavour.ColorDecalDiscount) * 100));
-                des1 = string.Format(StringConfig.GetString("DialogVIPDes8"), (int)((1.0 - vipFavour.ColorDecalDiscount) * 100));
+                des0 = string.Format(StringConfig.GetString("DialogVIPDes7"), (int)((decimal)(1.0 - vipFavour.ColorDecalDiscount) * 100));
+                des1 = string.Format(StringConfig.GetString("DialogVIPDes8"), (int)((decimal)(1.0 - vipFavour.ColorDecalDiscount) * 100));
                 des2 = string.Format(StringConfig.GetString("DialogVIPDes9"), (int)(vipFavour.MaxFriendNum));
                 break;
             case 4:
                 des0 = string.Format(StringConfig.GetString("DialogVIPDes1"), (int)(vipFavour.Gas));
-                des1 = string.Format(StringConfig.GetString("DialogVIPDes2"), (int)((1.0 - vipFavour.CarPurchaseDiscount) * 100));
-                des2 = string.Format(StringConfig.GetString("DialogVIPDes5"), (int)((1.0 - vipFavour.CarDeliverDiscount) * 100));
+                des1 = string.Format(StringConfig.GetString("DialogVIPDes2"), (int)((decimal)(1.0 - vipFavour.CarPurchaseDiscount) * 100));
+                des2 = string.Format(StringConfig.GetString("DialogVIPDes5"), (int)((decimal)(1.0 - vipFavour.CarDeliverDiscount) * 100));
                 break;
             case 5:
-                des0 = string.Format(StringConfig.GetString("DialogVIPDes4"), (int)((1.0 - vipFavour.GasRecoverDiscount) * 100));
-                des1 = string.Format(StringConfig.GetString("DialogVIPDes2"), (int)((1.0 - vipFavour.CarPurchaseDiscount) * 100));
-                des2 = string.Format(StringConfig.GetString("DialogVIPDes8"), (int)((1.0 - vipFavour.ColorDecalDiscount) * 100));
+                des0 = string.Format(StringConfig.GetString("DialogVIPDes4"), (int)((decimal)(1.0 - vipFavour.GasRecoverDiscount) * 100));
+                des1 = string.Format(StringConfig.GetString("DialogVIPDes2"), (int)((decimal)(1.0 - vipFavour.CarPurchaseDiscount) * 100));
+                des2 = string.Format(StringConfig.GetString("DialogVIPDes8"), (int)((decimal)(1.0 - vipFavour.ColorDecalDiscount) * 100));
                 break;
             case 6:
                 des0 = string.Format(StringConfig.GetString("DialogVIPDes1"), (int)(vipFavour.Gas));
-                des1 = string.Format(StringConfig.GetString("DialogVIPDes2"), (int)((1.0 - vipFavour.CarPurchaseDiscount) * 100));
-                des2 = string.Format(StringConfig.GetString("DialogVIPDes5"), (int)((1.0 - vipFavour.CarDeliverDiscount) * 100));
+                des1 = string.Format(StringConfig.GetString("DialogVIPDes2"), (int)((decimal)(1.0 - vipFavour.CarPurchaseDiscount) * 100));
+                des2 = string.Format(StringConfig.GetString("DialogVIPDes5"), (int)((decimal)(1.0 - vipFavour.CarDeliverDiscount) * 100));
                 break;
         }
 
