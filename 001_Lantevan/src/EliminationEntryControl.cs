@@ -106,7 +106,7 @@ public class EliminationEntryControl : MonoBehaviour
 				CarProfile profile = cars[i];
 				this.view.AddCarItem(profile, delegate(int x)
 				{
-					wrapper.SetEquipedCar(profile.uuid);
+					this._raceInfo.SetEquipedCar(profile.uuid);
 					this.view.SelectCar(GarageProfile.FindCar(x));
 				});
 			}
