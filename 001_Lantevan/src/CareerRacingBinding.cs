@@ -85,7 +85,7 @@ public class CareerRacingBinding : MonoBehaviour
 				CareerData.SetBeatNewestNPC(_tier, _career.unlockNpcIndex > unlocked);
 				CareerData.isLastCareerRaceWin = win;
 				UserProfile.AddExp(result.bonusExp);
-				End(result, award, rsp.LvUpResult.CurrentDollar, rsp.LvUpResult.CurrentGold);
+				End(result, award, rsp.LvUpResult != null ? rsp.LvUpResult.CurrentDollar : UserProfile.dollor, rsp.LvUpResult != null ? rsp.LvUpResult.CurrentGold : UserProfile.gold);
 			});
 		}
 	}
