@@ -322,9 +322,8 @@ public static class StorageManager
 	{
 		string[] files = Directory.GetFiles(absAvatarDir);
 		List<string> list = new List<string>(files);
-		// Sorts by last access time from oldest to newest. The comparer never returns 0, even when
-		// two times are equal.
-		list.Sort((string x, string y) => (File.GetLastAccessTime(x) >= File.GetLastAccessTime(y)) ? 1 : (-1));
+		// Sorts by last access time from oldest to newest.
+		list.Sort((string x, string y) => File.GetLastAccessTime(x).CompareTo(File.GetLastAccessTime(y)));
 		List<string> list2 = new List<string>();
 		foreach (string item in list)
 		{
