@@ -151,7 +151,7 @@ namespace XLayouts
                 }
             }
 
-            if (_status == Status.Scroll && _lastV * _v < 0)
+            if (_status == Status.Scroll && (_lastV * _v < 0 || _v == 0))
             {
                 this.Stop();
             }
@@ -172,7 +172,7 @@ namespace XLayouts
                 _lastV = _v;
             }
 
-            if (_status == Status.Scroll)
+            if (_status == Status.Scroll && _v != 0)
             {
                 _v -= Mathf.Sign(_v) * damp * Time.deltaTime;
             }
