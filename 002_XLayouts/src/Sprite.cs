@@ -61,7 +61,7 @@ public class Sprite : BaseMonoBehaviour{
 	
     public string ImageRegionKey {
         get { 
-            return _imageRegion.name; 
+            return _imageRegion == null ? null : _imageRegion.name; 
         }
     }
 	

@@ -56,7 +56,7 @@ public class SpriteTile : BaseMonoBehaviour{
 	}
 	
     public string ImageRegionKey {
-        get { return _imageRegion.name; }
+        get { return _imageRegion == null ? null : _imageRegion.name; }
     }
 		
 	/// <summary>
