@@ -228,17 +228,17 @@ public class AdjustBottomPanelView : MonoBehaviour
     }
     private void UpdateUI()
     {
-        float currentAssemblyValue;
         float bestAssemblyValue;
-        AdjustController.CalculateAttributeInfo(out currentAssemblyValue, out bestAssemblyValue);
+        float currentAssemblyValue;
+        AdjustController.CalculateAttributeInfo(out bestAssemblyValue, out currentAssemblyValue);
         // Nitro and GearBox values are scaled by 1000 before the int cast, so 0.245 shows as 245
         // instead of truncating to 0.
         if(GarageController.currentAssembly == CarAssembly.Nitro || GarageController.currentAssembly == CarAssembly.GearBox)
         {
-            currentAssemblyValue = currentAssemblyValue * 1000;
             bestAssemblyValue = bestAssemblyValue * 1000;
+            currentAssemblyValue = currentAssemblyValue * 1000;
         }
-        SetCarAssemblyValue((int)currentAssemblyValue, (int)bestAssemblyValue, bestAssemblyValue / currentAssemblyValue, 0);
+        SetCarAssemblyValue((int)bestAssemblyValue, (int)currentAssemblyValue, currentAssemblyValue / bestAssemblyValue, 0);
         SetPrice(PurchaseType.Gold, AdjustController.confirmCost);
         SetConfirmEvent(()=>{
             // Confirm goes ahead only when CheckHasEnoughGold passes.
