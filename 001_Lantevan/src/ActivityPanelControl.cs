@@ -164,7 +164,7 @@ public class ActivityPanelControl : MonoBehaviour
         AudioController.PlayClick0();
         // Fuel and the equipped car are checked first (the fuel check is true when the player is
         // short). Each check pops its own dialog and stops the race start on failure.
-        if (UserProfile.CheckIsFuelEnoughOrPopDialog(ActivityData.approachDetail.Oil))
+        if (UserProfile.CheckIsFuelShortOrPopDialog(ActivityData.approachDetail.Oil))
         {
             return;
         }

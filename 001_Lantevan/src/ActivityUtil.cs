@@ -45,7 +45,7 @@ public class ActivityUtil
 	{
 		int costFuel = ActivityData.approachDetail.Oil;
 		// A true result returns before any fuel is spent.
-		if(UserProfile.CheckIsFuelEnoughOrPopDialog(costFuel))
+		if(UserProfile.CheckIsFuelShortOrPopDialog(costFuel))
 		{
 			return;
 		}

@@ -117,7 +117,7 @@ public static class BoothController
 		}
 		// The return here means true stops the dialog; the flow continues only when this check
 		// returns false.
-		if (UserProfile.CheckGoldEnoughOrPopDialog(deliver.instantDeliverCost))
+		if (UserProfile.CheckGoldShortOrPopDialog(deliver.instantDeliverCost))
 		{
 			return;
 		}

@@ -87,7 +87,7 @@ public class CareerControl : MonoBehaviour
     private void StartRace()
     {
         // A true result means a dialog was shown, so the race is abandoned here.
-        if (UserProfile.CheckIsFuelEnoughOrPopDialog(CareerData.careerOilCost))
+        if (UserProfile.CheckIsFuelShortOrPopDialog(CareerData.careerOilCost))
         {
             return;
         }

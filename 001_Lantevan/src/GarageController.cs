@@ -117,9 +117,9 @@ public static class GarageController
 				// 22.5, charged as 23.
 				var gold = Mathf.CeilToInt ((float)(deliver.instantDeliverCost * UserProfile.vipFavour.CarDeliverDiscount));
 
-				// CheckGoldEnoughOrPopDialog returns true when gold is short and it has shown its
+				// CheckGoldShortOrPopDialog returns true when gold is short and it has shown its
 				// own dialog, so true means stop here.
-				if (UserProfile.CheckGoldEnoughOrPopDialog (gold)) {
+				if (UserProfile.CheckGoldShortOrPopDialog (gold)) {
 						return false;
 				}
 
@@ -172,7 +172,7 @@ public static class GarageController
 		
 				var gold = Mathf.CeilToInt ((float)(deliver.instantDeliverCost * UserProfile.vipFavour.CarDeliverDiscount));
 				
-				if (UserProfile.CheckGoldEnoughOrPopDialog (gold)) {
+				if (UserProfile.CheckGoldShortOrPopDialog (gold)) {
 						return;
 				}
 				DialogManager.ShowNetworking ();
@@ -224,11 +224,11 @@ public static class GarageController
 				purchaseType = PurchaseType.Dollar;
 				currencyCost = dollorCost;
 		
-				if (UserProfile.CheckGoldEnoughOrPopDialog (needGold)) {
+				if (UserProfile.CheckGoldShortOrPopDialog (needGold)) {
 						return false;
 				}
 		
-				if (UserProfile.CheckCashEnoughOrPopDialog (dollorCost)) {
+				if (UserProfile.CheckCashShortOrPopDialog (dollorCost)) {
 						return false;
 				}
 				DialogManager.ShowNetworking ();
@@ -297,7 +297,7 @@ public static class GarageController
 				int goldCost = carProfile.Constant.GetAssemblyUpgradeCostByGold (assembly, carLevel);
 				int dollorCost = carProfile.Constant.GetAssemblyUpgradeCostByDollor (assembly, carLevel);
 
-				if (UserProfile.CheckCashEnoughOrPopDialog (dollorCost)) {
+				if (UserProfile.CheckCashShortOrPopDialog (dollorCost)) {
 						return false;
 				}
 		

@@ -91,7 +91,7 @@ public static class MaterialsController
 	public static void UnEquip(CarProfile car, CarComponent component)
 	{
 		MaterialDataCollection.MaterialMeta meta = FindMaterialMeta(car, component);
-		if (UserProfile.CheckGoldEnoughOrPopDialog(meta.unEquipedGold)) return;
+		if (UserProfile.CheckGoldShortOrPopDialog(meta.unEquipedGold)) return;
 		DialogManager.ShowNetworking();
 		DRNetwork.RequestUnFitComponent(car.uuid, component, rsp =>
 		{
@@ -108,7 +108,7 @@ public static class MaterialsController
 	/// </summary>
 	public static void Strengthen(CarProfile car, CarAssembly assembly)
 	{
-		if (!car.IsMaterialFull(assembly) || UserProfile.CheckCashEnoughOrPopDialog(GetStrengthenCost(car, assembly))) return;
+		if (!car.IsMaterialFull(assembly) || UserProfile.CheckCashShortOrPopDialog(GetStrengthenCost(car, assembly))) return;
 		DialogManager.ShowNetworking();
 		DRNetwork.RequestStrengthenComponents(car.uuid, assembly, rsp =>
 		{

@@ -38,7 +38,7 @@ public class MenuPVPEntryControl : MonoBehaviour {
 			
 			                     if(GarageProfile.CheckHasEqupedCarOrPopDialog(UserProfile.currentTier))
 		                     	{
-									if(UserProfile.CheckCashEnoughOrPopDialog(PVPController.GetSearchCost(UserProfile.currentTier)))
+									if(UserProfile.CheckCashShortOrPopDialog(PVPController.GetSearchCost(UserProfile.currentTier)))
 									{
 										return;
 									}

@@ -45,7 +45,7 @@ public static class MyCarsController
 	public static void ShowDeliverNowDialog(DeliverController.Deliver deliver)
 	{
 		int gold = Mathf.CeilToInt((float)(deliver.instantDeliverCost * UserProfile.vipFavour.CarDeliverDiscount));
-		if (UserProfile.CheckGoldEnoughOrPopDialog(gold))
+		if (UserProfile.CheckGoldShortOrPopDialog(gold))
 		{
 			return;
 		}

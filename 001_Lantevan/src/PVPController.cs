@@ -300,7 +300,7 @@ public class PVPController{
 
     public static void ToRace(){
 	    // Returns when the check fails, so the race is started only with enough fuel.
-	    if(UserProfile.CheckIsFuelEnoughOrPopDialog(oilCost))
+	    if(UserProfile.CheckIsFuelShortOrPopDialog(oilCost))
             return;
 
         DialogManager.ShowNetworking();

@@ -75,7 +75,7 @@ public class ProfileViewController
 				{
 					// An unchanged name sends no request and charges nothing.
 					if(name != UserProfile.displayName) {
-						if(UserProfile.CheckGoldEnoughOrPopDialog(EconomyData.updateNameGoldCost))
+						if(UserProfile.CheckGoldShortOrPopDialog(EconomyData.updateNameGoldCost))
 							return;
 
 						DialogManager.ShowNetworking();

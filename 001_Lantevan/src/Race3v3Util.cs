@@ -88,7 +88,7 @@ public static class Race3v3Util
         }
 
         // A true result means fuel is short and a dialog was shown, so the start stops here.
-        if (UserProfile.CheckIsFuelEnoughOrPopDialog(Race3v3Data.oilCost)) return;
+        if (UserProfile.CheckIsFuelShortOrPopDialog(Race3v3Data.oilCost)) return;
 
         var myShieldLeftTime = GetMyToolRemainTime(Vs3ToolType.Sheild);
         // While my shield still has time left the start request waits for the warning dialog's

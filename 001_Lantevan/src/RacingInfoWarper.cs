@@ -289,7 +289,7 @@ public class RacingInfoWarper {
 	/// </summary>
 	public void OnGoRace() {
 		if(raceStatus == RacingStatus.Joining) {
-			if(UserProfile.CheckIsFuelEnoughOrPopDialog(oilCost)) {
+			if(UserProfile.CheckIsFuelShortOrPopDialog(oilCost)) {
 				return;
 			}
 			if(raceType == RacingType.RankRace) {

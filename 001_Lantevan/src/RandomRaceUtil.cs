@@ -9,7 +9,7 @@ public static class RandomRaceUtil
 {
     public static void ToRace(int tier)
     {
-        if (UserProfile.CheckIsFuelEnoughOrPopDialog(CareerData.randomOilCost)) return;
+        if (UserProfile.CheckIsFuelShortOrPopDialog(CareerData.randomOilCost)) return;
         RandomRaceData.RandomRaceTier race = RandomRaceData.GetRandomRaceTier(tier);
         UserProfile.fuel -= CareerData.randomOilCost;
         RacingLoadSetting setting = new RacingLoadSetting(RacingType.RandomRace, false, RacingLen.ForthMile, new AISetting());

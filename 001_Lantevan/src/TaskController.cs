@@ -514,7 +514,7 @@ public class TaskController
                     // The shortcut returns when this call returns true. Moving to the PVP page
                     // therefore depends on the call's result being the negation of "cash is
                     // enough".
-                    if (UserProfile.CheckCashEnoughOrPopDialog(PVPController.GetSearchCost(UserProfile.currentTier)))
+                    if (UserProfile.CheckCashShortOrPopDialog(PVPController.GetSearchCost(UserProfile.currentTier)))
                     {
                         return;
                     }

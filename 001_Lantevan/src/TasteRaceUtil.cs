@@ -7,7 +7,7 @@ public static class TasteRaceUtil
 {
     public static void ToRace(int tier)
     {
-        if (UserProfile.CheckIsFuelEnoughOrPopDialog(CareerData.tasteOilCost)) return;
+        if (UserProfile.CheckIsFuelShortOrPopDialog(CareerData.tasteOilCost)) return;
         UserProfile.fuel -= CareerData.tasteOilCost;
         RacingLoadSetting setting = new RacingLoadSetting(RacingType.General, false, RacingLen.ForthMile);
         setting.myCarProfile = TasteRaceData.GetTasteRaceTier(tier).Car;

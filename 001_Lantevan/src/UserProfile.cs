@@ -247,7 +247,7 @@ public class UserProfile
 	/// <summary>
 	/// True when gold is short: the shortage dialog is then already shown.
 	/// </summary>
-	public static bool CheckGoldEnoughOrPopDialog(int cost)
+	public static bool CheckGoldShortOrPopDialog(int cost)
 	{
 		if (_gold >= cost)
 		{
@@ -257,7 +257,7 @@ public class UserProfile
 		return true;
 	}
 
-	public static bool CheckCashEnoughOrPopDialog(int cost)
+	public static bool CheckCashShortOrPopDialog(int cost)
 	{
 		if (_dollor >= cost)
 		{
@@ -453,7 +453,7 @@ public class UserProfile
 	/// <summary>
 	/// True when fuel is short: the fuel dialog is then already shown.
 	/// </summary>
-	public static bool CheckIsFuelEnoughOrPopDialog(int cost)
+	public static bool CheckIsFuelShortOrPopDialog(int cost)
 	{
 		if (fuel >= cost)
 		{
