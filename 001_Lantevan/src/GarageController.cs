@@ -180,7 +180,7 @@ public static class GarageController
 						DialogManager.HideNetworking ();
 						// Checked inside the pickup callback, so the level already counts the
 						// upgrade just delivered.
-						if (displayCar.GetLevel (CarAssembly.Nitro) >= 5) {
+						if (displayCar.GetLevel (CarAssembly.Nitro) >= CarProfile.MaxLevel) {
 								if (onDone != null) {
 										onDone ();
 								}

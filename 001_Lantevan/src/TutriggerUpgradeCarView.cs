@@ -100,7 +100,7 @@ public class TutriggerUpgradeCarView : MonoBehaviour
 			{
 				ShowUpgradeButton(null, "Guide329");
 			}
-			else if(GarageController.displayCar.GetLevel(GarageController.currentAssembly) < 5)
+			else if(GarageController.displayCar.GetLevel(GarageController.currentAssembly) < CarProfile.MaxLevel)
 			{
 				// In the first upgrade step, a part already above level 0 counts as done.
 				if(GarageController.displayCar.GetLevel(GarageController.currentAssembly) > 0
@@ -158,7 +158,7 @@ public class TutriggerUpgradeCarView : MonoBehaviour
 			{
 				ShowDeliverButton();
 			}
-			else if(GarageController.displayCar.GetLevel(assembly) < 5)
+			else if(GarageController.displayCar.GetLevel(assembly) < CarProfile.MaxLevel)
 			{
 				StartCoroutine(UpgradeAuto());
 			}
@@ -239,7 +239,7 @@ public class TutriggerUpgradeCarView : MonoBehaviour
 		{
 			// Tuning is offered only once nitro reaches level 5. Below that, the upgrade prompt
 			// repeats until auto-upgrade has started.
-			if(GarageController.displayCar.GetLevel(CarAssembly.Nitro) == 5)
+			if(GarageController.displayCar.GetLevel(CarAssembly.Nitro) == CarProfile.MaxLevel)
 			{
 				Hide();
 				TutorialChatView.Load().needParticle = false;
