@@ -16,10 +16,10 @@ namespace  MessageEngine.application {
 			private volatile bool autoConnect = true;
 			private  uint userID = (uint)(default(int));
 			private  uint gameID = (uint)(default(int));
-			private  long sessionID = (long)(default(long));
-			private  string token = (string)(default(string));
+			private  long sessionID = default(long);
+			private  string token = default(string);
 			private SessionImpl session = null;
-			public  Channel channel = (Channel)(default(Channel));
+			public  Channel channel = default(Channel);
 			private Action<object> connCallbk;
 			private object connStatus;
 			private  string host;

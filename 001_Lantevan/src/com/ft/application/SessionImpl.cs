@@ -661,7 +661,7 @@ namespace com.ft.application
 		/// </summary>
 		private bool checkSequence(AppMsg msg)
 		{
-			AppMsg appMsg = (AppMsg)msg;
+			AppMsg appMsg = msg;
 			Header header = appMsg.Header;
 			AppData appData = appMsg.Data;
 			uint serviceID = (uint)header.ServiceID;
@@ -707,7 +707,7 @@ namespace com.ft.application
 			MessageEngine.LogUtils.getLogger().
 			WriteInfoLog(this.GetType(), "Rcv AppMsg, seq:{0} {1}", msg.Header.Sequence, msg);
 			
-			AppMsg appMsg = (AppMsg)msg;
+			AppMsg appMsg = msg;
 			Header header = appMsg.Header;
 			AppData appData = appMsg.Data;
 			uint serviceID = (uint)header.ServiceID;
@@ -823,7 +823,7 @@ namespace com.ft.application
 			MessageEngine.LogUtils.getLogger().
 			WriteInfoLog(this.GetType(), "onMessage {0}", msg);
 
-			LogonRequest logonMsg = (LogonRequest)msg;
+			LogonRequest logonMsg = msg;
 			Header header = logonMsg.Header;
 			AppData appData = logonMsg.Data;
 
@@ -845,7 +845,7 @@ namespace com.ft.application
 			WriteInfoLog(this.GetType(), "onMessage {0}", msg);
 
 
-			LogonResponse logonMsg = (LogonResponse)msg;
+			LogonResponse logonMsg = msg;
 			Header header = logonMsg.Header;
 			AppData appData = logonMsg.Data;
 			this.uid = (uint)logonMsg.Header.UserId;
@@ -882,7 +882,7 @@ namespace com.ft.application
 				MessageEngine.LogUtils.getLogger().
 				WriteInfoLog(this.GetType(), "Logon request successfully!");
 
-				token = (string)logonMsg.Token;
+				token = logonMsg.Token;
 				MessageEngine.LogUtils.getLogger().
 				WriteInfoLog(this.GetType(), "Got new token: {0}", uid);
 
@@ -928,7 +928,7 @@ namespace com.ft.application
 			MessageEngine.LogUtils.getLogger().
 			WriteInfoLog(this.GetType(), "rcv {0}", msg);
 			
-			LogoutRequest logoutMsg = (LogoutRequest)msg;
+			LogoutRequest logoutMsg = msg;
 			Header header = logoutMsg.Header;
 			AppData appData = logoutMsg.Data;
 			
@@ -949,7 +949,7 @@ namespace com.ft.application
 			MessageEngine.LogUtils.getLogger().
 			WriteInfoLog(this.GetType(), "rcv {0}", msg);
 			
-			LogoutResponse logoutMsg = (LogoutResponse)msg;
+			LogoutResponse logoutMsg = msg;
 			Header header = logoutMsg.Header;
 			AppData appData = logoutMsg.Data;
 			
@@ -970,7 +970,7 @@ namespace com.ft.application
 			MessageEngine.LogUtils.getLogger().
 			WriteInfoLog(this.GetType(), "rcv {0}", msg);
 
-			ResendRequest resendRequestMsg = (ResendRequest)msg;
+			ResendRequest resendRequestMsg = msg;
 			Header header = resendRequestMsg.Header;
 			
 			int from = resendRequestMsg.From;
@@ -1014,7 +1014,7 @@ namespace com.ft.application
 			MessageEngine.LogUtils.getLogger().
 			WriteInfoLog(this.GetType(), "rcv {0}", msg);
 
-			SequenceReset sequenceReset = (SequenceReset)msg;
+			SequenceReset sequenceReset = msg;
 			int newSeq = sequenceReset.ResetTo;
 
 			// The expected receive sequence jumps straight to the peer's value; skipped messages

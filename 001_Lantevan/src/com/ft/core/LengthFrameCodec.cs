@@ -33,8 +33,8 @@ namespace com.ft.core
                 {
                     if (e is EventRawData)
                     {
-                        EventRawData e1 = (EventRawData)e;
-                        byte[] data = e1.getData();
+                        EventRawData rawEvent = (EventRawData)e;
+                        byte[] data = rawEvent.getData();
                         decodeBuf.writeBytes(data);
                         decodeBuf.flip();
 
@@ -87,13 +87,12 @@ namespace com.ft.core
         {
             if (input is EventRawData)
             {
-                EventRawData e1 = (EventRawData)input;
-                byte[] data = e1.getData();
+                EventRawData rawEvent = (EventRawData)input;
+                byte[] data = rawEvent.getData();
                 ByteBuffer buff = new ByteBuffer();
                 buff.writeInt(data.Length - adjust);
                 buff.writeBytes(data);
-                EventRawData point = new EventRawData(buff.toArray(), input.getChannel());
-                return point;
+                return new EventRawData(buff.toArray(), input.getChannel());
             }
             else
             {

@@ -110,15 +110,15 @@ namespace com.ft.core
                         start += read;
                         LogUtils.getLogger().WriteDebugLog(this.GetType(),"read data:{0}",System.Text.Encoding.UTF8.GetString(buffer, 0, start));
                     }
-                    catch (SocketException ex2)
+                    catch (SocketException ex)
                     {
                         // WouldBlock, IOPending and NoBufferSpaceAvailable are treated as
                         // transient: wait 30 ms and retry. Any other socket error is rethrown to
                         // the caller.
-                        if (ex2.SocketErrorCode != SocketError.WouldBlock && ex2.SocketErrorCode != SocketError.IOPending && ex2.SocketErrorCode != SocketError.NoBufferSpaceAvailable)
+                        if (ex.SocketErrorCode != SocketError.WouldBlock && ex.SocketErrorCode != SocketError.IOPending && ex.SocketErrorCode != SocketError.NoBufferSpaceAvailable)
                         {
                             LogUtils.getLogger().WriteErrorLog(this.GetType(), "exception");
-                            throw ex2;
+                            throw ex;
                         }
                         Thread.Sleep(30);
                     }
@@ -142,11 +142,11 @@ namespace com.ft.core
 					{
 						start += to_write.Send(buffer, 0 + start, buffer.Length - start, SocketFlags.None);
 					}
-					catch (SocketException ex2)
+					catch (SocketException ex)
 					{
-						if (ex2.SocketErrorCode != SocketError.WouldBlock && ex2.SocketErrorCode != SocketError.IOPending && ex2.SocketErrorCode != SocketError.NoBufferSpaceAvailable)
+						if (ex.SocketErrorCode != SocketError.WouldBlock && ex.SocketErrorCode != SocketError.IOPending && ex.SocketErrorCode != SocketError.NoBufferSpaceAvailable)
 						{
-							throw ex2;
+							throw ex;
 						}
 						Thread.Sleep(30);
 					}

@@ -30,8 +30,8 @@ namespace com.ft.core
 					NetEvent current = enumerator.Current;
 					if (current is EventRawData)
 					{
-						EventRawData eventRawData2 = (EventRawData)current;
-						byte[] data = eventRawData2.getData();
+						EventRawData eventRawData = (EventRawData)current;
+						byte[] data = eventRawData.getData();
 						ByteBuffer byteBuffer = new ByteBuffer(data);
 						byteBuffer.flip();
 						// The frame is a 2-byte type index followed by the body, so the body is
@@ -39,8 +39,8 @@ namespace com.ft.core
 						// body.
 						short index = byteBuffer.readShort();
 						data = byteBuffer.readBytes(data.Length - 2);
-						TBase o = msgFactory.create(index, data);
-						EventAppMsg item = new EventAppMsg(o, eventRawData2.getChannel());
+						TBase msg = msgFactory.create(index, data);
+						EventAppMsg item = new EventAppMsg(msg, eventRawData.getChannel());
                         output.Add(item);
 					}
 					else

@@ -329,11 +329,11 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
       stringBuilder.Append(",ExpireTime: ");
       stringBuilder.Append(this.ExpireTime);
       stringBuilder.Append(",TopRank: ");
-      stringBuilder.Append((object) this.TopRank);
+      stringBuilder.Append(this.TopRank);
       stringBuilder.Append(",NeighborRank: ");
-      stringBuilder.Append((object) this.NeighborRank);
+      stringBuilder.Append(this.NeighborRank);
       stringBuilder.Append(",GuildAwardMap: ");
-      stringBuilder.Append((object) this.GuildAwardMap);
+      stringBuilder.Append(this.GuildAwardMap);
       stringBuilder.Append(",PublishAward: ");
       stringBuilder.Append(this.PublishAward == null ? (object) "<null>" : (object) this.PublishAward.ToString());
       stringBuilder.Append(")");

@@ -237,9 +237,9 @@ namespace Lantevan.Jallabex.Protocol.RaceBasic
       stringBuilder.Append(",ExpireTime: ");
       stringBuilder.Append(this.ExpireTime);
       stringBuilder.Append(",TopRank: ");
-      stringBuilder.Append((object) this.TopRank);
+      stringBuilder.Append(this.TopRank);
       stringBuilder.Append(",NeighborRank: ");
-      stringBuilder.Append((object) this.NeighborRank);
+      stringBuilder.Append(this.NeighborRank);
       stringBuilder.Append(")");
       return stringBuilder.ToString();
     }

@@ -413,7 +413,7 @@ namespace Lantevan.Jallabex.Protocol.RaceRandom
     {
       System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder("RandomAIData(");
       stringBuilder.Append("AssemblyLevels: ");
-      stringBuilder.Append((object) this.AssemblyLevels);
+      stringBuilder.Append(this.AssemblyLevels);
       stringBuilder.Append(",Score: ");
       stringBuilder.Append(this.Score);
       stringBuilder.Append(",EngineTAdd: ");

@@ -367,35 +367,34 @@ namespace  Lantevan.Jallabex.Protocol.RaceTraining
     /// </summary>
     public override string ToString()
     {
-      StringBuilder stringBuilder1 = new StringBuilder("RequestTraining(");
-      stringBuilder1.Append("Op: ");
-      stringBuilder1.Append(this.Op);
-      stringBuilder1.Append(",UserId: ");
-      stringBuilder1.Append(this.UserId);
-      stringBuilder1.Append(",Performance: ");
-      StringBuilder stringBuilder2 = stringBuilder1;
-      string str;
+      StringBuilder stringBuilder = new StringBuilder("RequestTraining(");
+      stringBuilder.Append("Op: ");
+      stringBuilder.Append(this.Op);
+      stringBuilder.Append(",UserId: ");
+      stringBuilder.Append(this.UserId);
+      stringBuilder.Append(",Performance: ");
+      string performanceText;
       if (this.Performance != null)
-        str = this.Performance.ToString();
+        performanceText = this.Performance.ToString();
       else
-        str = "<null>";
-      stringBuilder2.Append(str);
-      stringBuilder1.Append(",Tier: ");
-      stringBuilder1.Append(this.Tier);
-      stringBuilder1.Append(",WholeTime: ");
-      stringBuilder1.Append(this.WholeTime);
-      stringBuilder1.Append(",FinishedSpeed: ");
-      stringBuilder1.Append(this.FinishedSpeed);
-      stringBuilder1.Append(",TimeTo60: ");
-      stringBuilder1.Append(this.TimeTo60);
-      stringBuilder1.Append(",TimeTo100: ");
-      stringBuilder1.Append(this.TimeTo100);
-      stringBuilder1.Append(",DecalID: ");
-      stringBuilder1.Append(this.DecalID);
-      stringBuilder1.Append(",CarId: ");
-      stringBuilder1.Append(this.CarId);
-      stringBuilder1.Append(")");
-      return stringBuilder1.ToString();
+        performanceText = "<null>";
+      stringBuilder.Append(performanceText);
+      stringBuilder.Append(",Tier: ");
+      stringBuilder.Append(this.Tier);
+      stringBuilder.Append(",WholeTime: ");
+      stringBuilder.Append(this.WholeTime);
+      stringBuilder.Append(",FinishedSpeed: ");
+      stringBuilder.Append(this.FinishedSpeed);
+      stringBuilder.Append(",TimeTo60: ");
+      stringBuilder.Append(this.TimeTo60);
+      stringBuilder.Append(",TimeTo100: ");
+      stringBuilder.Append(this.TimeTo100);
+      stringBuilder.Append(",DecalID: ");
+      stringBuilder.Append(this.DecalID);
+      stringBuilder.Append(",CarId: ");
+      stringBuilder.Append(this.CarId);
+      stringBuilder.Append(")");
+      return stringBuilder.ToString();
     }
 
     /// <summary>

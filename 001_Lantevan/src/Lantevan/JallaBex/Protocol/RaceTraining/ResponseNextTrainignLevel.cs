@@ -149,33 +149,30 @@ namespace  Lantevan.Jallabex.Protocol.RaceTraining
     /// </summary>
     public override string ToString()
     {
-      StringBuilder stringBuilder1 = new StringBuilder("ResponseNextTrainignLevel(");
-      stringBuilder1.Append("Level: ");
-      StringBuilder stringBuilder2 = stringBuilder1;
-      string str1;
+      StringBuilder stringBuilder = new StringBuilder("ResponseNextTrainignLevel(");
+      stringBuilder.Append("Level: ");
+      string levelText;
       if (this.Level != null)
-        str1 = this.Level.ToString();
+        levelText = this.Level.ToString();
       else
-        str1 = "<null>";
-      stringBuilder2.Append(str1);
-      stringBuilder1.Append(",Award: ");
-      StringBuilder stringBuilder3 = stringBuilder1;
-      string str2;
+        levelText = "<null>";
+      stringBuilder.Append(levelText);
+      stringBuilder.Append(",Award: ");
+      string awardText;
       if (this.Award != null)
-        str2 = this.Award.ToString();
+        awardText = this.Award.ToString();
       else
-        str2 = "<null>";
-      stringBuilder3.Append(str2);
-      stringBuilder1.Append(",LvUpResult: ");
-      StringBuilder stringBuilder4 = stringBuilder1;
-      string str3;
+        awardText = "<null>";
+      stringBuilder.Append(awardText);
+      stringBuilder.Append(",LvUpResult: ");
+      string lvUpResultText;
       if (this.LvUpResult != null)
-        str3 = this.LvUpResult.ToString();
+        lvUpResultText = this.LvUpResult.ToString();
       else
-        str3 = "<null>";
-      stringBuilder4.Append(str3);
-      stringBuilder1.Append(")");
-      return stringBuilder1.ToString();
+        lvUpResultText = "<null>";
+      stringBuilder.Append(lvUpResultText);
+      stringBuilder.Append(")");
+      return stringBuilder.ToString();
     }
 
     [Serializable]

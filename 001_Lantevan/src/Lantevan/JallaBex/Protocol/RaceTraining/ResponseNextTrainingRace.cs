@@ -150,33 +150,30 @@ namespace  Lantevan.Jallabex.Protocol.RaceTraining
     /// </summary>
     public override string ToString()
     {
-      StringBuilder stringBuilder1 = new StringBuilder("ResponseNextTrainingRace(");
-      stringBuilder1.Append("Race: ");
-      StringBuilder stringBuilder2 = stringBuilder1;
-      string str1;
+      StringBuilder stringBuilder = new StringBuilder("ResponseNextTrainingRace(");
+      stringBuilder.Append("Race: ");
+      string raceText;
       if (this.Race != null)
-        str1 = this.Race.ToString();
+        raceText = this.Race.ToString();
       else
-        str1 = "<null>";
-      stringBuilder2.Append(str1);
-      stringBuilder1.Append(",Award: ");
-      StringBuilder stringBuilder3 = stringBuilder1;
-      string str2;
+        raceText = "<null>";
+      stringBuilder.Append(raceText);
+      stringBuilder.Append(",Award: ");
+      string awardText;
       if (this.Award != null)
-        str2 = this.Award.ToString();
+        awardText = this.Award.ToString();
       else
-        str2 = "<null>";
-      stringBuilder3.Append(str2);
-      stringBuilder1.Append(",LvUpResult: ");
-      StringBuilder stringBuilder4 = stringBuilder1;
-      string str3;
+        awardText = "<null>";
+      stringBuilder.Append(awardText);
+      stringBuilder.Append(",LvUpResult: ");
+      string lvUpResultText;
       if (this.LvUpResult != null)
-        str3 = this.LvUpResult.ToString();
+        lvUpResultText = this.LvUpResult.ToString();
       else
-        str3 = "<null>";
-      stringBuilder4.Append(str3);
-      stringBuilder1.Append(")");
-      return stringBuilder1.ToString();
+        lvUpResultText = "<null>";
+      stringBuilder.Append(lvUpResultText);
+      stringBuilder.Append(")");
+      return stringBuilder.ToString();
     }
 
     [Serializable]

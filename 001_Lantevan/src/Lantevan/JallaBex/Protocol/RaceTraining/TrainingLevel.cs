@@ -117,25 +117,23 @@ namespace  Lantevan.Jallabex.Protocol.RaceTraining
     /// </summary>
     public override string ToString()
     {
-      StringBuilder stringBuilder1 = new StringBuilder("TrainingLevel(");
-      stringBuilder1.Append("Npc: ");
-      StringBuilder stringBuilder2 = stringBuilder1;
-      string str1;
+      StringBuilder stringBuilder = new StringBuilder("TrainingLevel(");
+      stringBuilder.Append("Npc: ");
+      string npcText;
       if (this.Npc != null)
-        str1 = this.Npc.ToString();
+        npcText = this.Npc.ToString();
       else
-        str1 = "<null>";
-      stringBuilder2.Append(str1);
-      stringBuilder1.Append(",Race: ");
-      StringBuilder stringBuilder3 = stringBuilder1;
-      string str2;
+        npcText = "<null>";
+      stringBuilder.Append(npcText);
+      stringBuilder.Append(",Race: ");
+      string raceText;
       if (this.Race != null)
-        str2 = this.Race.ToString();
+        raceText = this.Race.ToString();
       else
-        str2 = "<null>";
-      stringBuilder3.Append(str2);
-      stringBuilder1.Append(")");
-      return stringBuilder1.ToString();
+        raceText = "<null>";
+      stringBuilder.Append(raceText);
+      stringBuilder.Append(")");
+      return stringBuilder.ToString();
     }
 
     [Serializable]

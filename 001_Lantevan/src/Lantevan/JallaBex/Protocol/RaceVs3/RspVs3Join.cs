@@ -561,11 +561,11 @@ namespace Lantevan.Jallabex.Protocol.RaceVs3
     {
       StringBuilder stringBuilder = new StringBuilder("RspVs3Join(");
       stringBuilder.Append("CarList: ");
-      stringBuilder.Append((object) this.CarList);
+      stringBuilder.Append(this.CarList);
       stringBuilder.Append(",OppUserList: ");
-      stringBuilder.Append((object) this.OppUserList);
+      stringBuilder.Append(this.OppUserList);
       stringBuilder.Append(",HistoryList: ");
-      stringBuilder.Append((object) this.HistoryList);
+      stringBuilder.Append(this.HistoryList);
       stringBuilder.Append(",MyRank: ");
       stringBuilder.Append(this.MyRank);
       stringBuilder.Append(",MyScore: ");
@@ -575,11 +575,11 @@ namespace Lantevan.Jallabex.Protocol.RaceVs3
       stringBuilder.Append(",NextScoreAward: ");
       stringBuilder.Append((object) (this.NextScoreAward == null ? "<null>" : this.NextScoreAward.ToString()));
       stringBuilder.Append(",Rank1Award: ");
-      stringBuilder.Append((object) this.Rank1Award);
+      stringBuilder.Append(this.Rank1Award);
       stringBuilder.Append(",ToolList: ");
-      stringBuilder.Append((object) this.ToolList);
+      stringBuilder.Append(this.ToolList);
       stringBuilder.Append(",UserTools: ");
-      stringBuilder.Append((object) this.UserTools);
+      stringBuilder.Append(this.UserTools);
       stringBuilder.Append(",SecondRemain: ");
       stringBuilder.Append(this.SecondRemain);
       stringBuilder.Append(")");

@@ -186,7 +186,7 @@ namespace Lantevan.Jallabex.Protocol.RaceVs3
     {
       StringBuilder stringBuilder = new StringBuilder("RspVs3Replay(");
       stringBuilder.Append("Replays: ");
-      stringBuilder.Append((object) this.Replays);
+      stringBuilder.Append(this.Replays);
       stringBuilder.Append(",Attacker: ");
       stringBuilder.Append((object) (this.Attacker == null ? "<null>" : this.Attacker.ToString()));
       stringBuilder.Append(",Defender: ");

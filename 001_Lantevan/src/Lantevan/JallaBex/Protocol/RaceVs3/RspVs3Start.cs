@@ -112,7 +112,7 @@ namespace Lantevan.Jallabex.Protocol.RaceVs3
     {
       StringBuilder stringBuilder = new StringBuilder("RspVs3Start(");
       stringBuilder.Append("OppReplayData: ");
-      stringBuilder.Append((object) this.OppReplayData);
+      stringBuilder.Append(this.OppReplayData);
       stringBuilder.Append(")");
       return stringBuilder.ToString();
     }
