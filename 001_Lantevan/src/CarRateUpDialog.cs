@@ -83,8 +83,7 @@ public class CarRateUpDialog : IDialog
     /// </summary>
     private string NormalizeCarRate(float value)
     {
-        var str =  ((float)((int)(value*10) * 1f / 10)).ToString("F1");
-       return str;
+        return ((float)((int)(value*10) * 1f / 10)).ToString("F1");
     }
 
     protected override void OnShow()

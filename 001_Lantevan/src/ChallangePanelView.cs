@@ -121,10 +121,10 @@ public class ChallangePanelView : BaseMonoBehaviour
 		{
 			this.tabButtons[i].gameObject.SetActive(i != _index);
 		}
-		Sprite component = this.tabSelectedButtonAnchor.transform.Find("Icon").GetComponent<Sprite>();
-		component.SetImageRegion(this.tabSelectedBGs[_index]);
-		NativeTextSprite component2 = this.tabSelectedButtonAnchor.transform.Find("Label").GetComponent<NativeTextSprite>();
-		component2.text = this.tabLabels[_index];
+		Sprite icon = this.tabSelectedButtonAnchor.transform.Find("Icon").GetComponent<Sprite>();
+		icon.SetImageRegion(this.tabSelectedBGs[_index]);
+		NativeTextSprite label = this.tabSelectedButtonAnchor.transform.Find("Label").GetComponent<NativeTextSprite>();
+		label.text = this.tabLabels[_index];
 		this.tabSelectedButtonAnchor.transform.localPosition = new Vector3((float)(-280 + 226 * _index), 197.6f, -1f);
 	}
 }

@@ -219,9 +219,9 @@ public class ClubRankWeekView : MonoBehaviour
 			rewardBar.SetActive(false);
 			noRewardBar.SetActive(false);
 			noClubBar.SetActive(false);
-			((BaseMonoBehaviour)textBarText).gameObject.SetActive(true);
-			((BaseMonoBehaviour)rewardButton).gameObject.SetActive(false);
-			((BaseMonoBehaviour)okButton).gameObject.SetActive(false);
+			textBarText.gameObject.SetActive(true);
+			rewardButton.gameObject.SetActive(false);
+			okButton.gameObject.SetActive(false);
 			clubAwardListRoot.SetActive(true);
 
 			Color firstColor = Color.white;
@@ -230,27 +230,27 @@ public class ClubRankWeekView : MonoBehaviour
 			{
 				case Status.ListBar:
 					rankBar.SetActive(true);
-					((BaseMonoBehaviour)textBarText).gameObject.SetActive(false);
+					textBarText.gameObject.SetActive(false);
 					clubAwardListRoot.SetActive(false);
 					break;
 				case Status.RewardBar:
 					rewardBar.SetActive(true);
 					textBarText.SetTextWithLimitWidth(StringConfig.GetString("textClubReward1"), 800);
-					((BaseMonoBehaviour)rewardButton).gameObject.SetActive(true);
+					rewardButton.gameObject.SetActive(true);
 					firstColor = new Color(253f/255f, 190f/255f, 0f, 1f);
 					secondColor = new Color(243f/255f, 140f/255f, 0f, 1f);
 					break;
 				case Status.NoRewardBar:
 					noRewardBar.SetActive(true);
 					textBarText.SetTextWithLimitWidth(StringConfig.GetString("textClubReward2"), 800);
-					((BaseMonoBehaviour)okButton).gameObject.SetActive(true);
+					okButton.gameObject.SetActive(true);
 					firstColor = new Color(250f/255f, 75f/255f, 28f/255f, 1f);
 					secondColor = new Color(210f/255f, 25f/255f, 13f/255f, 1f);
 					break;
 				case Status.NoClubBar:
 					noClubBar.SetActive(true);
 					textBarText.SetTextWithLimitWidth(StringConfig.GetString("textClubReward3"), 800);
-					((BaseMonoBehaviour)okButton).gameObject.SetActive(true);
+					okButton.gameObject.SetActive(true);
 					
 					firstColor = new Color(250f/255f, 75f/255f, 28f/255f, 1f);
 					secondColor = new Color(210f/255f, 25f/255f, 13f/255f, 1f);
@@ -332,14 +332,14 @@ public class ClubRankWeekView : MonoBehaviour
 		
 		if(otherList != null)
 		{
-			IEnumerator<GuildInfo> enumerator2 = otherList.GetEnumerator();
-			if(enumerator2 != null)
+			IEnumerator<GuildInfo> otherEnumerator = otherList.GetEnumerator();
+			if(otherEnumerator != null)
 			{
 				AddNullItem();
 
-				while(enumerator2.MoveNext())
+				while(otherEnumerator.MoveNext())
 				{
-					AddGuildRankingItem(enumerator2.Current);
+					AddGuildRankingItem(otherEnumerator.Current);
 				}
 			}
 		}
@@ -591,23 +591,23 @@ public class ClubRankWeekView : MonoBehaviour
 				// and up → 0.2.
 				if(others < 1)
 				{
-					((BaseMonoBehaviour)rankingRank).transform.localScale = new Vector3(0.6f, 0.6f, 1f);
+					rankingRank.transform.localScale = new Vector3(0.6f, 0.6f, 1f);
 				}
 				else if(others < 10)
 				{
-					((BaseMonoBehaviour)rankingRank).transform.localScale = new Vector3(0.5f, 0.5f, 1f);
+					rankingRank.transform.localScale = new Vector3(0.5f, 0.5f, 1f);
 				}
 				else if(others < 100)
 				{
-					((BaseMonoBehaviour)rankingRank).transform.localScale = new Vector3(0.4f, 0.4f, 1f);
+					rankingRank.transform.localScale = new Vector3(0.4f, 0.4f, 1f);
 				}
 				else if(others < 1000)
 				{
-					((BaseMonoBehaviour)rankingRank).transform.localScale = new Vector3(0.3f, 0.3f, 1f);
+					rankingRank.transform.localScale = new Vector3(0.3f, 0.3f, 1f);
 				}
 				else
 				{
-					((BaseMonoBehaviour)rankingRank).transform.localScale = new Vector3(0.2f, 0.2f, 1f);
+					rankingRank.transform.localScale = new Vector3(0.2f, 0.2f, 1f);
 				}
 
 

@@ -48,10 +48,10 @@ public  class DeliverButtonView : BaseMonoBehaviour
 	void Update ()
 	{
 		if (onGetCurrentCost != null) {
-			int num = onGetCurrentCost ();
+			int cost = onGetCurrentCost ();
 			// The label is rewritten only when the cost changes, not every frame.
-			if (num != _costValueInt) {
-				costValue = num;
+			if (cost != _costValueInt) {
+				costValue = cost;
 			}
 		}
 	}

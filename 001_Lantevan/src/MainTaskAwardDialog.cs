@@ -180,15 +180,15 @@ public class MainTaskAwardDialog : IDialog
 		_dialog.transform.localScale = new Vector3(0, 0, 1);
 		iTween.ScaleTo(_dialog, iTween.Hash(
 			"scale", new Vector3(1f,1f,1f),
-			"time", (float)0.2f,
+			"time", 0.2f,
 			"easetype", iTween.EaseType.easeOutExpo
 			));
 		
 		_mask.meshWrapper.Color = new Color(0, 0, 0, 0);
 		iTween.ValueTo(gameObject, iTween.Hash(
-			"from", (int)0,
-			"to", (float)0.8f,
-			"time", (float)0.2f,
+			"from", 0,
+			"to", 0.8f,
+			"time", 0.2f,
 			"onupdate", "OnMaskUpdate",
 			"oncomplete", "ShowAwardAndBtn"
 			));

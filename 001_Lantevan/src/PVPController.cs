@@ -384,8 +384,7 @@ public class PVPController{
     public static void ToReplay(string raceUUID){
         DialogManager.ShowNetworking();
 
-        string str = raceUUID;
-        DRNetwork.ReqPVPReplay(str, (RspGCReplay rsp) =>{
+        DRNetwork.ReqPVPReplay(raceUUID, (RspGCReplay rsp) =>{
             DialogManager.HideNetworking();
 
             // Replay mode swaps sides: the stored opponent replay and info play as "my" car, and

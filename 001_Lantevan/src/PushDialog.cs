@@ -60,14 +60,14 @@ public class PushDialog : IDialog
 		if(!enableListTouch)
 			_pushList.touchableObject.isTouchAble = false;
 		
-		_arrowLTouch.SetClickEvent((Action) (()=>{
+		_arrowLTouch.SetClickEvent(()=>{
 			_pushList.SetClickPaging(true);
 			_arrowLTouch.isTouchAble = false;
-		}));
-		_arrowRTouch.SetClickEvent((Action) (()=> {
+		});
+		_arrowRTouch.SetClickEvent(()=> {
 			_pushList.SetClickPaging(false);
 			_arrowRTouch.isTouchAble = false;
-		}));
+		});
 		
 		_pushList.delegateOnReboundUpdate += ()=> {
 			if(!enableListTouch)

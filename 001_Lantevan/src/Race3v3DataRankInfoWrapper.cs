@@ -99,13 +99,12 @@ public class Race3v3DataRankInfoWrapper
     /// </summary>
     static public int UserComparation(UserRankBean x, UserRankBean y)
     {
-        var value = x.Point;
-        var flag = -value.CompareTo(y.Point);
-        if (flag == 0)
+        var result = -x.Point.CompareTo(y.Point);
+        if (result == 0)
         {
-            flag = x.Rank.CompareTo(y.Rank);
+            result = x.Rank.CompareTo(y.Rank);
         }
-        return flag;
+        return result;
     }
 
     public Race3v3DataRankInfoWrapper(RspGetUserVs3Rank rsp)

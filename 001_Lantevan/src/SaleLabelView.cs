@@ -39,8 +39,8 @@ public class SaleLabelView : MonoBehaviour
     {
         set
         {
-            var num = value * 100;
-            _percent.text = num.ToString("F0") + "%";
+            var percentage = value * 100;
+            _percent.text = percentage.ToString("F0") + "%";
         }
     }
 

@@ -57,9 +57,9 @@ public static class StorageManager
 	public static Coroutine LoadInternalAssetVersions()
 	{
 		string path = Application.streamingAssetsPath + "/versionInfo.txt";
-		return LoadBinaryFile(path, delegate(byte[] obj)
+		return LoadBinaryFile(path, delegate(byte[] bytes)
 		{
-			string json = Encoding.UTF8.GetString(obj);
+			string json = Encoding.UTF8.GetString(bytes);
 			_versionConfigs = new AssetVersionConfigs(json);
 		});
 	}
@@ -121,16 +121,16 @@ public static class StorageManager
 		{
 			return string.Empty;
 		}
-		int num = url.LastIndexOf('/');
-		if (num == -1)
+		int slashIndex = url.LastIndexOf('/');
+		if (slashIndex == -1)
 		{
 			return url;
 		}
-		if (num == url.Length - 1)
+		if (slashIndex == url.Length - 1)
 		{
 			return string.Empty;
 		}
-		return url.Substring(num + 1);
+		return url.Substring(slashIndex + 1);
 	}
 
 	public static string Root
@@ -213,8 +213,8 @@ public static class StorageManager
 		}
 		// The path must contain '/', otherwise LastIndexOf returns -1 and Substring throws. The
 		// parent directory is created before writing.
-		string relativePath2 = relativePath.Substring(0, relativePath.LastIndexOf('/'));
-		ExistOrCreateDir(relativePath2);
+		string directory = relativePath.Substring(0, relativePath.LastIndexOf('/'));
+		ExistOrCreateDir(directory);
 		int width = tex.width;
 		int height = tex.height;
 		if (tex is RenderTexture)
@@ -234,29 +234,29 @@ public static class StorageManager
 			}
 			else
 			{
-				EncodePngToJpg(texture2D, delegate(JPGEncoder obj)
+				EncodePngToJpg(texture2D, delegate(JPGEncoder encoder)
 				{
-					WriteAllBytes(relativePath, obj.GetBytes());
+					WriteAllBytes(relativePath, encoder.GetBytes());
 				});
 			}
 			return texture2D;
 		}
 		if (tex is Texture2D)
 		{
-			Texture2D texture2D2 = tex as Texture2D;
+			Texture2D texture2D = tex as Texture2D;
 			if (hasAlpha)
 			{
-				byte[] data2 = texture2D2.EncodeToPNG();
-				WriteAllBytes(relativePath, data2);
+				byte[] data = texture2D.EncodeToPNG();
+				WriteAllBytes(relativePath, data);
 			}
 			else
 			{
-				EncodePngToJpg(texture2D2, delegate(JPGEncoder obj)
+				EncodePngToJpg(texture2D, delegate(JPGEncoder encoder)
 				{
-					WriteAllBytes(relativePath, obj.GetBytes());
+					WriteAllBytes(relativePath, encoder.GetBytes());
 				});
 			}
-			return texture2D2;
+			return texture2D;
 		}
 		return null;
 	}
@@ -268,8 +268,7 @@ public static class StorageManager
 	public static void SaveCustomAvatar(int userID, string appendName, Texture2D tex)
 	{
 		string[] avatarFilePathsByUserID = GetAvatarFilePathsByUserID(userID);
-		string[] array = avatarFilePathsByUserID;
-		foreach (string path in array)
+		foreach (string path in avatarFilePathsByUserID)
 		{
 			File.Delete(path);
 		}
@@ -324,17 +323,17 @@ public static class StorageManager
 		List<string> list = new List<string>(files);
 		// Sorts by last access time from oldest to newest.
 		list.Sort((string x, string y) => File.GetLastAccessTime(x).CompareTo(File.GetLastAccessTime(y)));
-		List<string> list2 = new List<string>();
+		List<string> picked = new List<string>();
 		foreach (string item in list)
 		{
 			// Keeps each file with probability 10/count and stops at 10 files. With 40 files each
 			// one has a 25% chance; with 10 or fewer, every file is kept.
-			if (UnityEngine.Random.value < 10f / (float)list.Count && list2.Count < 10)
+			if (UnityEngine.Random.value < 10f / (float)list.Count && picked.Count < 10)
 			{
-				list2.Add(item);
+				picked.Add(item);
 			}
 		}
-		return list2;
+		return picked;
 	}
 
 	public static void ClearOldAvatarFiles()
@@ -437,12 +436,12 @@ public static class StorageManager
 	/// </summary>
 	private static byte[] IntToBytes(int value)
 	{
-		byte[] array = new byte[4];
-		array[0] = (byte)(value >> 24);
-		array[1] = (byte)(value >> 16);
-		array[2] = (byte)(value >> 8);
-		array[3] = (byte)value;
-		return array;
+		byte[] bytes = new byte[4];
+		bytes[0] = (byte)(value >> 24);
+		bytes[1] = (byte)(value >> 16);
+		bytes[2] = (byte)(value >> 8);
+		bytes[3] = (byte)value;
+		return bytes;
 	}
 
 	public static int BytesToInt(byte[] bytes)
@@ -484,9 +483,9 @@ public static class StorageManager
 			Debug.Log(GetExternalStoragePath());
 			return File.ReadAllText(GetExternalStoragePath() + "/uuid");
 		}
-		string text = Guid.NewGuid().ToString();
-		SaveUUID(text);
-		return text;
+		string uuid = Guid.NewGuid().ToString();
+		SaveUUID(uuid);
+		return uuid;
 	}
 
 	public static void SaveAssetsVersion(int version)
@@ -504,12 +503,12 @@ public static class StorageManager
 		}
 		try
 		{
-			byte[] array = File.ReadAllBytes(Root + "/" + "package" + "/" + "version");
+			byte[] bytes = File.ReadAllBytes(Root + "/" + "package" + "/" + "version");
 			// Any file that is not exactly 4 bytes long, or that cannot be read, is treated as
 			// version 0.
-			if (array != null && array.Length == 4)
+			if (bytes != null && bytes.Length == 4)
 			{
-				_assetVersion = BytesToInt(array);
+				_assetVersion = BytesToInt(bytes);
 				return _assetVersion;
 			}
 			return 0;
@@ -522,14 +521,14 @@ public static class StorageManager
 
 	public static void SaveAssetBundle(byte[] binary, string fileName)
 	{
-		int num = fileName.LastIndexOf('/');
-		string text = string.Empty;
+		int slashIndex = fileName.LastIndexOf('/');
+		string directory = string.Empty;
 		// A name with no folder, or one starting with '/', is stored directly under package.
-		if (num > 0)
+		if (slashIndex > 0)
 		{
-			text = fileName.Substring(0, fileName.LastIndexOf('/'));
+			directory = fileName.Substring(0, fileName.LastIndexOf('/'));
 		}
-		ExistOrCreateDirAbsolutely(Root + "/" + "package" + "/" + text);
+		ExistOrCreateDirAbsolutely(Root + "/" + "package" + "/" + directory);
 		File.WriteAllBytes(Root + "/" + "package" + "/" + fileName, binary);
 	}
 
@@ -540,13 +539,12 @@ public static class StorageManager
 
 	public static void TryDeleteAllExternalPackages()
 	{
-		string text = Root + "/" + "package";
-		if (Directory.Exists(text))
+		string packageDir = Root + "/" + "package";
+		if (Directory.Exists(packageDir))
 		{
 			// Deletes only the top-level files. Bundles saved in subfolders of package are kept.
-			string[] files = Directory.GetFiles(text);
-			string[] array = files;
-			foreach (string path in array)
+			string[] files = Directory.GetFiles(packageDir);
+			foreach (string path in files)
 			{
 				File.Delete(path);
 			}
@@ -567,24 +565,23 @@ public static class StorageManager
 	{
 		string internalAssetBundlePath = GetInternalAssetBundlePath(fileName);
 		int version = _versionConfigs.GetVersion(fileName);
-		uint cRC = _versionConfigs.GetCRC(fileName);
-		return AssetBundleManager.LoadAssetBundle(internalAssetBundlePath, onDone, onProgress, version, cRC);
+		uint crc = _versionConfigs.GetCRC(fileName);
+		return AssetBundleManager.LoadAssetBundle(internalAssetBundlePath, onDone, onProgress, version, crc);
 	}
 
 	public static string GetInternalAssetBundlePath(string fileName)
 	{
-		string text = Application.streamingAssetsPath + "/" + fileName;
-		if (!text.Contains("://"))
+		string path = Application.streamingAssetsPath + "/" + fileName;
+		if (!path.Contains("://"))
 		{
-			text = "file://" + text;
+			path = "file://" + path;
 		}
-		return text;
+		return path;
 	}
 
 	public static string GetExternalAssetBundlePath(string fileName)
 	{
-		string text = Root + "/" + "package" + "/" + fileName;
-		return text;
+		return Root + "/" + "package" + "/" + fileName;
 	}
 
 	public static Coroutine LoadAssetBundle(string fileName, Action<AssetBundle> onDone, Action<float> onProgress = null)
@@ -713,7 +710,7 @@ public static class StorageManager
 	{
 		// On a parse error, the partly read object is returned instead of an exception being
 		// thrown.
-		T val = new T();
+		T result = new T();
 		try
 		{
 			// The stream is rewound to 0 after writing, so the protocol reads from the start of
@@ -725,13 +722,13 @@ public static class StorageManager
 			// Must use the same compact protocol as TBaseToBinary, or saved data will not read
 			// back.
 			TProtocol prot = new TCompactProtocol(trans);
-			val.Read(prot);
-			return val;
+			result.Read(prot);
+			return result;
 		}
 		catch (Exception e)
 		{
 			Debug.LogError(e);
-			return val;
+			return result;
 		}
 	}
 

@@ -69,7 +69,7 @@ public class TextureAssetsManager
 	{
 		// Loads every asset in the avatar bundle before starting the asynchronous request for one
 		// path, and the result of LoadAll is not used.
-		UnityEngine.Object[] array = _avatarAssetBundle.LoadAll();
+		UnityEngine.Object[] allAssets = _avatarAssetBundle.LoadAll();
 		return _avatarAssetBundle.LoadAsync(path, typeof(TextureRegion));
 	}
 

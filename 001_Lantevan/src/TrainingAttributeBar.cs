@@ -46,10 +46,10 @@ public class TrainingAttributeBar : MonoBehaviour {
     {
         set
         {
-            int num = (int)value;
+            int index = (int)value;
             // TextureIcons is indexed by the attribute enum's value, so it needs one icon per
             // value.
-            this._icon.SetImageRegion(this.TextureIcons[num]);
+            this._icon.SetImageRegion(this.TextureIcons[index]);
         }
     }
 
@@ -99,9 +99,9 @@ public class TrainingAttributeBar : MonoBehaviour {
     public void StartChageValueTo(int toValue, int maxValue)
     {
         // 获得当前显示的数值
-        float num = int.Parse(this._attributeValue.text);
+        float fromValue = int.Parse(this._attributeValue.text);
         // 如果没变化，直接返回
-        if (num == (float)toValue)
+        if (fromValue == (float)toValue)
         {
             // The current value is read back from the displayed text, which must parse as an int.
             // If it equals the target, nothing animates and the arrow is left as it was.
@@ -111,7 +111,7 @@ public class TrainingAttributeBar : MonoBehaviour {
         iTween.ValueTo(base.gameObject, iTween.Hash(new object[]
         {
             "from",
-            num,
+            fromValue,
             "to",
             toValue,
             "time",
@@ -122,19 +122,19 @@ public class TrainingAttributeBar : MonoBehaviour {
             "OnNumberValueTo"
             }));
         // 差值过小时稍微拉开起点
-        if (Mathf.Abs((float)toValue - num) < 0.1f)
+        if (Mathf.Abs((float)toValue - fromValue) < 0.1f)
         {
-            num -= Mathf.Sign((float)toValue - num) * 0.1f;
-            if (num < 0f)
+            fromValue -= Mathf.Sign((float)toValue - fromValue) * 0.1f;
+            if (fromValue < 0f)
             {
-                num = 0f;
+                fromValue = 0f;
             }
         }
         //属性图改变动画
         iTween.ValueTo(base.gameObject, iTween.Hash(new object[]
         {
             "from",
-            num / (float)maxValue,
+            fromValue / (float)maxValue,
             "to",
             (float)toValue * 1f / (float)maxValue,
             "time",
@@ -147,7 +147,7 @@ public class TrainingAttributeBar : MonoBehaviour {
         //指向箭头的改变
         this._arrow.gameObject.SetActive(true);
         // The direction comes from the value shown when the change started.
-        if ((float)toValue > num)
+        if ((float)toValue > fromValue)
         {
             //上方的箭头
             this._arrow.SetImageRegion(this.imageUpArrow);

@@ -91,10 +91,10 @@ public class TutorialBehaviour : MonoBehaviour
                 list[i].ChangeShaderTo("JallaBex/UI/SpriteColorAdd");
 			}
 		}
-		Sprite[] list2 = GetComponentsInChildren<Sprite>();
-		for(int i = 0; i < list2.Length; i++){
-			if(list2[i].shader.name!="DragRacing/GreyScale" || flashGrey){
-                list2[i].ChangeShaderTo("JallaBex/UI/SpriteColorAdd");
+		Sprite[] listSprite = GetComponentsInChildren<Sprite>();
+		for(int i = 0; i < listSprite.Length; i++){
+			if(listSprite[i].shader.name!="DragRacing/GreyScale" || flashGrey){
+                listSprite[i].ChangeShaderTo("JallaBex/UI/SpriteColorAdd");
 			}
 		}
 		
@@ -104,9 +104,9 @@ public class TutorialBehaviour : MonoBehaviour
             {
 				list[i].meshWrapper.Color = new Color(intensive, intensive, intensive, 1);
 			}
-			for(int i = 0; i < list2.Length; i++)
+			for(int i = 0; i < listSprite.Length; i++)
             {
-				list2[i].meshWrapper.Color = new Color(intensive, intensive, intensive, 1);
+				listSprite[i].meshWrapper.Color = new Color(intensive, intensive, intensive, 1);
 			}
 			// One full rise takes about one second whatever maxAlpha is, since the step is
 			// deltaTime * maxAlpha. With 0.24, a 30 fps frame adds 0.008.

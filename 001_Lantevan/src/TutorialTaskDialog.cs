@@ -53,18 +53,18 @@ public class TutorialTaskDialog : MonoBehaviour
 
 	private void AddTutorialTaskItems(int _itemId)
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate(this.itemSample) as GameObject;
-		TutorialTaskItemView component = gameObject.GetComponent<TutorialTaskItemView>();
-		component.transform.parent = this.itemPanel.transform;
+		GameObject itemObject = UnityEngine.Object.Instantiate(this.itemSample) as GameObject;
+		TutorialTaskItemView item = itemObject.GetComponent<TutorialTaskItemView>();
+		item.transform.parent = this.itemPanel.transform;
 		// Items are spaced 147 apart starting at x -103, so index 3 lands at 338; z moves 0.2
 		// nearer per item so later items draw on top.
-		component.transform.localPosition = new Vector3(-103 + 147 * _itemId, -17.5f, -1f - 0.2f * _itemId);
-		component.status = TutorialTaskItemView.Status.Lock;
+		item.transform.localPosition = new Vector3(-103 + 147 * _itemId, -17.5f, -1f - 0.2f * _itemId);
+		item.status = TutorialTaskItemView.Status.Lock;
 		// Text and reward keys are 1-based, so item 0 reads "TutorialBonusEvent1" and reward 1.
-		component.title = StringConfig.GetString(this.prefixItemPath + (_itemId + 1));
+		item.title = StringConfig.GetString(this.prefixItemPath + (_itemId + 1));
 		global::Lantevan.JallaBex.Protocol.Common.LeagueAward tutorialRewards = EconomyData.GetTutorialRewards(_itemId + 1);
-		component.SetAward(tutorialRewards.coins, tutorialRewards.keys);
-		this.items.Add(component);
+		item.SetAward(tutorialRewards.coins, tutorialRewards.keys);
+		this.items.Add(item);
 	}
 
 	private TutorialTaskItemView GetTutorialTaskItemAt(int _index)
@@ -130,13 +130,13 @@ public class TutorialTaskDialog : MonoBehaviour
 
 	private void SetCurrentStep(int _currentstep, bool _hasReward)
 	{
-		float num;
+		float progress;
 		// Without a pending reward the current task is claimable and the bar shows only earlier
 		// tasks, e.g. step 3 gives 0.5; with a reward the current task counts as claimed, giving
 		// 0.75, and the next becomes Go.
 		if (!_hasReward)
 		{
-			num = (_currentstep - 1) * 1f / 4f;
+			progress = (_currentstep - 1) * 1f / 4f;
 			for (int i = 0; i < _currentstep - 1; i++)
 			{
 				this.GetTutorialTaskItemAt(i).status = TutorialTaskItemView.Status.Claimed;
@@ -149,7 +149,7 @@ public class TutorialTaskDialog : MonoBehaviour
 		}
 		else
 		{
-			num = _currentstep * 1f / 4f;
+			progress = _currentstep * 1f / 4f;
 			for (int k = 0; k < _currentstep; k++)
 			{
 				this.GetTutorialTaskItemAt(k).status = TutorialTaskItemView.Status.Claimed;
@@ -163,7 +163,7 @@ public class TutorialTaskDialog : MonoBehaviour
 				this.GetTutorialTaskItemAt(l).status = TutorialTaskItemView.Status.Lock;
 			}
 		}
-		this.percent = Mathf.Clamp01(num);
+		this.percent = Mathf.Clamp01(progress);
 	}
 
 	public void Show()

@@ -111,12 +111,12 @@ public class TutorialWorldMapBinding : MonoBehaviour
 	private void ShowCareerRacingTip()
 	{
 		Vector3 position = this.worldMap.training.position;
-		float y = this.worldMap.training.localScale.y;
+		float scaleY = this.worldMap.training.localScale.y;
 		TutorialMask tutorialMask = TutorialController.LoadMask();
 		// Highlight rect is 143 by 45 scaled by the anchor's y scale and centred on the button
 		// offset by (0.9, 12.89 * scale); the highlight below uses the same centre and size, so
 		// change both together.
-		tutorialMask.passRect = new Rect(position.x + 0.9f - 143f * y / 2f, position.y + 12.89f * y - 45f * y / 2f, 143f * y, 45f * y);
+		tutorialMask.passRect = new Rect(position.x + 0.9f - 143f * scaleY / 2f, position.y + 12.89f * scaleY - 45f * scaleY / 2f, 143f * scaleY, 45f * scaleY);
 		tutorialMask.rect.meshWrapper.Color = new Color(0f, 0f, 0f, 0.39215687f);
 		// Empty click handler keeps taps on the mask from doing anything outside the highlighted
 		// button.
@@ -125,8 +125,8 @@ public class TutorialWorldMapBinding : MonoBehaviour
 		};
 		TutorialHighLight tutorialHighLight = TutorialController.LoadHighLight();
 		TutorialHighLightSetting tutorialHighLightSetting = new TutorialHighLightSetting();
-		tutorialHighLightSetting.position = new Vector2(position.x + 0.9f, position.y + 12.89f * y);
-		tutorialHighLightSetting.rect = new Vector2(143f * y, 45f * y);
+		tutorialHighLightSetting.position = new Vector2(position.x + 0.9f, position.y + 12.89f * scaleY);
+		tutorialHighLightSetting.rect = new Vector2(143f * scaleY, 45f * scaleY);
 		tutorialHighLight.Setup(tutorialHighLightSetting);
 		TutorialArrow tutorialArrow = TutorialController.LoadArrow();
 		TutorialArrowSetting tutorialArrowSetting = new TutorialArrowSetting();

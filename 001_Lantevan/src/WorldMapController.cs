@@ -97,7 +97,7 @@ public class WorldMapController
         });
         // Set inside the network callback; the loop below polls it once per frame until the
         // response arrives.
-        bool flag = false;
+        bool racingInfoLoaded = false;
         DRNetwork.RequestRacingInfo((response) =>
         {
             // A league is one racing info id; each tier that holds it gives one of its tiers.
@@ -123,10 +123,10 @@ public class WorldMapController
                 WorldSetting.AddLeague(leagueSetting);
             }
 
-            flag = true;
+            racingInfoLoaded = true;
         });
 
-        while (!flag)
+        while (!racingInfoLoaded)
         {
             yield return 0;
         }
