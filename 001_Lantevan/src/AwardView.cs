@@ -145,8 +145,7 @@ public class AwardView : BaseMonoBehaviour
 					// "2M".
 					if (Mathf.Abs(value) >= 1000000)
 					{
-						float v = (float)value / (float)1000000;
-						numValue = v.ToString("0.#") + "M";
+						numValue = ((float)value / (float)1000000).ToString("0.#") + "M";
 					}
 					else if (Mathf.Abs(value) >= 1000)
 					{

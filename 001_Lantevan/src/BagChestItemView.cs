@@ -92,21 +92,21 @@ public class BagChestItemView : UIContainerItem {
 		_chestQuestBoxes[0].isShow = showFirst;
 		_chestQuestBoxes[1].isShow = showSecond;
 		_chestQuestBoxes[2].isShow = showThird;
-		int num = 0;
+		int slot = 0;
 		if(showFirst)
 		{
-			_chestQuestBoxes[0].transform.localPosition = new Vector3(-40+40*num, 0, 0);
-			num++;
+			_chestQuestBoxes[0].transform.localPosition = new Vector3(-40+40*slot, 0, 0);
+			slot++;
 		}
 		if(showSecond)
 		{
-			_chestQuestBoxes[1].transform.localPosition = new Vector3(-40+40*num, 0, 0);
-			num++;
+			_chestQuestBoxes[1].transform.localPosition = new Vector3(-40+40*slot, 0, 0);
+			slot++;
 		}
 		if(showThird)
 		{
-			_chestQuestBoxes[2].transform.localPosition = new Vector3(-40+40*num, 0, 0);
-			num++;
+			_chestQuestBoxes[2].transform.localPosition = new Vector3(-40+40*slot, 0, 0);
+			slot++;
 		}
 	}
 

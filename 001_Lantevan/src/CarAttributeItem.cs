@@ -53,10 +53,10 @@ public class CarAttributeItem : BaseMonoBehaviour
     {
         set
         {
-            int r = (int) value;
+            int index = (int) value;
             // The enum value is used as an index into TextureIcons, so that array must follow the
             // enum order.
-            _icon.SetImageRegion(TextureIcons[r]);
+            _icon.SetImageRegion(TextureIcons[index]);
         }
     }
 

@@ -161,12 +161,12 @@ public class ClubWeeklyRankWrapper{
 	
 	private static int ClubCompration(Lantevan.Jallabex.Protocol.RaceBasic.GuildInfo x, Lantevan.Jallabex.Protocol.RaceBasic.GuildInfo y)
 	{
-		int num;
-		num = -x.Point.CompareTo(y.Point);
-		if (num == 0)
+		int result;
+		result = -x.Point.CompareTo(y.Point);
+		if (result == 0)
 		{
-			num = x.Rank.CompareTo(y.Rank);
+			result = x.Rank.CompareTo(y.Rank);
 		}
-		return num;
+		return result;
 	}
 }

@@ -205,8 +205,8 @@ public static partial class DRNetwork
 	/// </summary>
 	public static void CheckResourcesVersion(string url, int version, Action<AssetVersionInfo> onDone)
 	{
-		string list = string.IsNullOrEmpty(url) ? versionServer + "/assets" : url;
-		MainThreadRunner.RunCoroutine(Get(list + "?version=" + version, null, bytes => onDone(FromJson<AssetVersionInfo>(bytes))));
+		string listUrl = string.IsNullOrEmpty(url) ? versionServer + "/assets" : url;
+		MainThreadRunner.RunCoroutine(Get(listUrl + "?version=" + version, null, bytes => onDone(FromJson<AssetVersionInfo>(bytes))));
 	}
 
 	public static void DownLoadFile(string url, Action<byte[]> onDone, Action<float> onProgress)

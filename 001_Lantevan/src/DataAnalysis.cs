@@ -135,15 +135,15 @@ public class DataAnalysis
 		// should not change it after posting.
 		if ((enableCountly && isCountlyEnable))
 		{
-			CountlyEvent count_l = new CountlyEvent();
-			count_l.Key = key;
-			count_l.Segmentation = seg;
-			count_l.Count = count;
+			CountlyEvent countlyEvent = new CountlyEvent();
+			countlyEvent.Key = key;
+			countlyEvent.Segmentation = seg;
+			countlyEvent.Count = count;
 			if (sum != 0)
 			{
-				count_l.Sum = sum;
+				countlyEvent.Sum = sum;
 			}
-			Countly.Instance.PostEvent(count_l);
+			Countly.Instance.PostEvent(countlyEvent);
 		}
 		GameAnalyticsSDK.GameAnalytics.NewDesignEvent(key);
 	}

@@ -88,8 +88,8 @@ public class EliminationEntryControl : MonoBehaviour
 		{
 			// Tier and index are zero-based and shown one-based, e.g. unlockNPCTier 0 reads
 			// "CityName1".
-			string @string = StringConfig.GetString("CityName" + (wrapper.unlockNPCTier + 1));
-			string toolTipMessage = string.Format(StringConfig.GetString("UnlockConditionList"), wrapper.unlockNPCIndex + 1, @string);
+			string cityName = StringConfig.GetString("CityName" + (wrapper.unlockNPCTier + 1));
+			string toolTipMessage = string.Format(StringConfig.GetString("UnlockConditionList"), wrapper.unlockNPCIndex + 1, cityName);
 			HelpTip.Show(this.view.transform, toolTipMessage, w.position);
 		});
 		this.view.SetLockMaskUpEvent(delegate
@@ -130,8 +130,8 @@ public class EliminationEntryControl : MonoBehaviour
 		// range runs to the next level, e.g. reputationLevel 2 shows level 3, from
 		// GetUpgradeReputation(tier,2) to (tier,3).
 		int upgradeReputation = LevelAndGloryData.GetUpgradeReputation(tier, importanceRaceLevel);
-		int upgradeReputation2 = LevelAndGloryData.GetUpgradeReputation(tier, importanceRaceLevel + 1);
-		this.view.SetDetailTitle(importanceRaceLevel + 1, upgradeReputation, upgradeReputation2);
+		int nextUpgradeReputation = LevelAndGloryData.GetUpgradeReputation(tier, importanceRaceLevel + 1);
+		this.view.SetDetailTitle(importanceRaceLevel + 1, upgradeReputation, nextUpgradeReputation);
 		this.view.detailView.oilCost = wrapper.oilCost;
 	}
 
@@ -145,10 +145,10 @@ public class EliminationEntryControl : MonoBehaviour
 			{
 				yield break;
 			}
-			Vector3 vector = base.transform.position;
+			Vector3 position = base.transform.position;
 			// Scroll the list to this card, then wait one frame so its position has settled before
 			// the pointer reads it.
-			MenuControl.MoveRaceList(vector.x);
+			MenuControl.MoveRaceList(position.x);
 			yield return 0;
 			TutriggerMenuRaceUnlockView tutorialView = TutriggerMenuRaceUnlockView.Load();
 			tutorialView.Show(new Vector2(base.transform.position.x, base.transform.position.y), this._raceInfo.raw.ConfigHeader.Title);

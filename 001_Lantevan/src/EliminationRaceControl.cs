@@ -26,8 +26,7 @@ public class EliminationRaceControl : MonoBehaviour
     private void OnDestroy()
     {
 
-        SceneController.Type scene = _scene;
-        if (scene != SceneController.Type.Menu)
+        if (_scene != SceneController.Type.Menu)
         {
 
         }
@@ -179,16 +178,15 @@ public class EliminationRaceControl : MonoBehaviour
     {
         GameObject gameObject = new GameObject("EliminationRaceControl");
         gameObject.transform.localPosition = Vector3.zero;
-        EliminationRaceControl daliyRankRaceControl = gameObject.AddComponent<EliminationRaceControl>();
-        daliyRankRaceControl.Setup(type);
-        return daliyRankRaceControl;
+        EliminationRaceControl control = gameObject.AddComponent<EliminationRaceControl>();
+        control.Setup(type);
+        return control;
     }
 
     private void Setup(SceneController.Type scene)
     {
         _scene = scene;
-        SceneController.Type scene2 = scene;
-        if (scene2 != SceneController.Type.Menu)
+        if (scene != SceneController.Type.Menu)
         {
 
         }

@@ -120,7 +120,7 @@ public class EntryBottomBarView : MonoBehaviour
         // ends.
         iTween.MoveTo(gameObject, iTween.Hash("islocal", true, "position", visualPos, "time", 0.5f, "oncompletetarget", gameObject, "oncomplete", "OnShowComplete"));
         itemFriend.unreadCount = SocialController.friendRequestCount;
-        itemClub.unreadCount = (int)ClubController.unreadCount;
+        itemClub.unreadCount = ClubController.unreadCount;
         itemRefit.showRedDot = DiscountController.hasDecalSale;
         itemDealer.showRedDot = DiscountController.hasCarSale;
     }

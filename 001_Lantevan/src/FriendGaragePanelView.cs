@@ -63,14 +63,14 @@ public class FriendGaragePanelView : MonoBehaviour
 
 	private CarAttributeItem CreateItem(string name, int value, Vector3 localPos)
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate(this.PrefabAttributeItem) as GameObject;
-		gameObject.transform.parent = base.transform;
-		CarAttributeItem component = gameObject.GetComponent<CarAttributeItem>();
+		GameObject itemObject = UnityEngine.Object.Instantiate(this.PrefabAttributeItem) as GameObject;
+		itemObject.transform.parent = base.transform;
+		CarAttributeItem item = itemObject.GetComponent<CarAttributeItem>();
 		// The name argument is a string key looked up in the string table, not display text.
-		component.SetName(StringConfig.GetString(name));
-		component.transform.localPosition = localPos;
-		component.SetTrending(0, 0);
-		return component;
+		item.SetName(StringConfig.GetString(name));
+		item.transform.localPosition = localPos;
+		item.SetTrending(0, 0);
+		return item;
 	}
 
 	public TPanelView tierPanel

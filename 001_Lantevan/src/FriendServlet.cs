@@ -19,12 +19,12 @@ public class FriendServlet : com.ft.application.IServlet
 		{
 			if(info is RequestFriend)
 			{
-				RequestFriend re = (RequestFriend)info;
+				RequestFriend friendRequest = (RequestFriend)info;
 				
 				// Only add requests are shown as pending; other operations are ignored.
-				if(re.Operation == FriendOperation.AddFriend)
+				if(friendRequest.Operation == FriendOperation.AddFriend)
 				{
-					SocialController.PublishReceivedNewFriendPending(re.FriendInfo);
+					SocialController.PublishReceivedNewFriendPending(friendRequest.FriendInfo);
 				}
 			}
 		});

@@ -14,10 +14,10 @@ public class GameUpgradeNotes : UIContainerItem
             // item is re-parented here and its scale restored before returning.
             _description.transform.parent = null;
             _description.transform.localScale = Vector3.one;
-            Vector2 tmp = new Vector2(400, _description.renderer.bounds.size.y);
+            Vector2 size = new Vector2(400, _description.renderer.bounds.size.y);
             _description.transform.parent = transform;
             _description.transform.localScale = scale;
-            return tmp;
+            return size;
         }
     }
 

@@ -35,19 +35,19 @@ public class GarageBottomBar : BaseMonoBehaviour
 
     private void Awake()
     {
-        int num = 0;
+        int slot = 0;
         int interval = 135;
         int startX = -365;
 
-        // num++ in z runs after x has read num, so each button takes the same step for both. Body
+        // slot++ in z runs after x has read slot, so each button takes the same step for both. Body
         // sits at x=-365, z=-2, and Tires at x=-365+6*135=445, z=-1.4.
-        CreateItem(CarAssembly.Body, _iconBody, 0).transform.localPosition = new Vector3(startX + interval * num, 48f, -2f + 0.1f * num++);
-        CreateItem(CarAssembly.Engine, _iconEngine, 1).transform.localPosition = new Vector3(startX + interval * num, 48f, -2f + 0.1f * num++);
-        CreateItem(CarAssembly.Turbo, _iconTurbo, 2).transform.localPosition = new Vector3(startX + interval * num, 48f, -2f + 0.1f * num++);
-        CreateItem(CarAssembly.Intake, _iconIntake, 3).transform.localPosition = new Vector3(startX + interval * num, 48f, -2f + 0.1f * num++);
-        CreateItem(CarAssembly.Nitro, _iconNitro, 4).transform.localPosition = new Vector3(startX + interval * num, 48f, -2f + 0.1f * num++);
-        CreateItem(CarAssembly.GearBox, _iconGearBox, 5).transform.localPosition = new Vector3(startX + interval * num, 48f, -2f + 0.1f * num++);
-        CreateItem(CarAssembly.Tires, _iconTires, 6).transform.localPosition = new Vector3(startX + interval * num, 48f, -2f + 0.1f * num++);
+        CreateItem(CarAssembly.Body, _iconBody, 0).transform.localPosition = new Vector3(startX + interval * slot, 48f, -2f + 0.1f * slot++);
+        CreateItem(CarAssembly.Engine, _iconEngine, 1).transform.localPosition = new Vector3(startX + interval * slot, 48f, -2f + 0.1f * slot++);
+        CreateItem(CarAssembly.Turbo, _iconTurbo, 2).transform.localPosition = new Vector3(startX + interval * slot, 48f, -2f + 0.1f * slot++);
+        CreateItem(CarAssembly.Intake, _iconIntake, 3).transform.localPosition = new Vector3(startX + interval * slot, 48f, -2f + 0.1f * slot++);
+        CreateItem(CarAssembly.Nitro, _iconNitro, 4).transform.localPosition = new Vector3(startX + interval * slot, 48f, -2f + 0.1f * slot++);
+        CreateItem(CarAssembly.GearBox, _iconGearBox, 5).transform.localPosition = new Vector3(startX + interval * slot, 48f, -2f + 0.1f * slot++);
+        CreateItem(CarAssembly.Tires, _iconTires, 6).transform.localPosition = new Vector3(startX + interval * slot, 48f, -2f + 0.1f * slot++);
 
         OperatorUtil.SetLayer(transform, LayerMask.NameToLayer("GameUI"));
         // The static delegate is removed in OnDestroy so it never calls a destroyed bar.

@@ -60,18 +60,18 @@ public class GarageLicenseDesign : BaseMonoBehaviour
 		{
 			text = text.Substring(0, 8);
 		}
-		float value = 200f;
+		float maxWidth = 200f;
 		float x = _input.textSprite.transform.localScale.x;
 		_input.textSprite.text = text;
-		int num = 0;
+		int start = 0;
 		// Drops leading characters until the rest, scaled by the sprite's x scale, fits in 200
 		// units, so the end of the text stays visible. With a scale of 1, if all 8 characters
 		// measure 260 and the last 6 measure 190, the last 6 are shown.
-		while (_input.textSprite.CalculateWidth(num, text.Length - num, 0) * x > value)
+		while (_input.textSprite.CalculateWidth(start, text.Length - start, 0) * x > maxWidth)
 		{
-			num++;
+			start++;
 		}
-		return text.Substring(num, text.Length - num);
+		return text.Substring(start, text.Length - start);
 	}
 
 	private void OnPageChanged(GaragePageController.PageType from, GaragePageController.PageType to)

@@ -93,8 +93,7 @@ public class LeagueAwardDialog : IDialog
 		// The rank bar starts hidden at 4x scale, 200 units low. RoutineAniRankBar later shrinks
 		// it to 1 and moves it to the centre.
 		_rankBar.transform.localScale = new Vector3(4f, 4f, 1);
-		Vector3 tmp = Camera2D.instance.FitPosition(new Vector3(0f, -200f, 0f));
-		_rankBar.transform.localPosition = tmp;
+		_rankBar.transform.localPosition = Camera2D.instance.FitPosition(new Vector3(0f, -200f, 0f));
 		_rankBar.SetActive(false);
 	}
 	
@@ -116,14 +115,14 @@ public class LeagueAwardDialog : IDialog
 					_rankImage.SetImageRegion(TextRankImages[value-1]);
 			}
 			else {
-				int a = value%10;
-				int b = value/10;
+				int lastDigit = value%10;
+				int tens = value/10;
 
 				// Above 3, the rank is text plus an ordinal suffix. For example, 21 gives "21" +
 				// "st", and 111 gives "111" + "th".
 				_rankText.text = value.ToString();
 
-				if(a == 1) {
+				if(lastDigit == 1) {
 					// 11, 12 and 13 in each hundred take "th" despite their last digit.
 					if(value % 100 == 11) {
 						_rankTab.text = "th";
@@ -132,7 +131,7 @@ public class LeagueAwardDialog : IDialog
 						_rankTab.text = "st";
 					}
 				}
-				else if(a == 2) {
+				else if(lastDigit == 2) {
 					if(value % 100 == 12) {
 						_rankTab.text = "th";
 					}
@@ -140,7 +139,7 @@ public class LeagueAwardDialog : IDialog
 						_rankTab.text = "nd";
 					}
 				}
-				else if(a == 3) {
+				else if(lastDigit == 3) {
 					if(value % 100 == 13) {
 						_rankTab.text = "th";
 					}
@@ -152,13 +151,13 @@ public class LeagueAwardDialog : IDialog
 					_rankTab.text = "th";
 				}
 
-				// Here b is never below 1 for 4 to 9? No: b is 0 for 4 to 9, giving 0.5. 10 to 99
+				// Here tens is never below 1 for 4 to 9? No: tens is 0 for 4 to 9, giving 0.5. 10 to 99
 				// gives 0.4, 100 to 999 gives 0.3, and 1000 and up gives 0.2.
-				if(b < 1)
+				if(tens < 1)
 					_rankText.transform.localScale = new Vector3(0.5f, 0.5f, 1f);
-				else if(b < 10)
+				else if(tens < 10)
 					_rankText.transform.localScale = new Vector3(0.4f, 0.4f, 1f);
-				else if(b < 100)
+				else if(tens < 100)
 					_rankText.transform.localScale = new Vector3(0.3f, 0.3f, 1f);
 				else
 					_rankText.transform.localScale = new Vector3(0.2f, 0.2f, 1f);

@@ -543,13 +543,13 @@ public class LogonController : MonoBehaviour
     /// </summary>
     public static void BindToGameCenter(Action onSuccess, Action onFailed = null)
     {
-        Social.localUser.Authenticate((bool obj) => 
+        Social.localUser.Authenticate((bool success) => 
         {
             if(isBindGameCenter)
             {
                 return;
             }
-            if(obj)
+            if(success)
             {
                 DialogManager.ShowNetworking();
                 DRNetwork.RequestBinding(GUID, BindType.GameCenter, Social.localUser.id, rsp => 

@@ -12,13 +12,13 @@ public class MenuClubEntryControl : UnityEngine.MonoBehaviour
   {
     // The handler stays attached while locked, so the unlock check runs at tap time and taps on a
     // locked entry do nothing.
-    this.view.SetClickEvent((System.Action) (() =>
+    this.view.SetClickEvent(() =>
     {
       if (!ClubData.isUnlocked)
         return;
       AudioController.PlayButtonClick();
-      MenuDirector.ToPage(MenuDirector.PageType.Club, true, (object) null);
-    }));
+      MenuDirector.ToPage(MenuDirector.PageType.Club, true, null);
+    });
     // These are static events, so OnDestroy must remove both handlers or a destroyed entry keeps
     // receiving tutorial callbacks.
     TutorialData.onTriggerActive += new System.Action<TutorialTriggerStep>(this.OnTriggerActive);
@@ -60,20 +60,20 @@ public class MenuClubEntryControl : UnityEngine.MonoBehaviour
       else
         this.view.tipStatus = MenuClubEntryView.TipStatus.IsNormal;
       // Unlocked entries drop the press handlers so the unlock hint is never shown.
-      this.view.SetDownEvent((System.Action<TouchWrapper>) null);
-      this.view.SetUpEvent((System.Action) null);
+      this.view.SetDownEvent(null);
+      this.view.SetUpEvent(null);
     }
     else
     {
       this.view.tipStatus = MenuClubEntryView.TipStatus.IsLocked;
-      this.view.SetDownEvent((System.Action<TouchWrapper>) (w =>
+      this.view.SetDownEvent(w =>
       {
         // City name keys start at 1, so unlockTier 0 reads "CityName1".
-        string    str = StringConfig.GetString("CityName" + (object) (ClubData.unlockTier + 1));
-        string message = string.Format(StringConfig.GetString("UnlockConditionList"), (object) (ClubData.unlockNPCIndex + 1), (object) str);
+        string    cityName = StringConfig.GetString("CityName" + (ClubData.unlockTier + 1));
+        string message = string.Format(StringConfig.GetString("UnlockConditionList"), ClubData.unlockNPCIndex + 1, cityName);
         HelpTip.Show(this.view.transform, message, (UnityEngine.Vector3) w.position);
-      }));
-      this.view.SetUpEvent((System.Action) (() => HelpTip.Hide()));
+      });
+      this.view.SetUpEvent(() => HelpTip.Hide());
     }
   }
 

@@ -114,12 +114,12 @@ public class MenuRankRaceEntryView : MonoBehaviour
     private void Awake()
     {
         detailView.transform.localPosition = new Vector3(95, 0, 0);
-        // obj is the panel's scale factor. At 0 the item is 186x266 and _mainUI sits at x 0. At 1
+        // scale is the panel's scale factor. At 0 the item is 186x266 and _mainUI sits at x 0. At 1
         // it is 586 wide and _mainUI moves to -200, which is half the 400 added.
-        detailView.eventOnScaleChange = (obj) =>
+        detailView.eventOnScaleChange = (scale) =>
         {
-            GetComponent<XLayouts.XItem>().SetSize(new Vector2(186 + 400 * obj, 266));
-            _mainUI.transform.localPosition = new Vector3(-200 * obj, 0, 0);
+            GetComponent<XLayouts.XItem>().SetSize(new Vector2(186 + 400 * scale, 266));
+            _mainUI.transform.localPosition = new Vector3(-200 * scale, 0, 0);
         };
 
         // _isDown records a press on this card, so NotifyTouchUp forwards only releases that

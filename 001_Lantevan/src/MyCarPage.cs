@@ -158,26 +158,26 @@ public class MyCarPage : MonoBehaviour
 
         // Items are packed three to a row; a new row starts when none exists or the last one is
         // full.
-        var a = lastAssembly as MyCarsThreeAssembly;
-        if (a == null)
+        var row = lastAssembly as MyCarsThreeAssembly;
+        if (row == null)
         {
-            a = AddNewAssembly();
+            row = AddNewAssembly();
         }
-        if (a.IsFull)
+        if (row.IsFull)
         {
-            a = AddNewAssembly();
+            row = AddNewAssembly();
         }
-        a.AddForMyCars(item);
+        row.AddForMyCars(item);
     }
 
     public MyCarsThreeAssembly AddNewAssembly()
     {
-        MyCarsThreeAssembly a = new GameObject("MyCarsThreeAssembly")
+        MyCarsThreeAssembly row = new GameObject("MyCarsThreeAssembly")
             .AddComponent<MyCarsThreeAssembly>();
-        a.transform.parent = uiList.transform;
+        row.transform.parent = uiList.transform;
         // z = 9 places the rows behind other list content.
-        a.transform.localPosition = new Vector3(0.0f, 0, 9.0f);
-        uiList.container.AddItem(a);
-        return a;
+        row.transform.localPosition = new Vector3(0.0f, 0, 9.0f);
+        uiList.container.AddItem(row);
+        return row;
     }
 }

@@ -170,16 +170,16 @@ public class ObserverCamera : SingletonMonoBehaviour<ObserverCamera>
         // 0.4, the peak comes about halfway through, after which the blur falls at the same rate.
         float deltaV = 0.8f / duration;
         float startTime = Time.time;
-        int flag = 1;
+        int direction = 1;
         while ( (Time.time - startTime) < duration )
         {
-            _motionBlur.blurAmount += flag * deltaV * Time.deltaTime;
+            _motionBlur.blurAmount += direction * deltaV * Time.deltaTime;
             // At the 0.8 cap the direction flips, so the blur climbs and then falls instead of
             // staying at the cap.
             if (_motionBlur.blurAmount >= 0.8f)
             {
                 _motionBlur.blurAmount = 0.8f;
-                flag = -1;
+                direction = -1;
             }
             yield return 0;
         }

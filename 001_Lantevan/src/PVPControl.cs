@@ -69,8 +69,7 @@ public class PVPControl : UnityEngine.MonoBehaviour {
 
     public void Setup(SceneController.Type scene) {
         this._scene = scene;
-        SceneController.Type scene2 = scene;
-        if (scene2 != SceneController.Type.Menu) {
+        if (scene != SceneController.Type.Menu) {
         }
         else {
             MenuDirector.onPageChanged += new System.Action<MenuDirector.PageType, MenuDirector.PageType, object>(this.OnMenuPageChanged);
@@ -211,8 +210,8 @@ public class PVPControl : UnityEngine.MonoBehaviour {
     public static PVPControl Load(SceneController.Type type) {
         UnityEngine.GameObject gameObject = new UnityEngine.GameObject("PVPControl");
         gameObject.transform.localPosition = UnityEngine.Vector3.zero;
-        PVPControl pVPControl = gameObject.AddComponent<PVPControl>();
-        pVPControl.Setup(type);
-        return pVPControl;
+        PVPControl control = gameObject.AddComponent<PVPControl>();
+        control.Setup(type);
+        return control;
     }
 }

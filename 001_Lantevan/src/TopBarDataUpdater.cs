@@ -161,7 +161,7 @@ public class TopBarDataUpdater : MonoBehaviour
 		// The shown text is the roll's start point, so an interrupted roll carries on from where
 		// it stopped. For example, text at 120 mid-roll and a new amount of 200 rolls from 120 to
 		// 200.
-		int temp = int.Parse(goldValue.text);
+		int shownAmount = int.Parse(goldValue.text);
 		
 		
 		_targetGoldNumber = amount;
@@ -171,15 +171,15 @@ public class TopBarDataUpdater : MonoBehaviour
 		// call can roll to it.
 		if(!manualTriggerAnimation || showCurrencyAniForTutorialTask)
 		{
-			if(temp < amount)
+			if(shownAmount < amount)
 			{
-				AniGoldNumber(temp, playSound);
+				AniGoldNumber(shownAmount, playSound);
 			}
 			else
 			{
 				iTween.StopByName(goldValue.gameObject, "TopBarAniGoldNumber");
 				
-				if(temp != amount)
+				if(shownAmount != amount)
 				{
 					if(playSound)
 					{
@@ -281,7 +281,7 @@ public class TopBarDataUpdater : MonoBehaviour
 	{
 		bool playSound = true;
 		
-		int temp = int.Parse(dollorValue.text);
+		int shownAmount = int.Parse(dollorValue.text);
 		
 		
 		_targetDollarNumber = amount;
@@ -289,15 +289,15 @@ public class TopBarDataUpdater : MonoBehaviour
 		
 		if(!manualTriggerAnimation || showCurrencyAniForTutorialTask)
 		{
-			if(temp < amount)
+			if(shownAmount < amount)
 			{
-				AniDollarNumber(temp, playSound);
+				AniDollarNumber(shownAmount, playSound);
 			}
 			else
 			{
 				iTween.StopByName(dollorValue.gameObject, "TopBarAniDollarNumber");
 				
-				if(temp != amount)
+				if(shownAmount != amount)
 				{
 					if(playSound)
 					{
@@ -395,7 +395,7 @@ public class TopBarDataUpdater : MonoBehaviour
 		
 		bool playSound = true;
 		
-		int temp = int.Parse(blackCoinValue.text);
+		int shownAmount = int.Parse(blackCoinValue.text);
 		
 		
 		_targetBlackCoinNumber = amount;
@@ -403,15 +403,15 @@ public class TopBarDataUpdater : MonoBehaviour
 		
 		if(!manualTriggerAnimation || showCurrencyAniForTutorialTask)
 		{
-			if(temp < amount)
+			if(shownAmount < amount)
 			{
-				AniBlackCoinNumber(temp, playSound);
+				AniBlackCoinNumber(shownAmount, playSound);
 			}
 			else
 			{
 				iTween.StopByName(blackCoinValue.gameObject, "TopBarAniBlackCoinNumber");
 				
-				if(temp != amount)
+				if(shownAmount != amount)
 				{
 					if(playSound)
 					{

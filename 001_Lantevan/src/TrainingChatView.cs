@@ -18,8 +18,7 @@ public class TrainingChatView : MonoBehaviour {
     private void Start()
     {
         // Starts off-screen at y -384. StartShow slides it to -240 over 0.5 seconds.
-        Vector3 localPosition = Camera2D.instance.FitPosition(new Vector3(0f, -384f, -1f));
-        base.transform.localPosition = localPosition;
+        base.transform.localPosition = Camera2D.instance.FitPosition(new Vector3(0f, -384f, -1f));
     }
 
     // 聊天界面出场动画

@@ -41,9 +41,7 @@ public class TrainingRacingBinding : MonoBehaviour {
     /// The RacingResultDelegate argument is never invoked; completion is signalled only through
     /// NotifyFinalEnd inside the server callback.
     /// </summary>
-    private void OnSubmitResult (RacingResult arg1, RacingResultDelegate arg2) {
-        RacingResult result = arg1;
-
+    private void OnSubmitResult (RacingResult result, RacingResultDelegate resultDelegate) {
         TrainingPerformance info = new TrainingPerformance ();
         info.IsPerfectStart = result.myPerformance.isPerfectStart;
         // The byte casts keep only the low 8 bits, so a count above 255 wraps around.

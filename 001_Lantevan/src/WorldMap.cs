@@ -203,7 +203,7 @@ public class WorldMap : MonoBehaviour {
         }
         
         // Fight-state users don't count as avatar candidates; only defend and idle users do.
-        SimpleChallegeBean defenser2 = null;
+        SimpleChallegeBean randomDefenser = null;
         foreach(var user in ChallengeController.GetRandomDefenseIterator()) {
             var item = challengePanel._enemies.AddChallengeInfoItem(user, ChallengeInfoItemView.Status.Accept);
             item.SetAcceptEvent(() => {
@@ -211,8 +211,8 @@ public class WorldMap : MonoBehaviour {
                     ChallengeController.DefendTo(user);
                 });
             });
-            if(defenser2 == null) {
-                defenser2 = user;
+            if(randomDefenser == null) {
+                randomDefenser = user;
             }
         }
         
@@ -223,8 +223,8 @@ public class WorldMap : MonoBehaviour {
                     ChallengeController.FightTo(user.userId, user.carId, false);
                 });
             });
-            if(defenser2 == null) {
-                defenser2 = user;
+            if(randomDefenser == null) {
+                randomDefenser = user;
             }
         }
         
@@ -239,8 +239,8 @@ public class WorldMap : MonoBehaviour {
         // panel feeds through locked.
         if(lockC) {
             _challengeEvent.Show(new Vector3(-222.5f, -68.5f, -2f), 0);
-            if(defenser2 != null) {
-                _challengeEvent.contentIcon.SetAvatarID((int)defenser2.avatarId, defenser2.userId, defenser2.avatarUrl);
+            if(randomDefenser != null) {
+                _challengeEvent.contentIcon.SetAvatarID((int)randomDefenser.avatarId, randomDefenser.userId, randomDefenser.avatarUrl);
             }
         }
         
