@@ -18,22 +18,22 @@ public class AliPaySDK
 			"&ft_ls_iapitem_id=",
 			item.ProductID
 		});
-		string text = ((float)item.PriceShow).ToString("F2");
+		string price = ((float)item.PriceShow).ToString("F2");
 		string subject;
 		string body;
 		if (item.IAPType == 0)
 		{
-			subject = "极速光影_充值游戏货币_" + text + "元";
+			subject = "极速光影_充值游戏货币_" + price + "元";
 			// The fractional part is dropped. For example, Diamond 100 with Discount 1.25 gives
 			// 125.
 			body = "极速光影_游戏货币_加" + (int)(item.Diamond * item.Discount);
 		}
 		else
 		{
-			subject = "极速光影_充值游戏金币_" + text + "元";
+			subject = "极速光影_充值游戏金币_" + price + "元";
 			body = "极速光影_游戏金币_加" + (int)(item.Diamond * item.Discount);
 		}
-		AliPayAndroid.Pay(url, subject, body, text, GetOutTradeNo());
+		AliPayAndroid.Pay(url, subject, body, price, GetOutTradeNo());
 	}
 
 	private static string GetOutTradeNo()

@@ -80,12 +80,12 @@ public class BagPackageItemView : UIContainerItem
 	public void SetOpenBonus(bool showFirst, bool showSecond, bool showThird)
 	{
 		bool[] shows = { showFirst, showSecond, showThird };
-		int num = 0;
+		int visibleCount = 0;
 		for (int i = 0; i < 3; i++) {
 			_chestQuestBoxes[i].isShow = shows[i];
 			if (shows[i]) {
-				_chestQuestBoxes[i].transform.localPosition = new Vector3(-40 + 40 * num, 0, 0);
-				num++;
+				_chestQuestBoxes[i].transform.localPosition = new Vector3(-40 + 40 * visibleCount, 0, 0);
+				visibleCount++;
 			}
 		}
 	}

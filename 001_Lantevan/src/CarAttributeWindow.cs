@@ -73,11 +73,11 @@ public class CarAttributeWindow : MonoBehaviour
     {
         GameObject go = Instantiate(PrefabAttributeItem) as GameObject;
         go.transform.parent = transform;
-        CarAttributeItem component = go.GetComponent<CarAttributeItem>();
-        component.SetName(name);
-        component.transform.localPosition = localPos;
-        component.SetTrending(0, 0);
-        return component;
+        CarAttributeItem item = go.GetComponent<CarAttributeItem>();
+        item.SetName(name);
+        item.transform.localPosition = localPos;
+        item.SetTrending(0, 0);
+        return item;
     }
 
     public void DisableTrending()

@@ -86,8 +86,7 @@ public class CarNeedUpgradeDialog : IDialog
     {
         set
         {
-            var v = value;
-            switch (v)
+            switch (value)
             {
                     case CarAssembly.Body:
 

@@ -423,11 +423,11 @@ public class CareerControl : MonoBehaviour
     //第一次进来的对话强制引导
     private void ShowForceTutorial()
     {
-        var _careerForceView = TutorialCareerView.Load();
-        _careerForceView.Setup(_npcControl.view, _infoPanelControl.infoAssemblyView);
-        _careerForceView.Show();
+        var forceView = TutorialCareerView.Load();
+        forceView.Setup(_npcControl.view, _infoPanelControl.infoAssemblyView);
+        forceView.Show();
         // z of -200 places the forced tutorial view in front of the career view.
-        _careerForceView.transform.position = new Vector3(0f, 0f, -200f);
+        forceView.transform.position = new Vector3(0f, 0f, -200f);
     }
 
     //判断是否有新推出的引导存在，如果有引导则只出引导， 

@@ -33,8 +33,6 @@ public class ChallengeHistoryListView : MonoBehaviour
 
 	public void AddItem(ChallengeDetail detail)
 	{
-		// The detail is copied into a local variable so the click closure holds this row's detail.
-		ChallengeDetail detail2 = detail;
 		ChallengeHistoryItemView challengeHistoryItemView = (UnityEngine.Object.Instantiate(this.PrefabChallengeHistoryItem) as GameObject).GetComponent<ChallengeHistoryItemView>();
 		challengeHistoryItemView.transform.parent = base.transform;
 		challengeHistoryItemView.transform.localPosition = new Vector3(0f, 0f, 0f);
@@ -44,23 +42,23 @@ public class ChallengeHistoryListView : MonoBehaviour
 		challengeHistoryItemView.StartTimeCount(new TimeSpan(0, 0, 0));
 		// Whichever side the local player was on, the row shows the other side as the opponent,
 		// with the local player's result and score.
-		if (detail2.challenger.playerId == UserProfile.playerId)
+		if (detail.challenger.playerId == UserProfile.playerId)
 		{
-			challengeHistoryItemView.avatar.SetAvatarID((int)detail2.targetAvatar.avatarId, detail2.targetAvatar.playerId, detail2.targetAvatar.playerTitle);
-			challengeHistoryItemView.playerName = detail2.targetAvatar.playerName;
-			challengeHistoryItemView.isWin = (detail2.challengerResult == MathResult.WIN);
-			challengeHistoryItemView.scoreGained = detail2.scoreGained.scoreChanged;
+			challengeHistoryItemView.avatar.SetAvatarID((int)detail.targetAvatar.avatarId, detail.targetAvatar.playerId, detail.targetAvatar.playerTitle);
+			challengeHistoryItemView.playerName = detail.targetAvatar.playerName;
+			challengeHistoryItemView.isWin = (detail.challengerResult == MathResult.WIN);
+			challengeHistoryItemView.scoreGained = detail.scoreGained.scoreChanged;
 		}
 		else
 		{
-			challengeHistoryItemView.avatar.SetAvatarID((int)detail2.challenger.avatarId, detail2.challenger.playerId, detail2.challenger.playerTitle);
-			challengeHistoryItemView.playerName = detail2.challenger.playerName;
-			challengeHistoryItemView.isWin = (detail2.targetResult == MathResult.WIN);
-			challengeHistoryItemView.scoreGained = detail2.targetScore.scoreChanged;
+			challengeHistoryItemView.avatar.SetAvatarID((int)detail.challenger.avatarId, detail.challenger.playerId, detail.challenger.playerTitle);
+			challengeHistoryItemView.playerName = detail.challenger.playerName;
+			challengeHistoryItemView.isWin = (detail.targetResult == MathResult.WIN);
+			challengeHistoryItemView.scoreGained = detail.targetScore.scoreChanged;
 		}
 		challengeHistoryItemView.SetClickEvent(delegate
 		{
-			ChallengeController.OpenHistory(detail2);
+			ChallengeController.OpenHistory(detail);
 			// The row is marked as read only after the history view is opened.
 			challengeHistoryItemView.isRead = true;
 		});

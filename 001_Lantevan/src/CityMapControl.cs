@@ -25,8 +25,8 @@ public class CityMapControl : MonoBehaviour
             CareerTierWrapper careerTier = CareerData.GetCareerInTier(UserProfile.currentTier);
             // Fraction of the tier's levels that are unlocked; for example, unlockNpcIndex 3 of
             // levelCount 12 animates to 0.25.
-            var val = (float) careerTier.unlockNpcIndex/careerTier.levelCount;
-            AnimProgress(val);
+            var unlockedFraction = (float) careerTier.unlockNpcIndex/careerTier.levelCount;
+            AnimProgress(unlockedFraction);
         }
     }
 

@@ -42,13 +42,12 @@ public class ClubChatMessagePanelView : MonoBehaviour
 
     public void AddChatMessageItem(ChatMessage msg)
     {
-		ChatMessage msg2 = msg;
-		Lantevan.JallaBex.Protocol.Common.IMUser _user = msg2.Sender;
-        long _id =  msg2._id;
-        string message = msg2.Message;
+		Lantevan.JallaBex.Protocol.Common.IMUser sender = msg.Sender;
+        long id =  msg._id;
+        string message = msg.Message;
         
         ClubChatMessageItemView item = (Instantiate(PrefabClubChatMessageItem) as GameObject).GetComponent<ClubChatMessageItemView>();
-		item.ID = _id;
+		item.ID = id;
         item.transform.parent = transform;
         item.transform.localPosition = new Vector3(0, 0, 0);
         // The message carries no send time; MinValue hides the stamp.
@@ -58,7 +57,7 @@ public class ClubChatMessagePanelView : MonoBehaviour
 		_changeColor = !_changeColor;
 
 		// A missing sender shows placeholders; the translate button is still shown below.
-		if (_user == null)
+		if (sender == null)
 		{
 			item.gloryView.GloryLevel = 0;
 			item.UserName = "unknown";
@@ -67,18 +66,18 @@ public class ClubChatMessagePanelView : MonoBehaviour
 		}
 		else
 		{
-			item.gloryView.reputationLevel = _user.RepuLevel;
-			item.UserName = _user.Name;
-			item.Avatar.SetAvatarID((int)_user.PortraitId, msg2.SenderID, _user.Logo);
-			item.Avatar.vipLevel = _user.VipLv;
+			item.gloryView.reputationLevel = sender.RepuLevel;
+			item.UserName = sender.Name;
+			item.Avatar.SetAvatarID((int)sender.PortraitId, msg.SenderID, sender.Logo);
+			item.Avatar.vipLevel = sender.VipLv;
 		}
 
         item.Avatar.touchableObject.SetClickEvent(delegate {
 			ProfileViewController.LoadPlayerProfileDialog(
-				msg2.SenderID, 
+				msg.SenderID, 
 				true,
 				null,
-				new ReportInfo(Lantevan.Jallabex.Protocol.Manage.ImpeachType.GuildTalk, msg2.Message));
+				new ReportInfo(Lantevan.Jallabex.Protocol.Manage.ImpeachType.GuildTalk, msg.Message));
 		});
         item.Message = message;
         TranslateBtnView translateBtn = item.translateBtn;
@@ -87,7 +86,7 @@ public class ClubChatMessagePanelView : MonoBehaviour
         	// A translation can change the row height, so the list is laid out again.
         	clubChatMessageList.list.Layout(); 
         });
-		if (_user == null || _user.ID != GameConstant.SYSTEM_ID.ToString())
+		if (sender == null || sender.ID != GameConstant.SYSTEM_ID.ToString())
         {
             translateBtn.Show();
         }

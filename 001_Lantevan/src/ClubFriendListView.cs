@@ -41,9 +41,9 @@ public class ClubFriendListView : MonoBehaviour
         }
     }
 
-    private void OnChildRemoved(XItem obj)
+    private void OnChildRemoved(XItem item)
     {
-        Destroy(obj.gameObject);
+        Destroy(item.gameObject);
     }
 
     private void OnDestroy()

@@ -67,9 +67,9 @@ public class ClubPanelView : MonoBehaviour
 
     public static Coroutine LoadAsync(Action<ClubPanelView> onDone)
     {
-        return UIPrefabManager.LoadAsync("Club/ClubPanel", (GameObject obj) =>
+        return UIPrefabManager.LoadAsync("Club/ClubPanel", (GameObject prefab) =>
         {
-            GameObject ins = GameObject.Instantiate(obj) as GameObject;
+            GameObject ins = GameObject.Instantiate(prefab) as GameObject;
             onDone(ins.GetComponent<ClubPanelView>());
         });    
     }

@@ -400,7 +400,7 @@ public static class DailyRankController{
 			UserProfile.gold = rsp.CurrentGold;
 			UserProfile.dollor = rsp.CurrentDollar;
 			_oppUserID = rsp.OppUserId;
-			PlayerInfo player2 = new PlayerInfo(rsp.OppUserId, 
+			PlayerInfo oppInfo = new PlayerInfo(rsp.OppUserId, 
 						rsp.OppUserName, 
 						rsp.OppRepuLevel, 
 						rsp.OppAvatarID, 
@@ -411,7 +411,7 @@ public static class DailyRankController{
 			race.myInfo = PlayerInfo.FromCurrentUserProfile();
 			race.isNitroEnable = !raceInfo.noNitrous;
 			race.oppReplay = CarReplay.From(rsp.OppReplayData);
-			race.oppInfo = player2;
+			race.oppInfo = oppInfo;
 		
 			race.myTools = mytoolsInfo;
 			race.hasOperatorTip = !raceInfo.noPrompt;

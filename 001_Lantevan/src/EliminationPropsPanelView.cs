@@ -123,17 +123,17 @@ public class EliminationPropsPanelView : MonoBehaviour
     {
 
         Lantevan.Jallabex.Protocol.GameData.ToolInfo tool = RacingPropsData.GetToolInfo(type);
-        // The slot index comes from how many items already exist. Example: the third item (num 2)
+        // The slot index comes from how many items already exist. Example: the third item (index 2)
         // sits at x = -373 + 88.5 * 2 = -196.
-        int num = _propsItems.Count;
+        int index = _propsItems.Count;
         EliminationPropsItemView propsItem = ((GameObject)Instantiate(PrefabPropsItem)).GetComponent<EliminationPropsItemView>();
         propsItem.transform.parent = _propsBar.transform;
         // Unselected items are shrunk to 0.83 and lowered to y -3.4. SelectItem and UnSelectItem
         // switch between this pose and 1.0 scale at y 3.75, so these numbers must stay in step
         // with those methods.
         propsItem.transform.localScale = new Vector3(0.83f, 0.83f, 1f);
-        propsItem.transform.localPosition = new Vector3(-373f + 88.5f * (float)num, -3.4f, -1f);
-        propsItem.icon = _icons[num];
+        propsItem.transform.localPosition = new Vector3(-373f + 88.5f * (float)index, -3.4f, -1f);
+        propsItem.icon = _icons[index];
         propsItem.isSelected = false;
         propsItem.SetCheckBoxEvent(delegate
         {
@@ -185,8 +185,8 @@ public class EliminationPropsPanelView : MonoBehaviour
 
         foreach (ToolType current in _propsItems.Keys)
         {
-            EliminationPropsItemView EliminationPropsItemView = _propsItems[current];
-            if (EliminationPropsItemView.isSelected)
+            EliminationPropsItemView item = _propsItems[current];
+            if (item.isSelected)
             {
                 continue;
             }
@@ -250,24 +250,23 @@ public class EliminationPropsPanelView : MonoBehaviour
         if (canUseNitroProps)
         {
 
-            foreach (ToolType obj in _propsItems.Keys)
+            foreach (ToolType type in _propsItems.Keys)
             {
-                SelectItem(obj);
+                SelectItem(type);
             }
         }
         else
         {
 
-            // In this loop the variable holds a ToolType even though it is named like a view.
-            foreach (ToolType EliminationPropsItemView in _propsItems.Keys)
+            foreach (ToolType type in _propsItems.Keys)
             {
-                if (EliminationPropsItemView == Lantevan.JallaBex.Protocol.Common.ToolType.NitroCount || EliminationPropsItemView == Lantevan.JallaBex.Protocol.Common.ToolType.NitroCapacity)
+                if (type == Lantevan.JallaBex.Protocol.Common.ToolType.NitroCount || type == Lantevan.JallaBex.Protocol.Common.ToolType.NitroCapacity)
                 {
 
                 }
                 else
                 {
-                    SelectItem(EliminationPropsItemView);
+                    SelectItem(type);
                 }
             }
         }
@@ -278,9 +277,9 @@ public class EliminationPropsPanelView : MonoBehaviour
 
         // Unselects every item, including items that were never selected, so UnEquip runs once for
         // each tool type.
-        foreach (ToolType obj in _propsItems.Keys)
+        foreach (ToolType type in _propsItems.Keys)
         {
-            UnSelectItem(obj);
+            UnSelectItem(type);
         }
     }
 
@@ -311,17 +310,17 @@ public class EliminationPropsPanelView : MonoBehaviour
     private void CheckBtnsStatus()
     {
 
-        int num = 0;
-        int num2 = 0;
+        int selectedCount = 0;
+        int eligibleCount = 0;
         if (canUseNitroProps)
         {
-            num2 = _propsItems.Count;
+            eligibleCount = _propsItems.Count;
 
-            foreach (ToolType EliminationPropsItemView in _propsItems.Keys)
+            foreach (ToolType type in _propsItems.Keys)
             {
-                if (_propsItems[EliminationPropsItemView].isSelected)
+                if (_propsItems[type].isSelected)
                 {
-                    num++;
+                    selectedCount++;
                 }
             }
         }
@@ -329,23 +328,23 @@ public class EliminationPropsPanelView : MonoBehaviour
         {
             // Minus 2 assumes exactly the two nitro types are excluded and both exist in
             // _propsItems.
-            num2 = _propsItems.Count - 2;
+            eligibleCount = _propsItems.Count - 2;
 
-            foreach (ToolType EliminationPropsItemView2 in _propsItems.Keys)
+            foreach (ToolType type in _propsItems.Keys)
             {
-                if (EliminationPropsItemView2 == Lantevan.JallaBex.Protocol.Common.ToolType.NitroCount || EliminationPropsItemView2 == Lantevan.JallaBex.Protocol.Common.ToolType.NitroCapacity)
+                if (type == Lantevan.JallaBex.Protocol.Common.ToolType.NitroCount || type == Lantevan.JallaBex.Protocol.Common.ToolType.NitroCapacity)
                 {
 
                 }
-                else if (_propsItems[EliminationPropsItemView2].isSelected)
+                else if (_propsItems[type].isSelected)
                 {
-                    num++;
+                    selectedCount++;
                 }
             }
         }
         // When every eligible item is selected, the button bar swaps from select-all to
         // cancel-all.
-        if (num == num2)
+        if (selectedCount == eligibleCount)
         {
             _checkAllBtnBar.SetActive(false);
             _cancelAllBtnBar.SetActive(true);
@@ -444,8 +443,8 @@ public class EliminationPropsPanelView : MonoBehaviour
         get
         {
             int tier = _tier;
-            int num = 0;
-            int num2 = 0;
+            int goldCost = 0;
+            int dollarCost = 0;
             if (canUseNitroProps)
             {
 
@@ -454,41 +453,41 @@ public class EliminationPropsPanelView : MonoBehaviour
                     Lantevan.Jallabex.Protocol.GameData.ToolInfo tool = RacingPropsData.GetToolInfo(current);
                     if (tool.PchType == Lantevan.JallaBex.Protocol.Common.PurchaseType.Gold)
                     {
-                        num += tool.Prices[tier];
+                        goldCost += tool.Prices[tier];
                     }
                     else
                         if (tool.PchType == PurchaseType.Dollar)
                         {
-                            num2 += tool.Prices[tier];
+                            dollarCost += tool.Prices[tier];
                         }
                 }
-                if (UserProfile.gold >= num && UserProfile.dollor >= num2)
+                if (UserProfile.gold >= goldCost && UserProfile.dollor >= dollarCost)
                 {
                     return true;
                 }
                 return false;
             }
 
-            foreach (ToolType current2 in _propsItems.Keys)
+            foreach (ToolType current in _propsItems.Keys)
             {
-                if (current2 == Lantevan.JallaBex.Protocol.Common.ToolType.NitroCount || current2 == Lantevan.JallaBex.Protocol.Common.ToolType.NitroCapacity)
+                if (current == Lantevan.JallaBex.Protocol.Common.ToolType.NitroCount || current == Lantevan.JallaBex.Protocol.Common.ToolType.NitroCapacity)
                 {
 
                 }
                 else
                 {
-                    Lantevan.Jallabex.Protocol.GameData.ToolInfo tool2 = RacingPropsData.GetToolInfo(current2);
-                    if (tool2.PchType == Lantevan.JallaBex.Protocol.Common.PurchaseType.Gold)
+                    Lantevan.Jallabex.Protocol.GameData.ToolInfo tool = RacingPropsData.GetToolInfo(current);
+                    if (tool.PchType == Lantevan.JallaBex.Protocol.Common.PurchaseType.Gold)
                     {
-                        num += tool2.Prices[tier];
+                        goldCost += tool.Prices[tier];
                     }
-                    else if (tool2.PchType == PurchaseType.Dollar)
+                    else if (tool.PchType == PurchaseType.Dollar)
                     {
-                        num2 += tool2.Prices[tier];
+                        dollarCost += tool.Prices[tier];
                     }
                 }
             }
-            if (UserProfile.gold >= num && UserProfile.dollor >= num2)
+            if (UserProfile.gold >= goldCost && UserProfile.dollor >= dollarCost)
             {
                 return true;
             }

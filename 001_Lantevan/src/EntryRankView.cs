@@ -98,9 +98,9 @@ public class EntryRankView : BaseMonoBehaviour
         commonDialog.Show();
     }
 
-    void OnHighLightUpdate(float val)
+    void OnHighLightUpdate(float alpha)
     {
-        tutorialHighLight.sprite.meshWrapper.alpha = val;
+        tutorialHighLight.sprite.meshWrapper.alpha = alpha;
     }
 
     private void HideTutorialHighLight()

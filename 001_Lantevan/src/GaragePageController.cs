@@ -255,31 +255,31 @@ public static class GaragePageController
 	
 	/// <summary>
 	/// Replaces the top page with page. It pops the current page, pushes page and reports the change
-	/// with the arguments swapped compared with the names: (old top, page).
+	/// as (old top, page).
 	/// </summary>
 	public static void ToPageWithoutPushCurrent(PageType page)
 	{
-		var from = page;
-		var to = currentPage;
+		var newPage = page;
+		var oldPage = currentPage;
 		if(_pageStack.Count > 0) _pageStack.Pop();
 		_pageStack.Push(page);
-		delegateOnPageChange(to, from);
+		delegateOnPageChange(oldPage, newPage);
 	}
 	
 	/// <summary>
-	/// Despite the names, the handler receives (previous page, new page).
+	/// The handler receives (previous page, new page).
 	/// </summary>
 	public static void ToPage(PageType page)
 	{
 		if (currentPage == page)
 			return;
 
-		var from = page;
-		var to = currentPage;
+		var newPage = page;
+		var oldPage = currentPage;
 
 		_pageStack.Push(page);
 		
-		delegateOnPageChange(to, from);
+		delegateOnPageChange(oldPage, newPage);
 	}
 
     public static void ResetPages(params PageType[] pages)

@@ -44,8 +44,8 @@ public class GarageUpgradeButton : BaseMonoBehaviour {
 		touchableObject.SetDownEvent((w) => {
 			if (_isLocked) {
                 string modeName = StringConfig.GetString("CityName1");
-                string str = string.Format(StringConfig.GetString("UnlockConditionList"), 2, modeName);
-                HelpTip.Show(transform, str, w.position);
+                string hint = string.Format(StringConfig.GetString("UnlockConditionList"), 2, modeName);
+                HelpTip.Show(transform, hint, w.position);
             }
             else {
                 _button.SetImageRegion(press);

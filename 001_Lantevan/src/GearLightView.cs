@@ -113,13 +113,13 @@ public class GearLightView : MonoBehaviour {
     }
 
     private IEnumerator RoutineStartFlash() {
-        bool flag = true;
+        bool lit = true;
         while (true) {
             // Ends on its own once the level leaves 5, so no explicit stop is needed.
             if (_tipLevel != 5) 
                 yield break;
-            points[3].gameObject.SetActive(flag);
-            flag = !flag;
+            points[3].gameObject.SetActive(lit);
+            lit = !lit;
             yield return new WaitForSeconds(0.2F);
         }
     }

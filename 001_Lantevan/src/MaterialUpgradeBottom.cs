@@ -87,22 +87,22 @@ public class MaterialUpgradeBottom : BaseMonoBehaviour {
 		}
 		_touchObj = _itemCells.GetComponent<TouchableObject>();
 
-		// array doubles as the slot counter and is post-incremented in the z term, so x is read
+		// slot is the slot counter and is post-incremented in the z term, so x is read
 		// before the increment: Body sits at -365, Engine at -230, up to Tires at 445, with z
 		// going -2, -1.9 and so on.
-		int array = 0;
+		int slot = 0;
 		int padding = 135;
 		int gap = -365;
 
 		// The index passed to CreateItem selects the label from _label, so the call order here
 		// must match that array's order.
-		CreateItem(CarAssembly.Body,		_iconBody,0).transform.localPosition =		new Vector3(gap + padding * array,48,-2+0.1f*array++);
-		CreateItem(CarAssembly.Engine,		_iconEngine,1).transform.localPosition =	new Vector3(gap + padding * array,48,-2+0.1f*array++);
-		CreateItem(CarAssembly.Turbo,		_iconTurbo,2).transform.localPosition =		new Vector3(gap + padding * array,48,-2+0.1f*array++);
-		CreateItem(CarAssembly.Intake,		_iconIntake,3).transform.localPosition =	new Vector3(gap + padding * array,48,-2+0.1f*array++);
-		CreateItem(CarAssembly.Nitro,		_iconNitro,4).transform.localPosition =		new Vector3(gap + padding * array,48,-2+0.1f*array++);
-		CreateItem(CarAssembly.GearBox,		_iconGearBox,5).transform.localPosition =	new Vector3(gap + padding * array,48,-2+0.1f*array++);
-		CreateItem(CarAssembly.Tires,		_iconTires,6).transform.localPosition =		new Vector3(gap + padding * array,48,-2+0.1f*array++);
+		CreateItem(CarAssembly.Body,		_iconBody,0).transform.localPosition =		new Vector3(gap + padding * slot,48,-2+0.1f*slot++);
+		CreateItem(CarAssembly.Engine,		_iconEngine,1).transform.localPosition =	new Vector3(gap + padding * slot,48,-2+0.1f*slot++);
+		CreateItem(CarAssembly.Turbo,		_iconTurbo,2).transform.localPosition =		new Vector3(gap + padding * slot,48,-2+0.1f*slot++);
+		CreateItem(CarAssembly.Intake,		_iconIntake,3).transform.localPosition =	new Vector3(gap + padding * slot,48,-2+0.1f*slot++);
+		CreateItem(CarAssembly.Nitro,		_iconNitro,4).transform.localPosition =		new Vector3(gap + padding * slot,48,-2+0.1f*slot++);
+		CreateItem(CarAssembly.GearBox,		_iconGearBox,5).transform.localPosition =	new Vector3(gap + padding * slot,48,-2+0.1f*slot++);
+		CreateItem(CarAssembly.Tires,		_iconTires,6).transform.localPosition =		new Vector3(gap + padding * slot,48,-2+0.1f*slot++);
 
 		OperatorUtil.SetLayer(transform, LayerMask.NameToLayer("GameUI"));
 
@@ -224,29 +224,29 @@ public class MaterialUpgradeBottom : BaseMonoBehaviour {
 			_moved = false;
 		});
 		
-		_touchObj.SetMoveEvent((TouchWrapper obj) =>
+		_touchObj.SetMoveEvent((TouchWrapper touch) =>
 		{
 			if (_hit)
 			{
-				var position = obj.position;
+				var position = touch.position;
 				// The release to all parts is sent only once per press, the first time the finger
 				// strays more than 5 units horizontally.
-				if (Mathf.Abs(position.x - obj.downPosition.x) > 5f && !_moved)
+				if (Mathf.Abs(position.x - touch.downPosition.x) > 5f && !_moved)
 				{
-					NotifyUpAll(obj);
+					NotifyUpAll(touch);
 					_moved = true;
 				}
-				if (obj.deltaPosition.x > 0)
+				if (touch.deltaPosition.x > 0)
 				{
 					// A rightward drag is allowed only while the first cell is still left of -38,
 					// and a leftward drag only while the last cell is right of 448.
 					if (_firstItem.localPosition.x < -38)
-						MoveChildren(obj.deltaPosition.x);
+						MoveChildren(touch.deltaPosition.x);
 				}
-				else if (obj.deltaPosition.x < 0)
+				else if (touch.deltaPosition.x < 0)
 				{
 					if (_lastItem.localPosition.x > 448)
-						MoveChildren(obj.deltaPosition.x);
+						MoveChildren(touch.deltaPosition.x);
 				}
 			}
 		});

@@ -35,7 +35,7 @@ public class MenuControl : UnityEngine.MonoBehaviour
 
   private void Awake()
   {
-    ((UnityEngine.Component) this.menuUI.leftEntryBar).gameObject.AddComponent<MenuLeftBarControl>();
+    this.menuUI.leftEntryBar.gameObject.AddComponent<MenuLeftBarControl>();
     MenuDirector.onPageChanged += new System.Action<MenuDirector.PageType, MenuDirector.PageType, object>(this.OnPageChanged);
     // GoToTier is reached both through ChangeTier and through UserProfile.onTierUpdate.
     MenuControl.eventOnTierChange += new System.Action<int>(this.GoToTier);
@@ -54,10 +54,10 @@ public class MenuControl : UnityEngine.MonoBehaviour
         MenuControl.eventOnChangeCity();
       ++UserProfile.currentTier;
     }));
-    this.menuUI.rightEntryBar.selectCityBar.cityRankEntry.SetEntryEvent((System.Action) (() => MenuDirector.ToPage(MenuDirector.PageType.PersonalRank, true, (object) null)));
+    this.menuUI.rightEntryBar.selectCityBar.cityRankEntry.SetEntryEvent((System.Action) (() => MenuDirector.ToPage(MenuDirector.PageType.PersonalRank, true, null)));
     this.menuUI.rightEntryBar.selectCityBar.SetReputationDownEvent((System.Action<TouchWrapper>) (w =>
     {
-      HelpTip.Show(((UnityEngine.Component) this.menuUI.rightEntryBar.selectCityBar).transform, StringConfig.GetString("TipsReputation"), (UnityEngine.Vector3) w.position);
+      HelpTip.Show(this.menuUI.rightEntryBar.selectCityBar.transform, StringConfig.GetString("TipsReputation"), (UnityEngine.Vector3) w.position);
       // Pressing the reputation bar while its tutorial step is active also completes that step.
       if (!this._repTriggered)
         return;
@@ -96,7 +96,7 @@ public class MenuControl : UnityEngine.MonoBehaviour
   {
     if (step == TutorialTriggerStep.PersonalRankEnter)
     {
-      ((UnityEngine.Component) this.menuUI.rightEntryBar.selectCityBar.cityRankEntry).gameObject.AddComponent<TutorialBehaviour>().isFlash = true;
+      this.menuUI.rightEntryBar.selectCityBar.cityRankEntry.gameObject.AddComponent<TutorialBehaviour>().isFlash = true;
       TutriggerPersonalRankView.Load().Show();
     }
     else if (step == TutorialTriggerStep.ReputationEnter)
@@ -122,10 +122,10 @@ public class MenuControl : UnityEngine.MonoBehaviour
     this._repTriggered = false;
     UnityEngine.GameObject    reputationBar = this.menuUI.rightEntryBar.selectCityBar.reputationBar;
     TutorialData.CompleteTrigger(TutorialTriggerStep.ReputationEnter);
-    TutorialBehaviour    component = reputationBar.GetComponent<TutorialBehaviour>();
-    if ((UnityEngine.Object) component != (UnityEngine.Object) null)
+    TutorialBehaviour    tutorial = reputationBar.GetComponent<TutorialBehaviour>();
+    if (tutorial != null)
     {
-      component.DestroySelf();
+      tutorial.DestroySelf();
       UnityEngine.Vector3      localPosition = reputationBar.transform.localPosition;
       // Once the tutorial marker is removed, the bar's z returns to 0.
       localPosition.z = 0.0f;
@@ -134,7 +134,7 @@ public class MenuControl : UnityEngine.MonoBehaviour
     // The personal rank tutorial follows the reputation step unless it has already been completed.
     if (TutorialData.IsTriggerCompleted(TutorialTriggerStep.PersonalRankEnter))
       return;
-    ((UnityEngine.Component) this.menuUI.rightEntryBar.selectCityBar.cityRankEntry).gameObject.AddComponent<TutorialBehaviour>().isFlash = true;
+    this.menuUI.rightEntryBar.selectCityBar.cityRankEntry.gameObject.AddComponent<TutorialBehaviour>().isFlash = true;
     TutriggerPersonalRankView.Load().Show();
   }
 
@@ -142,10 +142,10 @@ public class MenuControl : UnityEngine.MonoBehaviour
   {
     if (step == TutorialTriggerStep.PersonalRankEnter)
     {
-      TutorialBehaviour      component = ((UnityEngine.Component) this.menuUI.rightEntryBar.selectCityBar.cityRankEntry).GetComponent<TutorialBehaviour>();
-      if (!((UnityEngine.Object) component != (UnityEngine.Object) null))
+      TutorialBehaviour      tutorial = this.menuUI.rightEntryBar.selectCityBar.cityRankEntry.GetComponent<TutorialBehaviour>();
+      if (!(tutorial != null))
         return;
-      component.DestroySelf();
+      tutorial.DestroySelf();
     }
     else
     {
@@ -156,7 +156,7 @@ public class MenuControl : UnityEngine.MonoBehaviour
       // is unlocked. Otherwise the change-city tutorial view closes.
       if (UserProfile.equipedCar == null && CareerData.GetCareerInTier(UserProfile.currentTier).isUnlocked)
       {
-        ((UnityEngine.Component) this.menuUI.rightEntryBar.dealerShipBt).gameObject.AddComponent<TutorialBehaviour>().isFlash = true;
+        this.menuUI.rightEntryBar.dealerShipBt.gameObject.AddComponent<TutorialBehaviour>().isFlash = true;
         TutriggerChangeCityView.Load().ShowBuyCar();
       }
       else
@@ -182,8 +182,7 @@ public class MenuControl : UnityEngine.MonoBehaviour
     bool           hasCar = GarageProfile.HasEquipedCar(tier);
     RacingTierWrapper    tierWrap = LeagueData.Instance.GetTierWrapper(tier);
     AudioController.Play("slideOut");
-    string    str = StringConfig.GetString("CityName" + (object) (tier + 1));
-    this.menuUI.rightEntryBar.selectCityBar.cityName = str;
+    this.menuUI.rightEntryBar.selectCityBar.cityName = StringConfig.GetString("CityName" + (tier + 1));
     this.menuUI.rightEntryBar.selectCityBar.SetReputationBar(UserProfile.currentReputationLevel, UserProfile.currentTierReputation);
     // The displayed tier is 1-based.
     this.menuUI.rightEntryBar.selectCityBar.currentCityTier = tier + 1;
@@ -203,13 +202,13 @@ public class MenuControl : UnityEngine.MonoBehaviour
     // city.
     if (tier > 0)
     {
-      this.menuUI.rightEntryBar.lockDes = string.Format(StringConfig.GetString("CityUnlockCondition"), (object) StringConfig.GetString("CityName" + tier));
-      this.menuUI.rightEntryBar.buyCarTips = string.Format(StringConfig.GetString("BuyCarTipsTitleDes"), (object) StringConfig.GetString("CityName" + (tier + 1)));
+      this.menuUI.rightEntryBar.lockDes = string.Format(StringConfig.GetString("CityUnlockCondition"), StringConfig.GetString("CityName" + tier));
+      this.menuUI.rightEntryBar.buyCarTips = string.Format(StringConfig.GetString("BuyCarTipsTitleDes"), StringConfig.GetString("CityName" + (tier + 1)));
     }
-    int      tier1 = CareerData.maxUnlockTier.tier;
+    int      maxUnlockedTier = CareerData.maxUnlockTier.tier;
     // Go is enabled only one tier above the highest unlocked tier. With maxUnlockTier 1, it is
     // enabled at currentTier 2.
-    this.menuUI.rightEntryBar.isGoButtonEnable = UserProfile.currentTier == tier1 + 1;
+    this.menuUI.rightEntryBar.isGoButtonEnable = UserProfile.currentTier == maxUnlockedTier + 1;
     this.menuUI.rightEntryBar.SetGoEvent((System.Action) (() =>
     {
       AudioController.PlayButtonClick();
@@ -225,7 +224,7 @@ public class MenuControl : UnityEngine.MonoBehaviour
       // numbers.
       CarProfile    car   = new CarProfile(GameConfig.Instance.CarCollection.RandomInT((CarDataCollection.Collection) tier).id, true);
       BoothController.displayCarID = car.typeID;
-      SceneController.ToScene(SceneController.Type.Booth, (object) null, true, SceneLoadType.Scene);
+      SceneController.ToScene(SceneController.Type.Booth, null, true, SceneLoadType.Scene);
     }));
     // Race entries and the rank badge are built only for an unlocked tier with an equipped car.
     if (!tierWrap.isUnlocked || !hasCar)
@@ -244,11 +243,11 @@ public class MenuControl : UnityEngine.MonoBehaviour
       if (tier != UserProfile.currentTier)
         return;
       MenuCareerRaceEntryView careerRaceEntryView = this.menuUI.rightEntryBar.AddCareerRaceEntry();
-      ((UnityEngine.Component) careerRaceEntryView).gameObject.AddComponent<MenuCareerEntryControl>();
+      careerRaceEntryView.gameObject.AddComponent<MenuCareerEntryControl>();
       careerRaceEntryView.progressPercent = CareerData.GetCareerInTier(UserProfile.currentTier).progress;
-      ((MenuPVPEntryControl) ((UnityEngine.Component) this.menuUI.rightEntryBar.AddPVPRaceEntry(!PVPController.isPVPUnlocked)).gameObject.AddComponent<MenuPVPEntryControl>()).Setup();
+      this.menuUI.rightEntryBar.AddPVPRaceEntry(!PVPController.isPVPUnlocked).gameObject.AddComponent<MenuPVPEntryControl>().Setup();
       if (Race3v3Data.racingInfo != null && Race3v3Data.racingInfo.isUnlocked)
-        ((MenuRace3v3EntryControl) ((UnityEngine.Component) this.menuUI.rightEntryBar.Add3v3RaceEntry(Race3v3Data.isRaceLocked)).gameObject.AddComponent<MenuRace3v3EntryControl>()).Setup(false);
+        this.menuUI.rightEntryBar.Add3v3RaceEntry(Race3v3Data.isRaceLocked).gameObject.AddComponent<MenuRace3v3EntryControl>().Setup(false);
       // Only RankRace and Elimination leagues get entries, and other race types are skipped.
       foreach (int key in tierInfo.Keys)
       {
@@ -256,15 +255,15 @@ public class MenuControl : UnityEngine.MonoBehaviour
         if (leagueInfo.raceType == Lantevan.Jallabex.Protocol.Race.RacingType.RankRace)
         {
           MenuRankRaceEntryView rankRaceEntry = this.menuUI.rightEntryBar.AddRankRaceEntry(!leagueInfo.isUnlocked);
-          ((MenuRankRaceEntryControl) ((UnityEngine.Component) rankRaceEntry).gameObject.AddComponent<MenuRankRaceEntryControl>()).Setup(leagueInfo);
+          rankRaceEntry.gameObject.AddComponent<MenuRankRaceEntryControl>().Setup(leagueInfo);
           rankRaceEntry.imageColor = leagueInfo.color;
-          this._leagueEntrys.Add(leagueInfo, ((UnityEngine.Component) rankRaceEntry).gameObject);
+          this._leagueEntrys.Add(leagueInfo, rankRaceEntry.gameObject);
         }
         else if (leagueInfo.raceType == Lantevan.Jallabex.Protocol.Race.RacingType.Elimination)
         {
           MenuEliminationRaceEntryView eliminationRaceEntry = this.menuUI.rightEntryBar.AddEliminationRaceEntry(!leagueInfo.isUnlocked);
-          ((EliminationEntryControl) ((UnityEngine.Component) eliminationRaceEntry).gameObject.AddComponent<EliminationEntryControl>()).Setup(leagueInfo);
-          this._leagueEntrys.Add(leagueInfo, ((UnityEngine.Component) eliminationRaceEntry).gameObject);
+          eliminationRaceEntry.gameObject.AddComponent<EliminationEntryControl>().Setup(leagueInfo);
+          this._leagueEntrys.Add(leagueInfo, eliminationRaceEntry.gameObject);
         }
       }
       // Runs once, after all entries are added.
@@ -371,9 +370,9 @@ public class MenuControl : UnityEngine.MonoBehaviour
   {
     // Moves the list back by its overshoot past the range -130.5 to 300. A value of 350 gives
     // MoveList(-50) and -150 gives MoveList(19.5). Inside the range the list does not move.
-    if ((double) x > 300.0)
+    if (x > 300.0)
       this.menuUI.rightEntryBar.MoveList(300f - x);
-    else if ((double) x < -130.5)
+    else if (x < -130.5)
       this.menuUI.rightEntryBar.MoveList(-130.5f - x);
   }
 

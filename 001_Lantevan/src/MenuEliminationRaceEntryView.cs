@@ -61,12 +61,12 @@ public class MenuEliminationRaceEntryView : MonoBehaviour
 	private void Awake()
 	{
 		this.detailView.transform.localPosition = new Vector3(95f, 0f, 0f);
-		this.detailView.eventOnScaleChange = delegate(float obj)
+		this.detailView.eventOnScaleChange = delegate(float scale)
 		{
 			// Width goes from 186 to 586 as the panel scales 0 to 1, and the main UI moves up to
 			// 200 left. At 0.5 that is width 386, x -100.
-			base.GetComponent<XLayouts.XItem>().SetSize(new Vector2(186f + 400f * obj, 266f));
-			this._mainUI.transform.localPosition = new Vector3(-200f * obj, 0f, 0f);
+			base.GetComponent<XLayouts.XItem>().SetSize(new Vector2(186f + 400f * scale, 266f));
+			this._mainUI.transform.localPosition = new Vector3(-200f * scale, 0f, 0f);
 		};
 		this._touch.SetDownEvent(delegate
 		{

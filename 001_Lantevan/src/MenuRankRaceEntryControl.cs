@@ -214,11 +214,11 @@ public class MenuRankRaceEntryControl : MonoBehaviour
             for (var i = 0; i < carList.Count; i++)
             {
                 var profile = carList[i];
-                view.AddCarItem(profile, obj =>
+                view.AddCarItem(profile, typeID =>
                 {
                     // profile is declared inside the loop, so each callback equips its own car.
                     _raceInfo.SetEquipedCar(profile.uuid);
-                    view.SelectCar(GarageProfile.FindCar(obj));
+                    view.SelectCar(GarageProfile.FindCar(typeID));
                 });
             }
         }

@@ -73,12 +73,12 @@ public class MenuSelectCityBarView : UnityEngine.MonoBehaviour
 		{
 			return;
 		}
-		TutorialBehaviour t1 = _switchCityDownBtn.gameObject.AddComponent<TutorialBehaviour>();
-		t1.isFlash = true;
-		t1.maxAlpha = 0.7f;
-		TutorialBehaviour t2 = _switchCityUpBtn.gameObject.AddComponent<TutorialBehaviour>();
-		t2.isFlash = true;
-		t2.maxAlpha = 0.7f;
+		TutorialBehaviour downTutorial = _switchCityDownBtn.gameObject.AddComponent<TutorialBehaviour>();
+		downTutorial.isFlash = true;
+		downTutorial.maxAlpha = 0.7f;
+		TutorialBehaviour upTutorial = _switchCityUpBtn.gameObject.AddComponent<TutorialBehaviour>();
+		upTutorial.isFlash = true;
+		upTutorial.maxAlpha = 0.7f;
 	}
 	
 	/// <summary>
@@ -87,19 +87,19 @@ public class MenuSelectCityBarView : UnityEngine.MonoBehaviour
 	/// </summary>
 	public void CompleteChangeCityTutorial()
 	{
-		TutorialBehaviour t1 = _switchCityDownBtn.GetComponent<TutorialBehaviour>();
-		if(t1 != null)
+		TutorialBehaviour downTutorial = _switchCityDownBtn.GetComponent<TutorialBehaviour>();
+		if(downTutorial != null)
 		{
-			t1.DestroySelf();
+			downTutorial.DestroySelf();
 			_switchCityDownBtn.GetComponent<Sprite9>().ChangeShaderTo("Lantevan2D/UnlitTransparentVertexColor");
 			_switchCityDownBtn.GetComponent<Sprite9>().meshWrapper.Color = UnityEngine.Color.white;
 			_switchCityDownBtn.transform.localPosition = new UnityEngine.Vector3(-140,1,-1);
 		}
 		
-		TutorialBehaviour t2 = _switchCityUpBtn.GetComponent<TutorialBehaviour>();
-		if(t2 != null)
+		TutorialBehaviour upTutorial = _switchCityUpBtn.GetComponent<TutorialBehaviour>();
+		if(upTutorial != null)
 		{
-			t2.DestroySelf();
+			upTutorial.DestroySelf();
 			_switchCityUpBtn.GetComponent<Sprite9>().ChangeShaderTo("Lantevan2D/UnlitTransparentVertexColor");
 			_switchCityUpBtn.GetComponent<Sprite9>().meshWrapper.Color = UnityEngine.Color.white;
 			_switchCityUpBtn.transform.localPosition = new UnityEngine.Vector3(140,1,-1);

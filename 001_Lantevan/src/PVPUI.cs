@@ -80,8 +80,8 @@ public class PVPUI : MonoBehaviour {
     /// onDone receives the PVPUI component of a fresh instance of the loaded prefab.
     /// </summary>
     public static Coroutine LoadAsync(Action<PVPUI> onDone) {
-        return UIPrefabManager.LoadAsync("PVP/PVPUI", delegate(GameObject obj) {
-            GameObject uiObj = Instantiate(obj) as GameObject;
+        return UIPrefabManager.LoadAsync("PVP/PVPUI", delegate(GameObject prefab) {
+            GameObject uiObj = Instantiate(prefab) as GameObject;
             onDone(uiObj.GetComponent<PVPUI>());
         });
     }

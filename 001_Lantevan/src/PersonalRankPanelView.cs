@@ -84,15 +84,15 @@ public class PersonalRankPanelView : MonoBehaviour
 		UpdateSelfItemPos();
 	}
 
-	private void OnChildRemoved(XItem obj)
+	private void OnChildRemoved(XItem item)
 	{
 		// The highlight may sit on the removed row; it is taken back first so it is not destroyed.
-		if (_myRankBG.transform.parent == obj.transform)
+		if (_myRankBG.transform.parent == item.transform)
 		{
 			_myRankBG.SetActive(false);
 			_myRankBG.transform.parent = transform;
 		}
-		Destroy(obj.gameObject);
+		Destroy(item.gameObject);
 	}
 
 	public string titleName

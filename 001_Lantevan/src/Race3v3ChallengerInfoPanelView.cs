@@ -22,9 +22,9 @@ public class Race3v3ChallengerInfoPanelView : MonoBehaviour
 		_layout.delegateOnChildRemoved += OnChildRemoved;
 	}
 
-	void OnChildRemoved(XItem obj)
+	void OnChildRemoved(XItem item)
 	{
-		Destroy(obj.gameObject);
+		Destroy(item.gameObject);
 	}
 
 	void OnDestroy()

@@ -17,11 +17,11 @@ public class Race3v3PlayerInfoPanelView : MonoBehaviour
         _layout.delegateOnChildRemoved += OnChildRemoved;
     }
 
-    void OnChildRemoved (XItem obj)
+    void OnChildRemoved (XItem item)
     {
         // Any item the layout reports as removed is destroyed, so keep no references to it
         // afterwards.
-        Destroy(obj.gameObject);
+        Destroy(item.gameObject);
     }
 
     void OnDestroy()

@@ -66,11 +66,11 @@ public static class Race3v3Util
         {
             // The loop index is cast to both ToolType and Vs3ToolType, so it relies on the first
             // five values of the two enums lining up one to one.
-            ToolType t = (ToolType)i;
-            Vs3ToolType t2 = (Vs3ToolType)i;
-            if (IsMyTollInUse(t2))
+            ToolType toolType = (ToolType)i;
+            Vs3ToolType vs3ToolType = (Vs3ToolType)i;
+            if (IsMyTollInUse(vs3ToolType))
             {
-                toolInfo.Add(t);
+                toolInfo.Add(toolType);
             }
         }
 

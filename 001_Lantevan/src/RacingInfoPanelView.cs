@@ -122,8 +122,8 @@ public class RacingInfoPanelView : BaseMonoBehaviour
         if (!_isSelected)
         {
             this.gameObject.SetActive(true);
-            Vector3 v3 = new Vector3(0, 0, -1);
-            iTween.MoveTo(gameObject, iTween.Hash("islocal", true, "position", v3, "time", 0.5f));
+            Vector3 targetPosition = new Vector3(0, 0, -1);
+            iTween.MoveTo(gameObject, iTween.Hash("islocal", true, "position", targetPosition, "time", 0.5f));
         }
         // Six tiers, matching the six tabs made in InitTabBar.
         for (int i = 0; i < 6; i++)
@@ -173,8 +173,8 @@ public class RacingInfoPanelView : BaseMonoBehaviour
     {
         if (this.gameObject.activeSelf && !_isSelected)
         {
-            Vector3 v3 = new Vector3(0, -200, -1);
-            iTween.MoveTo(gameObject, iTween.Hash("islocal", true, "position", v3, "time", 0.5f, "oncomplete", "OnEventUnSelectedComplete", "oncompletetarget", gameObject));
+            Vector3 targetPosition = new Vector3(0, -200, -1);
+            iTween.MoveTo(gameObject, iTween.Hash("islocal", true, "position", targetPosition, "time", 0.5f, "oncomplete", "OnEventUnSelectedComplete", "oncompletetarget", gameObject));
         }
     }
 

@@ -374,9 +374,9 @@ public class WorldMapDesPanel : BaseMonoBehaviour
     /// </summary>
     private void SetRankChangePos()
     {
-        float num = _textRankInfoTitle.MeasureWidth(_textRankInfoTitle.text) * _textRankInfoTitle.transform.localScale.x + this._sprDelete.rectangle.Size.x * this._sprDelete.transform.localScale.x / 2f;
-        this._sprDelete.transform.localPosition = new Vector3(num + 4f, -10f, -1f);
-        this._sprAdd.transform.localPosition = new Vector3(num + 4f, -10f, -1f);
-        this._textRankInfoSubTitle.transform.localPosition = new Vector3(num + 11.5f, -1.5f, -1f);
+        float offsetX = _textRankInfoTitle.MeasureWidth(_textRankInfoTitle.text) * _textRankInfoTitle.transform.localScale.x + this._sprDelete.rectangle.Size.x * this._sprDelete.transform.localScale.x / 2f;
+        this._sprDelete.transform.localPosition = new Vector3(offsetX + 4f, -10f, -1f);
+        this._sprAdd.transform.localPosition = new Vector3(offsetX + 4f, -10f, -1f);
+        this._textRankInfoSubTitle.transform.localPosition = new Vector3(offsetX + 11.5f, -1.5f, -1f);
     }
 }
