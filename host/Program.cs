@@ -3,7 +3,7 @@
 // menu shows its first page or the tutorial starts, or the boot stops making progress, and prints each step the
 // boot's loading screen shows and where the game got. The engine's and the game's own log goes
 // to <persistent folder>/log.txt.
-// Settings (environment): ENGINE_DATA_PATH (default 001_Lantevan/Data), ENGINE_PERSISTENT_PATH (default
+// Settings (environment): ENGINE_DATA_PATH (default Lantevan/Data), ENGINE_PERSISTENT_PATH (default
 // lantevan-host in the system's temp folder), VERSION_SERVER_URL (the game's: where the server stand-in's version
 // server is, default http://127.0.0.1:10080), HOST_IDLE_SECONDS (how long the boot may show no progress, default 15).
 using System;
@@ -17,7 +17,7 @@ public static class Host
 {
 	public static int Main()
 	{
-		EngineHost.dataPath = Path.GetFullPath(Environment.GetEnvironmentVariable("ENGINE_DATA_PATH") ?? "001_Lantevan/Data");
+		EngineHost.dataPath = Path.GetFullPath(Environment.GetEnvironmentVariable("ENGINE_DATA_PATH") ?? "Lantevan/Data");
 		EngineHost.persistentDataPath = Path.GetFullPath(Environment.GetEnvironmentVariable("ENGINE_PERSISTENT_PATH") ?? Path.Combine(Path.GetTempPath(), "lantevan-host"));
 		double idle = double.Parse(Environment.GetEnvironmentVariable("HOST_IDLE_SECONDS") ?? "15");
 		Directory.CreateDirectory(EngineHost.persistentDataPath);

@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 // The game's start as the host runs it: the first scene's script, then each level's scene objects (LogonBoot in the
-// "logon" level), against the server stand-in in-process and the data the game ships (001_Lantevan/Data).
+// "logon" level), against the server stand-in in-process and the data the game ships (Lantevan/Data).
 [Collection("Engine")]
 public class BootTests : IDisposable
 {
@@ -18,8 +18,8 @@ public class BootTests : IDisposable
 	public BootTests()
 	{
 		string dir = AppContext.BaseDirectory;
-		while (!Directory.Exists(Path.Combine(dir, "001_Lantevan", "Data"))) dir = Path.GetDirectoryName(dir);
-		EngineHost.dataPath = Path.Combine(dir, "001_Lantevan", "Data");
+		while (!Directory.Exists(Path.Combine(dir, "Lantevan", "Data"))) dir = Path.GetDirectoryName(dir);
+		EngineHost.dataPath = Path.Combine(dir, "Lantevan", "Data");
 		EngineHost.persistentDataPath = Path.Combine(Path.GetTempPath(), "BootTests-" + Guid.NewGuid());
 		server.Log = version.Log = line => { };
 		server.Player = MessageServer.LoadPlayer(AppContext.BaseDirectory + "player.json");

@@ -25,8 +25,8 @@ public abstract class BootedGame : IDisposable
 	protected BootedGame()
 	{
 		string dir = AppContext.BaseDirectory;
-		while (!Directory.Exists(Path.Combine(dir, "001_Lantevan", "Data"))) dir = Path.GetDirectoryName(dir);
-		EngineHost.dataPath = Path.Combine(dir, "001_Lantevan", "Data");
+		while (!Directory.Exists(Path.Combine(dir, "Lantevan", "Data"))) dir = Path.GetDirectoryName(dir);
+		EngineHost.dataPath = Path.Combine(dir, "Lantevan", "Data");
 		EngineHost.persistentDataPath = Path.Combine(Path.GetTempPath(), GetType().Name + "-" + Guid.NewGuid());
 		server.Log = version.Log = line => { };
 		server.Player = MessageServer.LoadPlayer(AppContext.BaseDirectory + "player.json");

@@ -1,5 +1,5 @@
 // The kit on the engine stand-in: a landscape list of items of different widths, and a nine-slice mesh.
-// Run: dotnet run 002_XLayouts/example/Example.cs
+// Run: dotnet run XLayouts/example/Example.cs
 #:project ../XLayouts.csproj
 using System;
 using UnityEngine;
