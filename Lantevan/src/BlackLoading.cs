@@ -18,6 +18,7 @@ public class BlackLoading : BaseLoading {
         gameObject.SetActive(true);
         // Shows fully opaque, whatever the current progress.
         mask.meshWrapper.Color = new Color(0f, 0f, 0f, 1f);
+        StartCoroutine(ShowLoadingCircleAfter(0.5f));
     }
 
     IEnumerator ShowLoadingCircleAfter(float seconds) {
@@ -47,6 +48,7 @@ public class BlackLoading : BaseLoading {
     /// and HideDone by name.
     /// </summary>
     protected override void OnHide() {
+        StopAllCoroutines();
         circle.Hide();
         iTween.ValueTo(gameObject, iTween.Hash("from", 1, "to", 0, "time", 0.2f, "onupdate", "OnAlphaUpdate", "oncomplete", "HideDone"));
     }
