@@ -52,7 +52,7 @@ public class ClubSocialPanelView : MonoBehaviour
 		// Reads the current club in Awake, so a club must already be loaded when this panel is
 		// created.
 		GuildInfo info = ClubController.CurrentClub.rawGuildInfo;
-		Interactive = ClubController.InQuitTimer;
+		Interactive = ClubController.isMeClubOwner;
 
 		clubBaseInfoPanel.clubName = info.GuildName;
 		clubBaseInfoPanel.setClubMember(info.Size, ClubController.MaxClubMember);
