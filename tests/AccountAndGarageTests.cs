@@ -79,14 +79,16 @@ public class AccountAndGarageTests : BootedGame
 		Assert.NotNull(GiftPackageController.FindPackageByGiftID(2));
 		Assert.Equal(5, CareerData.GetCareerInTier(0).unlockNpcIndex);
 
-		// A logon whose discount info holds no car list (no car on sale) still sets up what comes after it.
+		// A logon whose discount info holds no car list (no car on sale) still sets up what comes after it. A decal's
+		// discount is found by its whole id.
 		JsonObject init = JsonNode.Parse(server.Player["ResponseInit"].GetRawText()).AsObject();
-		init["DiscountInfo"] = new JsonObject { ["Decals"] = new JsonObject() };
+		init["DiscountInfo"] = new JsonObject { ["Decals"] = new JsonObject { ["300"] = new JsonObject { ["Id"] = 300, ["Discount"] = 0.5, ["RemainSeconds"] = 60 } } };
 		init["GiftPackages"]["Packages"][1]["PackageId"] = 3;
 		server.Player["ResponseInit"] = JsonSerializer.SerializeToElement(init);
 		LogonController.RequestServerData(data => LogonController.SetupGameData(data));
 		Assert.True(RunFramesUntil(() => GiftPackageController.FindPackageByGiftID(3) != null));
 		Assert.False(DiscountController.hasCarSale);
+		Assert.Equal(0.5, DiscountController.FindDecalItem(300).Discount);
 	}
 
 	[Fact]

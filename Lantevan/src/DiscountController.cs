@@ -126,13 +126,11 @@ public class DiscountController
 			return null;
 		}
 		
-		// The id is cut to its low byte before the lookup, so ids above 255 wrap. For example, 257
-		// matches entry 1.
-		if (!decalItems.ContainsKey ((short)(byte)decalID)) {
+		if (!decalItems.ContainsKey ((short)decalID)) {
 			return null;
 		}
 		
-		return decalItems [(short)(byte)decalID];
+		return decalItems [(short)decalID];
 	}
 
 	public static Dictionary <short, DiscountCarItem > carItems {
@@ -151,11 +149,11 @@ public class DiscountController
 			return null;
 		}
 		
-		if (!carItems.ContainsKey ((short)(byte)carID)) {
+		if (!carItems.ContainsKey ((short)carID)) {
 			return null;
 		}
 		
-		return carItems [(short)(byte)carID];
+		return carItems [(short)carID];
 	}
 
 	public static bool hasCarSale {
