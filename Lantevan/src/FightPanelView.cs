@@ -121,11 +121,13 @@ public class FightPanelView : MonoBehaviour
 		item.MyName = cd.myInfo.nickName;
 		item.MyLevel = cd.myInfo.level;
 		
-		// FindCarByID may return null for a car id it does not know. This path has no null check,
-		// unlike the history panel.
+		// FindCarByID returns null for a car id it does not know; the row then has no car shown.
 		CarDataObject myCD = GameConfig.FindCarByID(cd.myInfo.carID);
-		item.CarBrand = myCD.brands;
-		item.CarType = myCD.types;
+		if (myCD != null)
+		{
+			item.CarBrand = myCD.brands;
+			item.CarType = myCD.types;
+		}
 		item.OppName = cd.yourInfo.nickName;
 		item.OppLevel = cd.yourInfo.level;
 	
