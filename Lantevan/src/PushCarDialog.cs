@@ -91,9 +91,9 @@ public class PushCarDialog : IDialog
 	{
 		set
 		{
-			// value is the fraction used for the text. The cast truncates, e.g. 0.155 shows "15%".
-			// The sale label gets the complement, e.g. 0.2 gives percent 0.8.
-			_discount.SetTextWithLimitWidth(string.Format("A new car is available.Buy it now and receive a {0}% discount.Interested?", (int)((decimal)value*100)), 420);
+			// value is the price factor; the text and the sale label both show the complement, e.g.
+			// 0.8 gives "20%". The cast truncates, e.g. 0.845 shows "15%".
+			_discount.SetTextWithLimitWidth(string.Format("A new car is available.Buy it now and receive a {0}% discount.Interested?", (int)((decimal)(1-value)*100)), 420);
 			_saleLabel.percent = 1-value;
 		}
 	}
