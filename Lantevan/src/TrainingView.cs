@@ -169,12 +169,15 @@ public class TrainingView : MonoBehaviour
                 chatView.StartPrintContent(next.RaceContent);
 
                 // temp becomes the new next item, but the nextItem and currentItem fields are not
-                // reassigned here.
-                temp = CreateItem();
-                temp.AvatarViewer.Icon = AvatarImagesManager.LoadDefaultAvatar(next.TrainingId.NextAvatarId);
-                temp.StartToBeNextOne();
+                // reassigned here. No next item is made for the last opponent.
+                if (next.TrainingId.NPCId + 1 < TrainingController.TotalTrainingCount)
+                {
+                    temp = CreateItem();
+                    temp.AvatarViewer.Icon = AvatarImagesManager.LoadDefaultAvatar(next.TrainingId.NextAvatarId);
+                    temp.StartToBeNextOne();
+                }
 
-                SetProgress(UserProfile.CurrentNpcId, TrainingController.TotalTrainingCount * 4);
+                SetProgress(UserProfile.CurrentNpcId * 4, TrainingController.TotalTrainingCount * 4);
             });
         });
     }
