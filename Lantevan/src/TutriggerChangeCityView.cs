@@ -30,23 +30,21 @@ public class TutriggerChangeCityView : MonoBehaviour {
 
     // 显示换城市
     public void ShowChangeCity() {
-        // Set up once; after ShowBuyCar has created the dialog this branch is skipped and the
-        // buy-car text is reused.
         if (_dialog == null) {
             _dialog = TutorialPersonDialogWithMask.Load();
 
             _dialog.transform.parent = transform;
             _dialog.transform.localPosition = Vector3.zero;
-            TutorialPersonDialogSetting setting = new TutorialPersonDialogSetting() {
-                message = "Guide512",
-                arrowPositionPercent = 0.8f,
-                direction = TutorialArrowDirection.Up,
-                limitedMessageWidth = 500f,
-                dialogPosition = new Vector2(240, 114),
-                isTop = true,
-            };
-            _dialog.Setup(setting);
         }
+        TutorialPersonDialogSetting setting = new TutorialPersonDialogSetting() {
+            message = "Guide512",
+            arrowPositionPercent = 0.8f,
+            direction = TutorialArrowDirection.Up,
+            limitedMessageWidth = 500f,
+            dialogPosition = new Vector2(240, 114),
+            isTop = true,
+        };
+        _dialog.Setup(setting);
         _dialog.Show();
     }
 
@@ -59,8 +57,7 @@ public class TutriggerChangeCityView : MonoBehaviour {
             _dialog.transform.localPosition = Vector3.zero;
 
         }
-        // Unlike ShowChangeCity, the setting is applied on every call, so it always replaces the
-        // current text.
+        // The setting is applied on every call, so it always replaces the current text.
         TutorialPersonDialogSetting setting = new TutorialPersonDialogSetting() {
             message = "Guide513",
             arrowPositionPercent = 0.5f,
