@@ -198,6 +198,10 @@ public class XLayoutsTests : IDisposable
 
 		Assert.Equal("aaaa bbbb" + Environment.NewLine + "cccc", label.text);
 		Assert.Equal(90f, label.CalculateWidth(0, 9));
+
+		// A word wider than the line is broken by character, and the next word still follows a blank.
+		label.SetTextWithLimitWidth("aaaaaaaaaaaaa bb", 100);
+		Assert.Equal("aaaaaaaaaa" + Environment.NewLine + "aaa bb", label.text);
 	}
 
 	[Fact]

@@ -202,9 +202,10 @@ public class NativeTextSprite : BaseMonoBehaviour {
         {
             string word = words[wi];
             var wordWidth = MeasureWidth(word);
-            // A word wider than the whole line is broken by character, and no space is added after
+            // A word wider than the whole line is broken by character, and a space is added after
             // it.
             if (wordWidth > width) //this word length out of width, each char put
+            {
                 for (int i = 0; i < word.Length; ++i)
                 {
 
@@ -224,6 +225,9 @@ public class NativeTextSprite : BaseMonoBehaviour {
                     }
 
                 }
+                result.Append(' ');
+                totalLength += blankWidth;
+            }
             else
             {
                 if (totalLength + wordWidth > width)
